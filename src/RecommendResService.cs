@@ -1,0 +1,151 @@
+using LitJson;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Resource-package service for the "AppRecommend" module. The path helpers below all build on
+/// GetItemPath(levelId) and add a fixed subfolder.
+/// </summary>
+public class RecommendResService : ResService<RecommendResInfo>
+{
+    private static RecommendResService instance = null;
+
+    public static RecommendResService getInstance ()
+    {
+        if (instance == null)
+        {
+            instance = new RecommendResService ();
+        }
+
+        return instance;
+    }
+
+    public RecommendResService ()
+    {
+        this.ModuleName = "AppRecommend";
+    }
+
+    public void UpdateList (IList<RecommendResInfo> apiGenericList)
+    {
+        UpdateList (apiGenericList, delegate (RecommendResInfo resInfo, RecommendResInfo apiResInfo)
+        {
+        });
+    }
+
+    public void RequestResList() {
+        IList<RecommendResInfo> apiGenericList = GetList ();
+
+        CommonCacheTimeInfo cacheTime = CommonCacheTimeService.getInstance().CacheTime;
+        // Same refresh rule as the app list, using the AppRecommendPackage stamps.
+        if (apiGenericList == null
+            || apiGenericList.Count == 0
+            || cacheTime.LocalAppRecommendPackage == 0
+            || cacheTime.LocalAppRecommendPackage < cacheTime.AppRecommendPackage)
+        {
+            RecommendDal dal = new RecommendDal();
+            GameManager.Instance.StartCoroutine(dal.GetResList(delegate (bool isOk, string msg, IList<RecommendResInfo> resInfoList)
+            {
+                if (isOk)
+                {
+                    CommonCacheTimeInfo cache = CommonCacheTimeService.getInstance().CacheTime;
+                    // The stamp is copied before the list update, matching the order used for the
+                    // app list.
+                    cache.LocalAppRecommendPackage = cache.AppRecommendPackage;
+                    CommonCacheTimeService.getInstance().SaveConfig();
+
+                    UpdateList(resInfoList);
+                }
+            }));
+        }
+    }
+
+    int downloadCount = 0;
+    /// <summary>
+    /// Adds to a running total rather than setting it; pass a negative count to decrease it.
+    /// Returns the new total.
+    /// </summary>
+    public int SetDownloadCount (int count)
+    {
+        this.downloadCount += count;
+        return downloadCount;
+    }
+
+    public string GetCommonPath (int levelId)
+    {
+        string comonPath = GetItemPath (levelId) + "Common/";
+        return comonPath;
+    }
+
+    public string GetVideoPath (int levelId)
+    {
+        string videoPath = GetItemPath (levelId) + "Video/";
+        return videoPath;
+    }
+
+    public string GetVideoFilePath (int levelId, string videoName)
+    {
+        string cardFilePath = GetVideoPath (levelId) + videoName;
+        return cardFilePath;
+    }
+
+    public string GetGamePath (int levelId)
+    {
+        string comonPath = GetItemPath (levelId) + "Game/";
+        return comonPath;
+    }
+
+    /// <summary>
+    /// Game assembly path, e.g. item 3 gives GetItemPath(3) + "Game/dll/LanbetroProject.dll".
+    /// </summary>
+    public override string GetDllFilePath (int itemId)
+    {
+        string comonPath = GetGamePath (itemId) + "dll/" + "LanbetroProject.dll";
+        return comonPath;
+    }
+
+    /// <summary>
+    /// Always points at the resource_android folder, on every platform.
+    /// </summary>
+    public override string GetAssetBundlePath (int itemId)
+    {
+        string comonPath = GetGamePath (itemId) + "resource_android/";
+        return comonPath;
+    }
+
+    public string GetPractisePath (int levelId)
+    {
+        string comonPath = GetItemPath (levelId) + "Practise/";
+        return comonPath;
+    }
+
+    public string GetPractiseDllFilePath (int itemId)
+    {
+        string comonPath = GetPractisePath (itemId) + "dll/" + "LanbetroProject.dll";
+        return comonPath;
+    }
+
+    public string GetPractiseAssetBundlePath (int itemId)
+    {
+        string comonPath = GetPractisePath (itemId) + "resource_android/";
+        return comonPath;
+    }
+
+    public string GetWritePath (int levelId)
+    {
+        string comonPath = GetItemPath (levelId) + "Write/";
+        return comonPath;
+    }
+
+    public string GetWriteAssetBundlePath (int itemId)
+    {
+        string comonPath = GetWritePath (itemId) + "resource_android/";
+        return comonPath;
+    }
+
+    public string GetCardAssetBundlePath (int itemId)
+    {
+        string comonPath = GetItemPath (itemId) + "Card/";
+        return comonPath + "resource_android/";
+    }
+}
