@@ -16,7 +16,12 @@ public class ApiActionInfo
 public class ApiResultInfo
 {
     /// <summary>
-    /// 接口返回状态码 1成功
+    /// Code of a successful reply: JsonDataHelper leaves it 0
+    /// </summary>
+    public const int ApiOk = 0;
+
+    /// <summary>
+    /// 接口返回状态码 0成功
     /// </summary>
     public int Code;
 
@@ -85,7 +90,12 @@ public class ApiBoolValueInfo : ApiResultInfo
 public class ApiModelInfo<T>
 {
     /// <summary>
-    /// 接口返回状态码 1成功
+    /// Code of a successful reply: JsonDataHelper leaves it 0
+    /// </summary>
+    public const int ApiOk = 0;
+
+    /// <summary>
+    /// 接口返回状态码 0成功
     /// </summary>
     public int Code;
 
@@ -107,7 +117,12 @@ public class ApiModelInfo<T>
 public class ApiModelListInfo<T>
 {
     /// <summary>
-    /// 接口返回状态码 1成功
+    /// Code of a successful reply: JsonDataHelper leaves it 0
+    /// </summary>
+    public const int ApiOk = 0;
+
+    /// <summary>
+    /// 接口返回状态码 0成功
     /// </summary>
     public int Code;
 

@@ -150,7 +150,7 @@ public class AppLevelDownload : MonoBehaviour {
         if (this.levelId != levelId) {
             return;
         }
-        if (itemStatus == BatchItemStatus.Start) {
+        if (itemStatus == BatchItemStatus.Begin) {
             switch (itemType) {
                 case BatchItemType.Download:
                     SetDownloading("");

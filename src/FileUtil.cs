@@ -91,7 +91,7 @@ public class FileUtil
 
         // Sets a process-wide static, so entry names are decoded as UTF-8 for all later
         // SharpZipLib use.
-        ZipConstants.DefaultCodePage = Encoding.GetEncoding("utf-8").CodePage;
+        ZipStrings.CodePage = Encoding.GetEncoding("utf-8").CodePage;
         ZipEntry ent = null;
         using (ZipInputStream zipInStream = new ZipInputStream(File.OpenRead(zipPath)))
         {

@@ -2,7 +2,7 @@ using ILRuntime.CLR.Method;
 using ILRuntime.CLR.Utils;
 using ILRuntime.Runtime.Enviorment;
 using ILRuntime.Runtime.Intepreter;
-using MonoBehaviourAdapter;
+using static MonoBehaviourAdapter;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using DG.Tweening;
-using District.UI.Control;
-using District.Utility;
 using DragonBones;
 using UnityEngine.Events;
 using UnityEngine.UI;

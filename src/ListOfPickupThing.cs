@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// 一行的拾取对象控制器

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// 所有拾取的水果的控制器，主要是把指定的行显示 或 关闭指定的行

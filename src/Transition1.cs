@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using LuaFramework;
-using DG.Tweening;
 
 public class Transition1: TransitionBehaviour {
 	//里面的动画

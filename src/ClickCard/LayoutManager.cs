@@ -1,5 +1,5 @@
 using AsyncThread;
-using CourseFinger;
+using static CourseFinger;
 using DragonBones;
 using System;
 using UnityEngine;
