@@ -279,7 +279,7 @@ namespace UnityEngine
             {
                 if (transformComponent != null)
                 {
-                    newTransform.CopyFrom(transformComponent);
+                    newTransform.TakePlaceOf(transformComponent);
                     components[components.IndexOf(transformComponent)] = newTransform;
                     transformComponent.destroyed = true;
                 }
@@ -475,6 +475,12 @@ namespace UnityEngine
             localPosition = other.localPosition;
             localRotation = other.localRotation;
             localScale = other.localScale;
+        }
+
+        /// <summary>Stands where the other transform stood in the tree (AddComponent of a RectTransform).</summary>
+        internal void TakePlaceOf(Transform other)
+        {
+            CopyFrom(other);
             parentTransform = other.parentTransform;
             if (parentTransform != null)
                 parentTransform.children[parentTransform.children.IndexOf(other)] = this;

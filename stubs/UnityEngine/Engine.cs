@@ -40,7 +40,8 @@ namespace UnityEngine
         {
             loopThreadId = Thread.CurrentThread.ManagedThreadId;
             List<KeyValuePair<MethodInfo, RuntimeInitializeLoadType>> methods = new List<KeyValuePair<MethodInfo, RuntimeInitializeLoadType>>();
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            string engineName = typeof(Engine).Assembly.GetName().Name;
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetReferencedAssemblies().Any(r => r.Name == engineName)))
             {
                 Type[] types;
                 try { types = assembly.GetTypes(); }
@@ -271,6 +272,8 @@ namespace UnityEngine
                     Debug.LogException(e);
                     return;
                 }
+                if (coroutine.done)
+                    return;
                 if (!more)
                 {
                     coroutine.stack.Pop();
@@ -565,7 +568,6 @@ namespace UnityEngine
             if (source.transform is RectTransform)
                 copy.AddComponentInternal(typeof(RectTransform), false);
             copy.transform.CopyFrom(source.transform);
-            copy.transform.children.Clear();
             map[source.transform] = copy.transform;
             foreach (Component component in source.components)
             {
@@ -594,8 +596,14 @@ namespace UnityEngine
                 {
                     if (!engineType && !IsSerialized(field))
                         continue;
-                    if (typeof(Delegate).IsAssignableFrom(field.FieldType) || typeof(UnityEventBase).IsAssignableFrom(field.FieldType))
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType))
                         continue;
+                    if (field.GetValue(source) is UnityEventBase sourceEvent && field.GetValue(target) is UnityEventBase targetEvent)
+                    {
+                        foreach (PersistentCall call in sourceEvent.persistentCalls)
+                            targetEvent.persistentCalls.Add(new PersistentCall { target = (Object)CopyValue(call.target, map, true), methodName = call.methodName, argument = call.argument });
+                        continue;
+                    }
                     field.SetValue(target, CopyValue(field.GetValue(source), map, engineType));
                 }
             }

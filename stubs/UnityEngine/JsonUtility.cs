@@ -86,7 +86,7 @@ namespace UnityEngine
                 writer.WriteRawValue(Convert.ToDouble(value).ToString("R", CultureInfo.InvariantCulture));
             else if (type.IsPrimitive)
                 writer.WriteRawValue(Convert.ToString(value, CultureInfo.InvariantCulture));
-            else if (type.IsArray || type.IsGenericType)
+            else if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 writer.WriteStartArray();
@@ -109,7 +109,7 @@ namespace UnityEngine
                 return Enum.ToObject(type, element.GetInt64());
             if (type.IsPrimitive)
                 return Convert.ChangeType(element.GetDouble(), type, CultureInfo.InvariantCulture);
-            if (type.IsArray || type.IsGenericType)
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 Type elementType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 List<object> items = element.ValueKind == JsonValueKind.Array

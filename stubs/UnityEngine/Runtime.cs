@@ -166,6 +166,8 @@ namespace UnityEngine
             string text = message == null ? "Null" : message.ToString();
             string prefix = type == LogType.Log ? "" : type + ": ";
             Console.WriteLine(prefix + text);
+            if (type == LogType.Exception)
+                Console.WriteLine(stackTrace);
             if (inCallback)
                 return;
             inCallback = true;
@@ -320,7 +322,8 @@ namespace UnityEngine
     /// <summary>
     /// Reads a prefab in the JSON format of DESIGN.md: name, active, components (type and fields) and
     /// children. A string field value that names a path inside the prefab ("." is the root) is that
-    /// object, or its component of the field's type.
+    /// object, or its component of the field's type. An event field (a Button's onClick) takes a list
+    /// of persistent calls, each "path:Component.Method" or "path:Component.Method(argument)".
     /// </summary>
     internal static class PrefabReader
     {
@@ -380,6 +383,23 @@ namespace UnityEngine
             return found;
         }
 
+        static object PersistentCalls(JsonElement value, Type type, GameObject owner)
+        {
+            var unityEvent = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(type, true);
+            foreach (JsonElement entry in value.EnumerateArray())
+            {
+                System.Text.RegularExpressions.Match call = System.Text.RegularExpressions.Regex.Match(entry.GetString(), @"^(.*):(\w+)\.(\w+)(?:\((.*)\))?$");
+                Transform target = call.Groups[1].Value == "." ? owner.transform.root : owner.transform.root.Find(call.Groups[1].Value);
+                unityEvent.persistentCalls.Add(new UnityEngine.Events.PersistentCall
+                {
+                    target = target.gameObject.GetComponent(FindType(call.Groups[2].Value)),
+                    methodName = call.Groups[3].Value,
+                    argument = call.Groups[4].Success ? call.Groups[4].Value : null
+                });
+            }
+            return unityEvent;
+        }
+
         static void SetMember(Component component, string name, JsonElement value, GameObject owner)
         {
             const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
@@ -403,6 +423,8 @@ namespace UnityEngine
 
         static object Convert(JsonElement value, Type type, GameObject owner)
         {
+            if (typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(type))
+                return PersistentCalls(value, type, owner);
             switch (value.ValueKind)
             {
                 case JsonValueKind.Null:
@@ -532,21 +554,19 @@ namespace UnityEngine.SceneManagement
     /// <summary>
     /// Scenes hold no content here: loading one destroys the objects not kept by DontDestroyOnLoad,
     /// makes it the active scene and raises sceneLoaded, whose handlers (the host) build its objects.
-    /// A load asked for during a frame happens at the end of that frame.
+    /// Loads asked for during a frame happen at the end of that frame, in order.
     /// </summary>
     public static class SceneManager
     {
         static Scene active;
-        static string pending;
-        static AsyncOperation pendingOperation;
+        static readonly Queue<KeyValuePair<string, AsyncOperation>> pending = new Queue<KeyValuePair<string, AsyncOperation>>();
 
         public static event UnityEngine.Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         internal static void Reset()
         {
             active = new Scene();
-            pending = null;
-            pendingOperation = null;
+            pending.Clear();
             sceneLoaded = null;
         }
 
@@ -557,26 +577,24 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName)
         {
-            pending = sceneName;
+            pending.Enqueue(new KeyValuePair<string, AsyncOperation>(sceneName, null));
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            pending = sceneName;
-            pendingOperation = new AsyncOperation();
-            return pendingOperation;
+            AsyncOperation operation = new AsyncOperation();
+            pending.Enqueue(new KeyValuePair<string, AsyncOperation>(sceneName, operation));
+            return operation;
         }
 
+        /// <summary>The loads asked for during the frame, in order.</summary>
         internal static void LoadPending()
         {
-            while (pending != null)
+            while (pending.Count > 0)
             {
-                string name = pending;
-                AsyncOperation operation = pendingOperation;
-                pending = null;
-                pendingOperation = null;
-                LoadNow(name);
-                operation?.SetDone();
+                KeyValuePair<string, AsyncOperation> load = pending.Dequeue();
+                LoadNow(load.Key);
+                load.Value?.SetDone();
             }
         }
 

@@ -1,0 +1,104 @@
+// Stand-in for the ILRuntime script runtime (ILRuntime.Runtime.Stack): the evaluation stack that the
+// generated CLR bindings read their arguments from and write their results to. A slot holds an int,
+// long, float or double inline, or an index into the managed stack (a list of objects) for anything
+// else; nothing interprets IL here, the slots only carry values between a caller and a handler.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
+
+namespace ILRuntime.Runtime.Stack
+{
+    /// <summary>What a stack slot holds.</summary>
+    public enum ObjectTypes
+    {
+        Null = 0,
+        Integer = 1,
+        Long = 2,
+        Float = 3,
+        Double = 4,
+        /// <summary>Value is an index into the managed stack.</summary>
+        Object = 5,
+        /// <summary>Value and ValueLow together hold the address of another slot (a ref/out argument).</summary>
+        StackObjectReference = 6
+    }
+
+    /// <summary>
+    /// One slot of the evaluation stack. Value and ValueLow are adjacent, so a long, a double or a
+    /// slot address is stored across both by writing through the address of Value.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct StackObject
+    {
+        public ObjectTypes ObjectType;
+        public int Value;
+        public int ValueLow;
+
+        /// <summary>The value in the slot as a CLR object (boxed when it is held inline).</summary>
+        public static object ToObject(StackObject* esp, AppDomain appdomain, IList<object> mStack)
+        {
+            switch (esp->ObjectType)
+            {
+                case ObjectTypes.Integer:
+                    return esp->Value;
+                case ObjectTypes.Long:
+                    return *(long*)&esp->Value;
+                case ObjectTypes.Float:
+                    return *(float*)&esp->Value;
+                case ObjectTypes.Double:
+                    return *(double*)&esp->Value;
+                case ObjectTypes.Object:
+                    return mStack[esp->Value];
+                case ObjectTypes.StackObjectReference:
+                    return ToObject(*(StackObject**)&esp->Value, appdomain, mStack);
+                default:
+                    return null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The memory of one interpreter's stack: a block of unmanaged slots and the list of objects the
+    /// Object slots point into.
+    /// </summary>
+    public unsafe class RuntimeStack : IDisposable
+    {
+        public const int DefaultSize = 1024;
+
+        StackObject* stackBase;
+        readonly List<object> managedStack = new List<object>();
+
+        public RuntimeStack(int size = DefaultSize)
+        {
+            stackBase = (StackObject*)NativeMemory.AllocZeroed((nuint)size, (nuint)sizeof(StackObject));
+        }
+
+        /// <summary>The first slot.</summary>
+        public StackObject* StackBase
+        {
+            get { return stackBase; }
+        }
+
+        public List<object> ManagedStack
+        {
+            get { return managedStack; }
+        }
+
+        public void Dispose()
+        {
+            if (stackBase != null)
+            {
+                NativeMemory.Free(stackBase);
+                stackBase = null;
+            }
+            managedStack.Clear();
+            GC.SuppressFinalize(this);
+        }
+
+        ~RuntimeStack()
+        {
+            if (stackBase != null)
+                NativeMemory.Free(stackBase);
+        }
+    }
+}
