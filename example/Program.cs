@@ -46,6 +46,7 @@ static class Program
         GameObject eventSystem = new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
         GameObject earth = new GameObject("Earth");
         UnityArmatureComponent armature = earth.AddComponent<UnityArmatureComponent>();
+        armature.AddEventListener(EventObject.START, (type, e) => Console.WriteLine("Splash: the earth armature plays " + e.animationState.name));
         GameObject launch = new GameObject("Launch");
         launch.SetActive(false);
         LaunchBehaviour behaviour = launch.AddComponent<LaunchBehaviour>();

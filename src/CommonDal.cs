@@ -1,4 +1,3 @@
-using Common.Dal;
 using System;
 using System.Collections;
 using System.Collections.Generic;

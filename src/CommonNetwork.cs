@@ -1,5 +1,3 @@
-using Common.Dal;
-using Common.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;

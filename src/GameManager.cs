@@ -236,12 +236,13 @@ public class GameManager : MonoBehaviour
     /// <param name="loadingType">转场动画类型</param>
     public void ShowTransition(bool autoTranstion, LoadingType loadingType)
     {
-        // The instantiated prefab is never assigned to transition, so this branch always runs and
-        // each call adds another copy under the canvas.
+        // The instantiated prefab is kept in transition until it destroys itself after hiding, so
+        // a call while it is still up finishes its show instead of adding another copy.
         if (transition == null)
         {
             string beanName = loadingType.ToString();
             GameObject go = Instantiate(Resources.Load<GameObject>("Prefabs/Loading/" + beanName), this.gameObject.transform);
+            transition = go;
             go.name = beanName;
             // Index 1 keeps the transition just above the first child and below later pop-up
             // panels, which therefore draw on top of it.

@@ -151,7 +151,7 @@ using System;
             {
                 if (data.IsBoolean)
                 {
-                    return DataConverter.ToBool(data, false);
+                    return (bool)data;
                 }
                 else if (data.IsString)
                 {
@@ -188,7 +188,7 @@ using System;
             {
                 if (data.IsBoolean)
                 {
-                    return DataConverter.ToBool(data, false);
+                    return (bool)data;
                 }
                 else if (data.IsString)
                 {

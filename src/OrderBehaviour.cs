@@ -1,5 +1,6 @@
 using System;
 using Assets.Scripts.LiteDb.Service;
+using LB;
 using LitJson;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.LiteDb.Service;
+using LB;
 using LitJson;
 using UnityEngine;
 using UnityEngine.Events;

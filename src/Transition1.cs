@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using LuaFramework;
 
 public class Transition1: TransitionBehaviour {
 	//里面的动画

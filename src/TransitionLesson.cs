@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Core;
 
 /// <summary>
 /// 知识点开始页  里面用的转场动画

@@ -67,6 +67,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void JsonBooleansAndNumbersReadAsBool()
+        {
+            JsonData json = JsonMapper.ToObject("{\"t\":true,\"f\":false,\"one\":1,\"s\":\"TRUE\"}");
+
+            Assert.True(JsonDataConverter.GetBool(json, "t"));
+            Assert.False(JsonDataConverter.GetBool(json, "f", true));
+            Assert.True(JsonDataConverter.GetBool(json, "one"));
+            Assert.True(JsonDataConverter.GetBool(json, "s"));
+            Assert.True(JsonDataConverter.GetBool(json, "missing", true));
+        }
+
+        [Fact]
         public void ActionSucceedsOnlyOnDataSuccess()
         {
             Assert.True(helper.ApiAction(true, "{\"err_code\":0,\"data\":\"success\"}").Succeed);

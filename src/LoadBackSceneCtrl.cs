@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Returns from a level to a scene of the main package.
+/// </summary>
+public class LoadBackSceneCtrl : BaseLoadCtrl
+{
+    public string BackSceneName;
+    public bool ClearResources;
+
+    public override IEnumerator LoadScene(Action<bool> callback)
+    {
+        if (ClearResources)
+        {
+            LoadingCtrl.ClearLevelResources();
+        }
+        SceneManager.LoadScene(BackSceneName);
+        yield return null;
+        callback(true);
+    }
+}
