@@ -16,7 +16,8 @@ public abstract class BaseLoadCtrl
     /// </summary>
     public Action ActionReset;
     /// <summary>
-    /// True when the target scene brings its own back button.
+    /// True when the target scene brings its own back button; otherwise GameManager's back button
+    /// runs ActionBack, when there is one, and offers ActionReset.
     /// </summary>
     public bool NoAddBackButton;
     /// <summary>

@@ -89,7 +89,7 @@ public class LoadingCtrl
                 FinishLoading();
                 return;
             }
-            if (!loadCtrl.NoAddBackButton)
+            if (!loadCtrl.NoAddBackButton && loadCtrl.ActionBack != null)
             {
                 GameManager.Instance.ShowBtnBack(loadCtrl.ActionBack, loadCtrl.ActionReset);
             }

@@ -375,7 +375,7 @@ namespace UnityEngine
         {
             if (!types.TryGetValue(name, out Type found))
             {
-                found = AppDomain.CurrentDomain.GetAssemblies()
+                found = GameAssemblies()
                     .SelectMany(a => { try { return a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
                     .FirstOrDefault(t => typeof(Component).IsAssignableFrom(t) && (t.FullName == name || t.Name == name));
                 types[name] = found;
@@ -398,6 +398,32 @@ namespace UnityEngine
                 });
             }
             return unityEvent;
+        }
+
+        /// <summary>The loaded assemblies that use the engine and those they reference, loaded if need be.</summary>
+        static IEnumerable<System.Reflection.Assembly> GameAssemblies()
+        {
+            string engine = typeof(Component).Assembly.GetName().Name;
+            List<System.Reflection.Assembly> found = AppDomain.CurrentDomain.GetAssemblies()
+                .Where(a => a.GetName().Name == engine || a.GetReferencedAssemblies().Any(r => r.Name == engine)).ToList();
+            for (int i = 0; i < found.Count; i++)
+            {
+                foreach (System.Reflection.AssemblyName reference in found[i].GetReferencedAssemblies())
+                {
+                    if (found.Any(a => a.GetName().Name == reference.Name))
+                        continue;
+                    try
+                    {
+                        System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(reference);
+                        if (assembly.GetReferencedAssemblies().Any(r => r.Name == engine))
+                            found.Add(assembly);
+                    }
+                    catch (IOException)
+                    {
+                    }
+                }
+            }
+            return found;
         }
 
         static void SetMember(Component component, string name, JsonElement value, GameObject owner)
