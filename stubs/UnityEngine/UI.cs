@@ -406,6 +406,8 @@ namespace UnityEngine.UI
         [SerializeField]
         private Vector2 m_NormalizedPosition = new Vector2(0f, 1f);
 
+        public RectTransform content;
+
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
 
         public Vector2 normalizedPosition
