@@ -649,14 +649,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The controller asset an Animator runs; held only.</summary>
-    public class RuntimeAnimatorController : Object
-    {
-        internal RuntimeAnimatorController()
-        {
-        }
-    }
-
     /// <summary>
     /// An asset bundle file. Its content is not decoded: a bundle is a loaded file, and LoadAsset of a
     /// GameObject finds the prefab through Resources (or gives a blank placeholder named by the
@@ -668,25 +660,14 @@ namespace UnityEngine
         static readonly List<AssetBundle> loadedBundles = new List<AssetBundle>();
 
         string sourcePath;
-        byte[] sourceBytes;
         bool unloaded;
 
         internal AssetBundle()
         {
         }
 
-        public static AssetBundle LoadFromFile(string path)
-        {
-            return LoadFromFile(path, 0, 0);
-        }
-
-        public static AssetBundle LoadFromFile(string path, uint crc)
-        {
-            return LoadFromFile(path, crc, 0);
-        }
-
         /// <summary>Null with an error log when the file is missing or already loaded.</summary>
-        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+        public static AssetBundle LoadFromFile(string path)
         {
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
@@ -694,201 +675,52 @@ namespace UnityEngine
                 return null;
             }
             string fullPath = Path.GetFullPath(path);
-            lock (loadedBundles)
+            if (loadedBundles.Any(b => b.sourcePath == fullPath))
             {
-                if (loadedBundles.Any(b => b.sourcePath == fullPath))
-                {
-                    Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded.");
-                    return null;
-                }
-                AssetBundle bundle = new AssetBundle();
-                bundle.name = Path.GetFileName(path);
-                bundle.sourcePath = fullPath;
-                loadedBundles.Add(bundle);
-                return bundle;
-            }
-        }
-
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path)
-        {
-            return new AssetBundleCreateRequest(LoadFromFile(path));
-        }
-
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc)
-        {
-            return new AssetBundleCreateRequest(LoadFromFile(path, crc));
-        }
-
-        public static AssetBundle LoadFromMemory(byte[] binary)
-        {
-            return LoadFromMemory(binary, 0);
-        }
-
-        /// <summary>Null with an error log when the data is empty or the same data is already loaded.</summary>
-        public static AssetBundle LoadFromMemory(byte[] binary, uint crc)
-        {
-            if (binary == null || binary.Length == 0)
-            {
-                Debug.LogError("Failed to decompress data for the AssetBundle 'Memory'.");
+                Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded.");
                 return null;
             }
-            lock (loadedBundles)
-            {
-                if (loadedBundles.Any(b => b.sourceBytes != null && b.sourceBytes.AsSpan().SequenceEqual(binary)))
-                {
-                    Debug.LogError("The AssetBundle 'Memory' can't be loaded because another AssetBundle with the same files is already loaded.");
-                    return null;
-                }
-                AssetBundle bundle = new AssetBundle();
-                bundle.name = "Memory";
-                bundle.sourceBytes = (byte[])binary.Clone();
-                loadedBundles.Add(bundle);
-                return bundle;
-            }
-        }
-
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-        {
-            return new AssetBundleCreateRequest(LoadFromMemory(binary));
+            AssetBundle bundle = new AssetBundle();
+            bundle.name = Path.GetFileName(path);
+            bundle.sourcePath = fullPath;
+            loadedBundles.Add(bundle);
+            return bundle;
         }
 
         public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles()
         {
-            lock (loadedBundles)
-                return loadedBundles.ToArray();
-        }
-
-        public static void UnloadAllAssetBundles(bool unloadAllObjects)
-        {
-            foreach (AssetBundle bundle in GetAllLoadedAssetBundles())
-                bundle.Unload(unloadAllObjects);
-        }
-
-        public bool isStreamedSceneAssetBundle
-        {
-            get { return false; }
-        }
-
-        public Object LoadAsset(string name)
-        {
-            return LoadAsset(name, typeof(Object));
-        }
-
-        public T LoadAsset<T>(string name) where T : Object
-        {
-            return (T)LoadAsset(name, typeof(T));
+            return loadedBundles.ToArray();
         }
 
         /// <summary>
         /// A GameObject (or a component of one) is the prefab Resources finds by the asset's name, else
         /// a blank object named by it; any other asset is a blank placeholder named by it.
         /// </summary>
-        public Object LoadAsset(string name, Type type)
+        public T LoadAsset<T>(string name) where T : Object
         {
-            if (name == null)
-                throw new NullReferenceException("The input asset name cannot be null.");
-            if (type == null)
-                throw new NullReferenceException("The input type cannot be null.");
             if (unloaded)
             {
                 Debug.LogError("AssetBundle '" + this.name + "' was unloaded; LoadAsset(\"" + name + "\") returns null.");
                 return null;
             }
-            if (name.Length == 0)
-                return null;
             string assetName = Path.GetFileNameWithoutExtension(name);
-            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            if (typeof(T) == typeof(Object) || typeof(T) == typeof(GameObject) || typeof(Component).IsAssignableFrom(typeof(T)))
             {
-                GameObject prefab = Resources.Load<GameObject>(name);
-                if (prefab == null && assetName != name)
-                    prefab = Resources.Load<GameObject>(assetName);
-                if (prefab == null)
-                    prefab = new GameObject(assetName, true);
-                if (typeof(Component).IsAssignableFrom(type))
-                    return prefab.GetComponent(type);
-                return prefab;
+                GameObject prefab = Resources.Load<GameObject>(name) ?? Resources.Load<GameObject>(assetName) ?? new GameObject(assetName, true);
+                if (typeof(Component).IsAssignableFrom(typeof(T)))
+                    return (T)(Object)prefab.GetComponent(typeof(T));
+                return (T)(Object)prefab;
             }
-            if (type.IsAbstract || type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
-                return null;
-            Object asset = (Object)Activator.CreateInstance(type, true);
+            T asset = (T)Activator.CreateInstance(typeof(T), true);
             asset.name = assetName;
             return asset;
-        }
-
-        public AssetBundleRequest LoadAssetAsync(string name)
-        {
-            return new AssetBundleRequest(LoadAsset(name));
-        }
-
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
-        {
-            return new AssetBundleRequest(LoadAsset(name, typeof(T)));
-        }
-
-        public AssetBundleRequest LoadAssetAsync(string name, Type type)
-        {
-            return new AssetBundleRequest(LoadAsset(name, type));
-        }
-
-        /// <summary>The content is not decoded, so no asset is listed.</summary>
-        public Object[] LoadAllAssets()
-        {
-            return new Object[0];
-        }
-
-        public T[] LoadAllAssets<T>() where T : Object
-        {
-            return new T[0];
-        }
-
-        public string[] GetAllAssetNames()
-        {
-            return new string[0];
-        }
-
-        public string[] GetAllScenePaths()
-        {
-            return new string[0];
-        }
-
-        public bool Contains(string name)
-        {
-            return false;
         }
 
         /// <summary>Frees the file so that it can be loaded again.</summary>
         public void Unload(bool unloadAllLoadedObjects)
         {
             unloaded = true;
-            lock (loadedBundles)
-                loadedBundles.Remove(this);
+            loadedBundles.Remove(this);
         }
-    }
-
-    /// <summary>The result of AssetBundle.LoadFromFileAsync; done at once.</summary>
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        internal AssetBundleCreateRequest(AssetBundle bundle)
-        {
-            assetBundle = bundle;
-            SetDone();
-        }
-
-        public AssetBundle assetBundle { get; private set; }
-    }
-
-    /// <summary>The result of AssetBundle.LoadAssetAsync; done at once.</summary>
-    public class AssetBundleRequest : AsyncOperation
-    {
-        internal AssetBundleRequest(Object loaded)
-        {
-            asset = loaded;
-            allAssets = loaded == null ? new Object[0] : new Object[] { loaded };
-            SetDone();
-        }
-
-        public Object asset { get; private set; }
-
-        public Object[] allAssets { get; private set; }
     }
 }

@@ -389,8 +389,6 @@ namespace UnityEngine
 
         public float speed { get; set; } = 1f;
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-
         public void Play(string stateName)
         {
             Play(stateName, -1, float.NegativeInfinity);
@@ -457,11 +455,6 @@ namespace UnityEngine
         public bool GetBool(string name)
         {
             return Find(name).Bool;
-        }
-
-        public void SetTrigger(string name)
-        {
-            SetBool(name, true);
         }
 
         void Update()
@@ -1633,39 +1626,9 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A 2D rigidbody. Nothing is simulated: its values are held.</summary>
+    /// <summary>A 2D rigidbody; the Physics2D bindings take it as an argument.</summary>
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity { get; set; }
-
-        public float gravityScale { get; set; } = 1f;
-
-        public float mass { get; set; } = 1f;
-
-        public RigidbodyType2D bodyType { get; set; } = RigidbodyType2D.Dynamic;
-
-        public bool isKinematic
-        {
-            get { return bodyType == RigidbodyType2D.Kinematic; }
-            set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-        }
-
-        public void AddForce(Vector2 force)
-        {
-            AddForce(force, ForceMode2D.Force);
-        }
-
-        /// <summary>
-        /// An impulse changes the velocity at once by force / mass; a force acts for one physics step
-        /// (0.02 s).
-        /// </summary>
-        public void AddForce(Vector2 force, ForceMode2D mode)
-        {
-            if (bodyType != RigidbodyType2D.Dynamic || mass <= 0f)
-                return;
-            float factor = mode == ForceMode2D.Impulse ? 1f / mass : 0.02f / mass;
-            velocity = new Vector2(velocity.x + force.x * factor, velocity.y + force.y * factor);
-        }
     }
 
     /// <summary>A 2D joint; nothing is simulated, so it never breaks.</summary>
@@ -2250,8 +2213,6 @@ namespace UnityEngine
 
         public Color color { get; set; } = Color.white;
 
-        public bool flipX { get; set; }
-
         internal override string DefaultShaderName()
         {
             return "Sprites/Default";
@@ -2273,14 +2234,6 @@ namespace UnityEngine
             get { return positions.Length; }
             set { Array.Resize(ref positions, Math.Max(0, value)); }
         }
-
-        public float startWidth { get; set; } = 1f;
-
-        public float endWidth { get; set; } = 1f;
-
-        public Color startColor { get; set; } = Color.white;
-
-        public Color endColor { get; set; } = Color.white;
 
         public void SetPosition(int index, Vector3 position)
         {
@@ -2368,8 +2321,6 @@ namespace UnityEngine
     /// <summary>The root of a UI tree; its settings are held.</summary>
     public class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; } = RenderMode.ScreenSpaceOverlay;
-
         public Camera worldCamera { get; set; }
 
         public float scaleFactor { get; set; } = 1f;
@@ -2378,7 +2329,6 @@ namespace UnityEngine
 
         public string sortingLayerName { get; set; } = "Default";
 
-        public bool overrideSorting { get; set; }
     }
 }
 

@@ -104,7 +104,8 @@ namespace UnityEngine
     {
         internal static void Reset()
         {
-            AssetBundle.UnloadAllAssetBundles(true);
+            foreach (AssetBundle bundle in AssetBundle.GetAllLoadedAssetBundles())
+                bundle.Unload(true);
             Camera.ResetState();
             AndroidJavaObject.ClearCalls();
             AndroidJavaObject.ResetReplies();
@@ -192,13 +193,6 @@ namespace UnityEngine
     {
     }
 
-    public enum RenderMode
-    {
-        ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2
-    }
-
     public enum AudioVelocityUpdateMode
     {
         Auto = 0,
@@ -231,18 +225,6 @@ namespace UnityEngine
         BlackmanHarris = 5
     }
 
-    public enum RigidbodyType2D
-    {
-        Dynamic = 0,
-        Kinematic = 1,
-        Static = 2
-    }
-
-    public enum ForceMode2D
-    {
-        Force = 0,
-        Impulse = 1
-    }
 }
 
 namespace UnityEngine.Audio
