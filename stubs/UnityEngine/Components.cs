@@ -376,9 +376,7 @@ namespace UnityEngine
         struct Parameter
         {
             public string Name;
-            public float Float;
             public int Int;
-            public bool Bool;
         }
 
         const float StateLength = 1f;
@@ -421,40 +419,11 @@ namespace UnityEngine
             return new AnimatorStateInfo(stateName, normalizedTime, StateLength);
         }
 
-        public void SetFloat(string name, float value)
-        {
-            Parameter p = Find(name);
-            p.Float = value;
-            Store(p);
-        }
-
-        public float GetFloat(string name)
-        {
-            return Find(name).Float;
-        }
-
         public void SetInteger(string name, int value)
         {
             Parameter p = Find(name);
             p.Int = value;
             Store(p);
-        }
-
-        public int GetInteger(string name)
-        {
-            return Find(name).Int;
-        }
-
-        public void SetBool(string name, bool value)
-        {
-            Parameter p = Find(name);
-            p.Bool = value;
-            Store(p);
-        }
-
-        public bool GetBool(string name)
-        {
-            return Find(name).Bool;
         }
 
         void Update()
