@@ -150,12 +150,6 @@ namespace ILRuntime.Runtime.Intepreter
             return esp;
         }
 
-        /// <summary>The value of a slot, following a reference first.</summary>
-        public object RetriveObject(StackObject* esp, IList<object> mStack)
-        {
-            return StackObject.ToObject(ResolveReference(esp), domain, mStack);
-        }
-
         /// <summary>
         /// Empties a slot once its value has been read. An Object slot gives its managed-stack entry
         /// back: the entry is removed when it is the last one (arguments are freed from the top

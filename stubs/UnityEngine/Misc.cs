@@ -31,25 +31,10 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase
-    {
-        Began = 0,
-        Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4
-    }
-
     /// <summary>A finger on the screen, as Input.GetTouch gives it.</summary>
     public struct Touch
     {
-        public int fingerId { get; set; }
-
         public Vector2 position { get; set; }
-
-        public Vector2 deltaPosition { get; set; }
-
-        public TouchPhase phase { get; set; }
     }
 
     public enum ScreenOrientation
