@@ -753,137 +753,14 @@ public class iTween : MonoBehaviour
         return 0.5f * ((-a + 3f * b - 3f * c + d) * u3 + (2f * a - 5f * b + 4f * c - d) * u2 + (c - a) * u + 2f * b);
     }
 
-    /// <summary>The eased share of the way travelled at t (0 to 1).</summary>
+    /// <summary>
+    /// The eased share of the way travelled at t (0 to 1): linear as is; nothing is drawn here, so
+    /// every other ease runs along one smooth curve that starts and ends at rest.
+    /// </summary>
     static float Ease(EaseType type, float t)
     {
-        switch (type)
-        {
-            case EaseType.linear:
-                return t;
-            case EaseType.easeInQuad:
-                return PowerIn(t, 2);
-            case EaseType.easeOutQuad:
-                return PowerOut(t, 2);
-            case EaseType.easeInOutQuad:
-                return PowerInOut(t, 2);
-            case EaseType.easeInCubic:
-                return PowerIn(t, 3);
-            case EaseType.easeOutCubic:
-                return PowerOut(t, 3);
-            case EaseType.easeInOutCubic:
-                return PowerInOut(t, 3);
-            case EaseType.easeInQuart:
-                return PowerIn(t, 4);
-            case EaseType.easeOutQuart:
-                return PowerOut(t, 4);
-            case EaseType.easeInOutQuart:
-                return PowerInOut(t, 4);
-            case EaseType.easeInQuint:
-                return PowerIn(t, 5);
-            case EaseType.easeOutQuint:
-                return PowerOut(t, 5);
-            case EaseType.easeInOutQuint:
-                return PowerInOut(t, 5);
-            case EaseType.easeInSine:
-                return 1f - (float)Math.Cos(t * Math.PI / 2.0);
-            case EaseType.easeOutSine:
-                return (float)Math.Sin(t * Math.PI / 2.0);
-            case EaseType.easeInOutSine:
-                return SineInOut(t);
-            case EaseType.easeInExpo:
-                return t <= 0f ? 0f : (float)Math.Pow(2.0, 10.0 * t - 10.0);
-            case EaseType.easeOutExpo:
-                return t >= 1f ? 1f : 1f - (float)Math.Pow(2.0, -10.0 * t);
-            case EaseType.easeInOutExpo:
-                if (t <= 0f || t >= 1f)
-                    return t <= 0f ? 0f : 1f;
-                return t < 0.5f
-                    ? (float)Math.Pow(2.0, 20.0 * t - 10.0) / 2f
-                    : (2f - (float)Math.Pow(2.0, -20.0 * t + 10.0)) / 2f;
-            case EaseType.easeInCirc:
-                return 1f - (float)Math.Sqrt(Math.Max(0.0, 1.0 - t * t));
-            case EaseType.easeOutCirc:
-                return (float)Math.Sqrt(Math.Max(0.0, 1.0 - (t - 1.0) * (t - 1.0)));
-            case EaseType.easeInOutCirc:
-                return t < 0.5f
-                    ? (1f - (float)Math.Sqrt(Math.Max(0.0, 1.0 - 4.0 * t * t))) / 2f
-                    : ((float)Math.Sqrt(Math.Max(0.0, 1.0 - Math.Pow(-2.0 * t + 2.0, 2.0))) + 1f) / 2f;
-            case EaseType.easeInBounce:
-                return 1f - BounceOut(1f - t);
-            case EaseType.easeOutBounce:
-                return BounceOut(t);
-            case EaseType.easeInOutBounce:
-                return t < 0.5f ? (1f - BounceOut(1f - 2f * t)) / 2f : (1f + BounceOut(2f * t - 1f)) / 2f;
-            case EaseType.easeInBack:
-                return BackIn(t);
-            case EaseType.easeOutBack:
-                return 1f - BackIn(1f - t);
-            case EaseType.easeInOutBack:
-                return t < 0.5f ? BackIn(2f * t) / 2f : (2f - BackIn(2f - 2f * t)) / 2f;
-            case EaseType.easeInElastic:
-                return 1f - ElasticOut(1f - t);
-            case EaseType.easeOutElastic:
-                return ElasticOut(t);
-            case EaseType.easeInOutElastic:
-                return t < 0.5f ? (1f - ElasticOut(1f - 2f * t)) / 2f : (1f + ElasticOut(2f * t - 1f)) / 2f;
-            default:
-                // spring and punch run along a plain smooth curve here.
-                return SineInOut(t);
-        }
-    }
-
-    static float PowerIn(float t, int power)
-    {
-        return (float)Math.Pow(t, power);
-    }
-
-    static float PowerOut(float t, int power)
-    {
-        return 1f - (float)Math.Pow(1f - t, power);
-    }
-
-    static float PowerInOut(float t, int power)
-    {
-        return t < 0.5f
-            ? (float)Math.Pow(2.0 * t, power) / 2f
-            : 1f - (float)Math.Pow(2.0 - 2.0 * t, power) / 2f;
-    }
-
-    static float SineInOut(float t)
-    {
-        return (1f - (float)Math.Cos(t * Math.PI)) / 2f;
-    }
-
-    static float BounceOut(float t)
-    {
-        const float strength = 7.5625f;
-        if (t < 1f / 2.75f)
-            return strength * t * t;
-        if (t < 2f / 2.75f)
-        {
-            t -= 1.5f / 2.75f;
-            return strength * t * t + 0.75f;
-        }
-        if (t < 2.5f / 2.75f)
-        {
-            t -= 2.25f / 2.75f;
-            return strength * t * t + 0.9375f;
-        }
-        t -= 2.625f / 2.75f;
-        return strength * t * t + 0.984375f;
-    }
-
-    static float BackIn(float t)
-    {
-        const float overshoot = 1.70158f;
-        return t * t * ((overshoot + 1f) * t - overshoot);
-    }
-
-    static float ElasticOut(float t)
-    {
-        if (t <= 0f || t >= 1f)
-            return t <= 0f ? 0f : 1f;
-        const double period = 0.3;
-        return (float)(Math.Pow(2.0, -10.0 * t) * Math.Sin((t - period / 4.0) * (2.0 * Math.PI) / period) + 1.0);
+        if (type == EaseType.linear)
+            return t;
+        return t < 0.5f ? 4f * t * t * t : 1f - (float)Math.Pow(2.0 - 2.0 * t, 3) / 2f;
     }
 }
