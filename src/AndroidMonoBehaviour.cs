@@ -99,7 +99,7 @@ public class AndroidMonoBehaviour : MonoBehaviour {
 
         // Only text that looks like a JSON object is parsed. Anything else resets the stored user
         // to logged out.
-        if (jsonUserInfo != "" && jsonUserInfo.StartsWith("{") && jsonUserInfo.EndsWith("}"))
+        if (!string.IsNullOrEmpty(jsonUserInfo) && jsonUserInfo.StartsWith("{") && jsonUserInfo.EndsWith("}"))
         {
             JsonData userInfoStr=null;
             JsonData jsonData = JsonMapper.ToObject(jsonUserInfo);

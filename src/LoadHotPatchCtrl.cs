@@ -31,7 +31,11 @@ public class LoadHotPatchCtrl : BaseLoadCtrl
         {
             LoadingCtrl.ClearLevelResources();
         }
-        IList<string> scenePaths = ScenePathList != null ? ScenePathList : new List<string> { ScenePath };
+        IList<string> scenePaths = ScenePathList != null ? ScenePathList : new List<string>();
+        if (ScenePathList == null && ScenePath != null)
+        {
+            scenePaths.Add(ScenePath);
+        }
         foreach (string scenePath in scenePaths)
         {
             if (!SceneBundleManager.getInstance().LoadSceneBundle(scenePath))

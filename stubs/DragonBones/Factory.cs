@@ -194,23 +194,23 @@ namespace DragonBones
         /// <summary>
         /// Builds the armature armatureName of the data registered as dragonBonesName (of any
         /// registered data when none is named) on a new GameObject named after the armature, or on the
-        /// given GameObject. Null when no registered data has that armature.
+        /// given GameObject. Without registered data for it (the art is missing) it is a blank armature.
         /// </summary>
         public UnityArmatureComponent BuildArmatureComponent(string armatureName, string dragonBonesName = "", string skinName = "", string textureAtlasName = "", GameObject gameObject = null, bool isUGUI = false)
         {
             DragonBonesData data;
             ArmatureData armatureData = FindArmatureData(armatureName, dragonBonesName, out data);
-            if (armatureData == null)
-            {
-                Debug.LogWarning("DragonBones: no armature data " + armatureName + ", " + dragonBonesName);
-                return null;
-            }
             if (gameObject == null)
-                gameObject = new GameObject(armatureData.name);
+                gameObject = new GameObject(armatureName);
             UnityArmatureComponent component = gameObject.GetComponent<UnityArmatureComponent>();
             if (component == null)
                 component = gameObject.AddComponent<UnityArmatureComponent>();
-            component.Build(armatureData, data.name);
+            // Skeleton data is art: without it the armature is a blank one whose animations last the
+            // default time.
+            if (armatureData == null)
+                component.armatureName = armatureName;
+            else
+                component.Build(armatureData, data.name);
             return component;
         }
 
