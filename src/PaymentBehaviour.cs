@@ -368,7 +368,7 @@ public class PaymentBehaviour : AndroidMonoBehaviour
                     }
                     else
                     {
-                        ShowPayErrMsg(isOk, "未成功获取支付宝支付参数");
+                        ShowPayErrMsg(false, "未成功获取支付宝支付参数");
                     }
                 }
 
