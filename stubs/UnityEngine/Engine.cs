@@ -126,6 +126,7 @@ namespace UnityEngine
             PlayerPrefs.Reset();
             Application.Reset();
             Debug.Reset();
+            Input.Reset();
             HelperState.Reset();
         }
 

@@ -194,12 +194,43 @@ namespace UnityEngine
         public static int sleepTimeout = SleepTimeout.SystemSetting;
     }
 
-    /// <summary>No finger or mouse touches the screen here: a test taps buttons through onClick.</summary>
+    /// <summary>
+    /// The mouse, which a test moves: Press and Release take effect from the next frame. No touch is
+    /// reported, so the game reads the mouse, as it does in the editor.
+    /// </summary>
     public static class Input
     {
+        static Vector3 position;
+        static bool pressed;
+        static int downFrame = -1;
+        static int upFrame = -1;
+
+        internal static void Reset()
+        {
+            position = Vector3.zero;
+            pressed = false;
+            downFrame = -1;
+            upFrame = -1;
+        }
+
+        /// <summary>For tests: the finger goes down at the screen position.</summary>
+        public static void Press(Vector3 screenPosition)
+        {
+            position = screenPosition;
+            pressed = true;
+            downFrame = Time.frameCount + 1;
+        }
+
+        /// <summary>For tests: the finger lifts.</summary>
+        public static void Release()
+        {
+            pressed = false;
+            upFrame = Time.frameCount + 1;
+        }
+
         public static Vector3 mousePosition
         {
-            get { return Vector3.zero; }
+            get { return position; }
         }
 
         public static int touchCount
@@ -209,17 +240,17 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button)
         {
-            return false;
+            return button == 0 && pressed;
         }
 
         public static bool GetMouseButtonDown(int button)
         {
-            return false;
+            return button == 0 && Time.frameCount == downFrame;
         }
 
         public static bool GetMouseButtonUp(int button)
         {
-            return false;
+            return button == 0 && Time.frameCount == upFrame;
         }
 
         public static Touch GetTouch(int index)
