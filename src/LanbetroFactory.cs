@@ -83,7 +83,7 @@ public class LanbetroFactory
     }
 
     /// <summary>
-    /// 用已登记的数据dragonBonesName构建骨架armatureName；没有该骨架时返回null
+    /// 用已登记的数据dragonBonesName构建骨架armatureName
     /// </summary>
     public UnityArmatureComponent BuildArmatureComponent(string armatureName, string dragonBonesName = "", string skinName = "", string textureAtlasName = "", GameObject gameObject = null, bool isUGUI = false)
     {

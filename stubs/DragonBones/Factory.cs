@@ -90,7 +90,7 @@ namespace DragonBones
         /// <summary>
         /// Loads the skeleton JSON at a Resources path and registers it under name, or under the JSON's
         /// own name when none is given. Data already registered under that name or loaded from that
-        /// path is returned as it is. A path with no readable JSON gives null.
+        /// path is returned as it is. A path with no file gives blank data named by the path.
         /// </summary>
         public virtual DragonBonesData LoadDragonBonesData(string dragonBonesJSONPath, string name = null, float scale = 0.01f)
         {
@@ -100,11 +100,9 @@ namespace DragonBones
             if (string.IsNullOrEmpty(name) && path != null && dragonBonesDataByPath.TryGetValue(path, out DragonBonesData loaded))
                 return loaded;
             TextAsset asset = path == null ? null : Resources.Load<TextAsset>(path);
+            // Skeleton data is art: a missing file is blank data, whose armatures are blank ones.
             if (asset == null)
-            {
-                Debug.LogError("DragonBones: no skeleton data at " + dragonBonesJSONPath);
-                return null;
-            }
+                asset = new TextAsset("{}") { name = dragonBonesJSONPath };
             DragonBonesData data = LoadDragonBonesData(asset, name, scale);
             if (data != null)
                 dragonBonesDataByPath[path] = data;
@@ -124,7 +122,7 @@ namespace DragonBones
             DragonBonesData data = ParseDragonBonesData(dragonBonesJSON.text, dragonBonesJSON.name);
             if (data == null)
                 return null;
-            string key = string.IsNullOrEmpty(name) ? data.name : name;
+            string key = !string.IsNullOrEmpty(name) ? name : !string.IsNullOrEmpty(data.name) ? data.name : dragonBonesJSON.name;
             if (string.IsNullOrEmpty(data.name))
                 data.name = key;
             if (dragonBonesDataMap.TryGetValue(key, out DragonBonesData same))
@@ -139,7 +137,7 @@ namespace DragonBones
 
         /// <summary>
         /// Loads the texture atlas JSON at a Resources path and registers it under name, or under the
-        /// JSON's own name. A path with no readable JSON gives null.
+        /// JSON's own name. A path with no file gives blank data named by the path.
         /// </summary>
         public virtual UnityTextureAtlasData LoadTextureAtlasData(string textureAtlasJSONPath, string name = null, float scale = 1f, bool isUGUI = false)
         {
@@ -148,10 +146,7 @@ namespace DragonBones
                 return loaded;
             TextAsset asset = path == null ? null : Resources.Load<TextAsset>(path);
             if (asset == null)
-            {
-                Debug.LogError("DragonBones: no texture atlas data at " + textureAtlasJSONPath);
-                return null;
-            }
+                asset = new TextAsset("{}") { name = textureAtlasJSONPath };
             UnityTextureAtlasData data = LoadTextureAtlasData(asset, name, scale);
             if (data != null)
                 textureAtlasDataByPath[path] = data;

@@ -2037,6 +2037,7 @@ namespace UnityEngine
     }
 
     /// <summary>A particle effect; no particles are made, only whether it plays is held.</summary>
+    [RequireComponent(typeof(ParticleSystemRenderer))]
     public class ParticleSystem : Component
     {
         bool playing;
@@ -2170,6 +2171,11 @@ namespace UnityEngine
                 shared[i] = copy;
             }
         }
+    }
+
+    /// <summary>The renderer that comes with every ParticleSystem.</summary>
+    public class ParticleSystemRenderer : Renderer
+    {
     }
 
     public class MeshRenderer : Renderer

@@ -221,6 +221,12 @@ namespace UnityEngine
             downFrame = Time.frameCount + 1;
         }
 
+        /// <summary>For tests: the finger (held or not) moves to the screen position.</summary>
+        public static void Move(Vector3 screenPosition)
+        {
+            position = screenPosition;
+        }
+
         /// <summary>For tests: the finger lifts.</summary>
         public static void Release()
         {
