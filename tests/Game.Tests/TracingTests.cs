@@ -12,8 +12,7 @@ using Object = UnityEngine.Object;
 namespace Game.Tests
 {
     /// <summary>
-    /// Tracing jobs that need a held finger to move (Input.Move) and particle systems with their
-    /// renderer: not yet in the stand-in.
+    /// Tracing a stroke with a held finger, in the writing game and the spell letter game.
     /// </summary>
     public class TracingTests : GameTest
     {
@@ -35,47 +34,10 @@ namespace Game.Tests
                 camera.transform.position = new Vector3(0, 0, -10);
                 camera.orthographic = true;
                 if (scene.name == "writescene_4")
-                    BuildWriteScene();
+                    WritingAndCardTests.BuildWriteScene();
                 else if (scene.name == "writescene_1")
                     game = BuildSpellScene();
             };
-        }
-
-        static T Make<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
-
-        static AudioClip Clip(string path) => Resources.Load<AudioClip>(path);
-
-        static Collider2D Area(float x, float y, float height)
-        {
-            BoxCollider2D area = Make<BoxCollider2D>("area" + x);
-            area.transform.position = new Vector3(x, y);
-            area.size = new Vector2(2.5f, height);
-            return area;
-        }
-
-        /// <summary>The write scene of 人 (word 4), as its scene data makes it: an area and a voice a stroke, one eating animal.</summary>
-        static void BuildWriteScene()
-        {
-            Make<FingerGesture>("FingerGesture");
-            Make<AreaCache>("AreaCache").areas = new[] { Area(-0.5f, 0, 4.5f), Area(1, -0.5f, 3.5f) };
-            Make<AudioCache>("AudioCache").clips = new[] { Clip("Audios/Write/pie"), Clip("Audios/Write/na") };
-            Make<AudioClipCache>("AudioClipCache").clips = new[] { Clip("Audios/Write/eat") };
-            GameObject eater = new GameObject("default");
-            eater.SetActive(false);
-            AnimatorMini animator = eater.AddComponent<AnimatorMini>();
-            animator.anim = eater.AddComponent<UnityArmatureComponent>();
-            for (int i = 1; i <= 5; i++)
-            {
-                GameObject state = new GameObject(i.ToString());
-                state.transform.SetParent(eater.transform);
-                state.AddComponent<StateLabel>().motion = i;
-            }
-            Make<OtherSetting>("OtherSetting").animators.Add(animator);
-            PaintController paint = Make<PaintController>("PaintController");
-            paint.dBAccess = Make<DBAccess>("DBAccess");
-            paint.proChecker = Make<PainterProgressChecker>("ProgressChecker");
-            paint.painter = Make<Painter>("Painter");
-            paint.painter.transform.localScale = new Vector3(10, 10, 1);
         }
 
         static T Line<T>(string name, Action<T> set = null) where T : Component

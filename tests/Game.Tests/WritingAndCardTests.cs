@@ -41,16 +41,16 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        static T Make<T>(string name, Transform parent = null) where T : Component
+        internal static T Make<T>(string name, Transform parent = null) where T : Component
         {
             GameObject go = new GameObject(name);
             go.transform.SetParent(parent);
             return go.AddComponent<T>();
         }
 
-        static AudioClip Clip(string path) => Resources.Load<AudioClip>(path);
+        internal static AudioClip Clip(string path) => Resources.Load<AudioClip>(path);
 
-        static Collider2D Area(float x, float y, float height)
+        internal static Collider2D Area(float x, float y, float height)
         {
             BoxCollider2D area = Make<BoxCollider2D>("area");
             area.transform.position = new Vector3(x, y);
@@ -59,7 +59,7 @@ namespace Game.Tests
         }
 
         /// <summary>The write scene of 人 (word 4): an area and a voice a stroke, an eating animal.</summary>
-        static void BuildWriteScene()
+        internal static void BuildWriteScene()
         {
             Make<FingerGesture>("FingerGesture");
             Make<AreaCache>("AreaCache").areas = new[] { Area(-0.5f, 0, 4.5f), Area(1, -0.5f, 3.5f) };
