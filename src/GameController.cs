@@ -214,8 +214,9 @@ public class GameController : MonoBehaviour
     private IEnumerator ShowTips()
     {
         m_Player.Hide();
-        // No pickup is shown before the first stroke, so there is nothing to hide yet.
-        if (m_CurrentWriteTimes != 0)
+        // No pickup is shown before the first stroke, so there is nothing to hide yet; a scene may
+        // have no pickups at all.
+        if (m_CurrentWriteTimes != 0 && m_PickupThingsController != null)
             m_PickupThingsController.Hide();
         yield return new WaitForSeconds(1f);
         m_TipsLines[m_CurrentWriteTimes].gameObject.SetActive(true);

@@ -1,0 +1,240 @@
+using System.Collections.Generic;
+using System.IO;
+using AnimatorMiniModelClass;
+using DragonBones;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class GameplayTests : GameTest
+    {
+        static Camera MainCamera()
+        {
+            Camera camera = Add<Camera>(null, "Main Camera");
+            camera.tag = "MainCamera";
+            camera.orthographic = true;
+            camera.transform.position = new Vector3(0, 0, -10);
+            return camera;
+        }
+
+        static T Add<T>(GameObject parent, string name, float x = 0) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent?.transform);
+            go.transform.position = new Vector3(x, 0, 0);
+            return go.AddComponent<T>();
+        }
+
+        static void Near(float x, Component actual)
+        {
+            Assert.True(Vector3.Distance(new Vector3(x, 0, 0), actual.transform.position) < 1e-3f, actual.transform.position.ToString());
+        }
+
+        [Fact(Skip = "stand-in gap: Input.touchCount stays 0 while pressed on a mobile platform, so TouchUtil puts the finger at screen (0,0)")]
+        public void DraggedFruitBouncesOffTheWrongBasketAndSnapsIntoItsOwn()
+        {
+            Camera camera = MainCamera();
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", -2);
+            MoveTargetObject basket = Add<MoveTargetObject>(null, "basket", 2), box = Add<MoveTargetObject>(null, "box");
+            MoveTargetTouch drag = Add<MoveTargetTouch>(null, "level");
+            drag.Condition = go => go == apple.gameObject;
+            drag.CheckCorrect = (moved, target) => target == basket.gameObject;
+            GameObject snapped = null;
+            drag.MoveTargetCompleteCallback = (moved, target) => snapped = target;
+            System.Action<MoveTargetObject> dropOn = target =>
+            {
+                target.triggerName = "apple";
+                target.gameObject.AddComponent<BoxCollider2D>();
+                Vector3 grip = new Vector3(0.2f, 0.2f);
+                Input.Press(camera.WorldToScreenPoint(apple.transform.position + grip));
+                Engine.Step();
+                Input.Move(camera.WorldToScreenPoint(target.transform.position + grip));
+                Engine.Step();
+                Near(target.transform.position.x, apple);
+                target.SendMessage("OnTriggerEnter2D", apple); // the physics step's message: no contacts are simulated
+                Input.Release();
+                Engine.RunFrames(20);
+            };
+
+            dropOn(box);
+            Near(-2, apple);
+            dropOn(basket);
+
+            Near(2, apple);
+            Assert.Same(basket.gameObject, snapped);
+        }
+
+        [Fact]
+        public void TriggerButtonTapRunsItsListenerOncePerInterval()
+        {
+            MainCamera();
+            BoxCollider door = Add<BoxCollider>(null, "door");
+            int taps = 0;
+            new TriggerButton(door.gameObject).AddClickListener(() => taps++);
+            Engine.Step();
+            // What the EventSystem does when a finger taps the collider.
+            System.Action tap = () => door.GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+            tap();
+            tap();
+            Engine.RunFrames(10);
+            tap();
+
+            Assert.Equal(2, taps);
+        }
+
+        [Fact]
+        public void MiniAnimatorPlaysAStateThenReturnsToIdleWhenItsConditionHolds()
+        {
+            GameObject hero = new GameObject("hero");
+            hero.SetActive(false);
+            AnimatorMini animator = hero.AddComponent<AnimatorMini>();
+            animator.anim = hero.AddComponent<UnityArmatureComponent>();
+            animator.parameters.Add(new ParametersField { condition = "done", selection = 2 });
+            Add<StateLabel>(hero, "idle").motion = 1;
+            Add<ConditionLabel>(Add<StateLabel>(hero, "jump").gameObject, "toIdle")._fields.Add(new ConditionField { bool_value = true });
+            hero.transform.Find("jump").GetComponent<StateLabel>().motion = 2;
+            hero.SetActive(true);
+            int jumps = 0, landings = 0;
+            animator.AddListener("jump", false, () => jumps++);
+            animator.AddListener("jump", true, () => landings++);
+            Engine.Step();
+            Assert.Equal("1", animator.anim.animation.lastAnimationName);
+
+            animator.SetBool("done", true);
+            animator.ChangeState("jump");
+            Assert.Equal("2", animator.anim.animation.lastAnimationName);
+            Engine.RunFrames(60);
+
+            Assert.Equal(new object[] { "idle", "1", 1 }, new object[] { animator.current_state, animator.anim.animation.lastAnimationName, jumps });
+            Assert.NotEqual(0, landings);
+        }
+
+        class Step : FSMState
+        {
+            readonly string name;
+            readonly List<string> log;
+            public Step(FSMMachine machine, string name, List<string> log) : base(machine) { this.name = name; this.log = log; }
+            public override void Enter() => log.Add(name + "+");
+            public override void Exit() => log.Add(name + "-");
+            public override void Update() => log.Add(name);
+        }
+
+        [Fact]
+        public void StateMachineEntersIdleAndChangesStates()
+        {
+            FSMMachine machine = new FSMMachine();
+            List<string> log = new List<string>();
+            foreach (string name in new[] { "wait", "run" })
+                machine.AddState(name, new Step(machine, name, log));
+
+            machine.ChangeState("run");
+            machine.SetIdle("wait");
+            machine.Update();
+            machine.ChangeState("fly");
+            machine.ChangeState("run");
+            machine.Update();
+
+            Assert.Equal(new[] { "wait+", "wait", "wait-", "run+", "run" }, log);
+        }
+
+        [Fact]
+        public void TriggerListenerReportsWhatItsObjectTouched()
+        {
+            UniversalTriggerListener bird = Add<UniversalTriggerListener>(null, "bird");
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple");
+            GameObject[] seen = null;
+            TriggerEventSystem.OnTriggerEnter2D += (sender, e) => seen = new[] { sender, e.target };
+
+            bird.SendMessage("OnTriggerEnter2D", apple); // as the physics step would
+
+            Assert.Equal(new[] { bird.gameObject, apple.gameObject }, seen);
+        }
+
+        [Fact]
+        public void ImageFromAUrlIsShownAndCachedOnDisk()
+        {
+            File.WriteAllBytes(Path.Combine(ApiDir, "cat.png"), new Texture2D(3, 5).EncodeToPNG());
+            string url = Api.BaseUrl + "cat.png";
+            Image image = Add<Image>(null, "icon");
+            List<bool> shown = new List<bool>();
+
+            for (int i = 1; i <= 2; i++)
+            {
+                image.sprite = null;
+                AsyncImageBehaviour.Instance.SetImage(url, image, null, shown.Add);
+                Assert.True(Engine.RunUntil(() => shown.Count == i, 60));
+            }
+
+            Assert.Equal(new[] { true, true }, shown);
+            Assert.Equal(new[] { 3, 5 }, new[] { image.sprite.texture.width, image.sprite.texture.height });
+            Assert.Single(RequestedPaths());
+            Assert.True(File.Exists(AsyncImageBehaviour.Instance.path + AsyncImageBehaviour.Instance.GetFileName(url)));
+        }
+
+        [Fact]
+        public void NetworkAudioIsDownloadedCachedAndPlayed()
+        {
+            StartGame();
+            File.WriteAllBytes(Path.Combine(ApiDir, "say.mp3"), new byte[] { 1, 2, 3 });
+            string url = Api.BaseUrl + "say.mp3";
+            AudioSource voice = Add<AudioSource>(null, "voice");
+            int requests = Api.Requests.Count, ends = 0;
+
+            for (int i = 1; i <= 2; i++)
+            {
+                voice.clip = null;
+                AudioHelper.PlayNetworkAudio(voice, url, null, () => ends++);
+                Assert.True(Engine.RunUntil(() => voice.isPlaying, 60));
+                Assert.True(Engine.RunUntil(() => ends == i, 60));
+            }
+
+            Assert.Equal(requests + 1, Api.Requests.Count);
+            Assert.EndsWith(AudioHelper.GetFileName(url), voice.clip.name);
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(DataDir + "/AudioCache/" + AudioHelper.GetFileName(url)));
+        }
+
+        [Fact]
+        public void SpotLeadLightsItsTargetAndShadesTheRest()
+        {
+            SpriteRenderer hero = Add<SpriteRenderer>(null, "hero", 3), tree = Add<SpriteRenderer>(null, "tree");
+            GameObject lead = new GameObject("lead");
+            lead.SetActive(false);
+            lead.AddComponent<SpotLeadUtil>()._target = hero.gameObject;
+            lead.SetActive(true);
+
+            Engine.Step();
+
+            Light spot = GameObject.Find("lead_obj").GetComponent<ShadowBake>()._light;
+            Assert.True(spot.gameObject.activeSelf);
+            Near(3, spot);
+            Assert.Equal("LeadCommon/circle", spot.cookie.name);
+            Assert.Equal("Sprites/Diffuse", tree.material.shader.name);
+            Assert.NotEqual("Sprites/Diffuse", hero.material.shader.name);
+        }
+
+        [Fact]
+        public void LinkedSpriteIsRedrawnOnItsMeshWhenSwapped()
+        {
+            GameObject moon = new GameObject("moon");
+            moon.SetActive(false);
+            LinkSpriteToMaterials link = moon.AddComponent<LinkSpriteToMaterials>();
+            link._m = new Material(Shader.Find("Sprites/Default"));
+            link.resource = Resources.Load<Sprite>("Sprites/moon");
+            link.type = LinkSpriteToMaterials.Type.Circle;
+            moon.SetActive(true);
+            Engine.Step();
+            Assert.Equal(61, moon.GetComponent<MeshFilter>().mesh.vertices.Length);
+
+            link.resource = Resources.Load<Sprite>("Sprites/sun");
+            link.type = LinkSpriteToMaterials.Type.Rectangle;
+            Engine.Step();
+
+            Assert.Equal(4, moon.GetComponent<MeshFilter>().mesh.vertices.Length);
+            Assert.Same(link.resource.texture, moon.GetComponent<MeshRenderer>().material.GetTexture("_MainTex"));
+        }
+    }
+}
