@@ -211,7 +211,7 @@ public class AsyncImageBehaviour : MonoBehaviour
 
     public string GetFileName(string url)
     {
-        return url.GetHashCode() + ".png";
+        return DataConverter.StringToMd5(url) + ".png";
     }
 
     public string path { get { return PathHelper.GetSaveDirectory() + "ImageCache/"; } }

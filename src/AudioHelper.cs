@@ -103,6 +103,6 @@ public class AudioHelper
     }
     public static string GetFileName(string url)
     {
-        return url.GetHashCode() + ".mp3";
+        return DataConverter.StringToMd5(url) + ".mp3";
     }
 }

@@ -195,8 +195,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// The mouse, which a test moves: Press and Release take effect from the next frame. No touch is
-    /// reported, so the game reads the mouse, as it does in the editor.
+    /// One finger, which a test moves: Press and Release take effect from the next frame. It is both
+    /// the touch and the mouse, as on a phone.
     /// </summary>
     public static class Input
     {
@@ -239,9 +239,10 @@ namespace UnityEngine
             get { return position; }
         }
 
+        /// <summary>One finger while pressed, as on the phone.</summary>
         public static int touchCount
         {
-            get { return 0; }
+            get { return pressed ? 1 : 0; }
         }
 
         public static bool GetMouseButton(int button)
@@ -261,7 +262,9 @@ namespace UnityEngine
 
         public static Touch GetTouch(int index)
         {
-            throw new ArgumentException("Index out of bounds.");
+            if (index >= touchCount)
+                throw new ArgumentException("Index out of bounds.");
+            return new Touch { position = position };
         }
     }
 

@@ -33,7 +33,7 @@ namespace Game.Tests
             Assert.True(Vector3.Distance(new Vector3(x, 0, 0), actual.transform.position) < 1e-3f, actual.transform.position.ToString());
         }
 
-        [Fact(Skip = "stand-in gap: Input.touchCount stays 0 while pressed on a mobile platform, so TouchUtil puts the finger at screen (0,0)")]
+        [Fact]
         public void DraggedFruitBouncesOffTheWrongBasketAndSnapsIntoItsOwn()
         {
             Camera camera = MainCamera();
