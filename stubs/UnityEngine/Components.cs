@@ -368,24 +368,27 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// An Animator without a controller graph: Play enters a state, whose normalized time then grows by
-    /// speed / length each frame while the Animator is enabled; parameters are held. A state lasts 1 s.
+    /// Plays named states, each lasting one second of its own time. The controller's data comes in
+    /// its plainest form: the state entered first (entryState) and the transitions, "from>to" when
+    /// state from has played to its end, "parameter=value>to" when an int parameter is set to value.
     /// </summary>
     public class Animator : Behaviour
     {
-        struct Parameter
-        {
-            public string Name;
-            public int Int;
-        }
-
         const float StateLength = 1f;
 
         string stateName = "";
         float normalizedTime;
-        List<Parameter> parameters = new List<Parameter>();
+
+        public string entryState;
+        public List<string> transitions = new List<string>();
 
         public float speed { get; set; } = 1f;
+
+        void OnEnable()
+        {
+            if (stateName.Length == 0 && !string.IsNullOrEmpty(entryState))
+                Play(entryState);
+        }
 
         public void Play(string stateName)
         {
@@ -421,37 +424,28 @@ namespace UnityEngine
 
         public void SetInteger(string name, int value)
         {
-            Parameter p = Find(name);
-            p.Int = value;
-            Store(p);
+            Transit(name + "=" + value);
         }
 
         void Update()
         {
             normalizedTime += Time.deltaTime * speed / StateLength;
+            if (normalizedTime >= 1f)
+                Transit(stateName);
         }
 
-        Parameter Find(string name)
+        /// <summary>Takes the first transition whose condition is the given one.</summary>
+        void Transit(string condition)
         {
-            foreach (Parameter p in parameters)
-                if (p.Name == name)
-                    return p;
-            Parameter created = new Parameter();
-            created.Name = name;
-            return created;
-        }
-
-        void Store(Parameter parameter)
-        {
-            for (int i = 0; i < parameters.Count; i++)
+            foreach (string transition in transitions)
             {
-                if (parameters[i].Name == parameter.Name)
+                int arrow = transition.LastIndexOf('>');
+                if (transition.Substring(0, arrow) == condition)
                 {
-                    parameters[i] = parameter;
+                    Play(transition.Substring(arrow + 1), -1, 0f);
                     return;
                 }
             }
-            parameters.Add(parameter);
         }
     }
 

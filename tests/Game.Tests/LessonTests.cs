@@ -166,6 +166,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ChineseNextGoesThroughTheLessonCoverToTheFirstCharactersVideo()
+        {
+            WriteLevel(AppRecommendType.Chinese, 1, "Video/open.mp4", "Video/lesson_1.mp4");
+            AppRecommendHelper.LoadFirstScene();
+            Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene") && GameManager.Instance.transform.Find("Transition1") == null, 600));
+
+            Press(One<LevelBanner>(), "btnNext");
+            Assert.NotNull(GameManager.Instance.transform.Find("TransitionLesson"));
+            Assert.True(Engine.RunUntil(() => (video.videoPlayer.m_VideoPath ?? "").EndsWith("lesson_1.mp4") && !LoadingCtrl.getInstance().IsLoading, 600));
+        }
+
+        [Fact]
+        public void EnglishLessonPlaysItsVideosThenOpensTheCards()
+        {
+            WriteLevel(AppRecommendType.English, 3, "Video/scene_1.mp4", "Video/lesson.mp4", "Card/resource_android/levelresources");
+            EnglishSceneHelper.LevelId = 3;
+
+            AppRecommendHelper.LoadFirstScene();
+            Assert.NotNull(GameManager.Instance.transform.Find("TransitionEnglish"));
+            Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 600));
+            Assert.EndsWith("scene_1.mp4", video.videoPlayer.m_VideoPath);
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "ClickCard", 1200));
+            Assert.Single(AssetBundle.GetAllLoadedAssetBundles());
+        }
+
+        [Fact]
         public void ChineseGameSceneDealsFiveCardsAndPromptsInTheBanner()
         {
             WriteLevel(AppRecommendType.Chinese, 1, Pictures("level_spell").Concat(new[] { Bundles + "scene_1", Bundles + "levelresources", "Game/Common/GameCard/texture.png" }).ToArray());

@@ -79,6 +79,8 @@ namespace Game.Tests
         [InlineData(LoadingType.TransitionSpell)]
         [InlineData(LoadingType.TransitionMath)]
         [InlineData(LoadingType.TransitionGame)]
+        [InlineData(LoadingType.TransitionLesson)]
+        [InlineData(LoadingType.TransitionEnglish)]
         public void EachTransitionCoversTheLoadAndGoes(LoadingType type)
         {
             LoadingCtrl.getInstance().AddScene(new LoadBackSceneCtrl { BackSceneName = "AppRecommend", LoadSceneType = type });
