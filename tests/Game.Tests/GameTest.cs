@@ -13,8 +13,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Base of every test that runs the game: a clean engine, the game's singletons and message
-    /// tables cleared, an empty persistentDataPath of its own and the API stand-in on a free port,
+    /// Base of every test that runs the game: a clean engine, the game's singletons, message tables
+    /// and armature factories cleared, an empty persistentDataPath of its own and the API stand-in on a free port,
     /// with the game's hosts pointed at it.
     /// </summary>
     public abstract class GameTest : IDisposable
@@ -27,6 +27,8 @@ namespace Game.Tests
         {
             Engine.Reset();
             ResetGameStatics();
+            DragonBones.UnityFactory.factory.Clear(true);
+            DragonBonesDORSAVIK.UnityFactory.factory.Clear(true);
             AndroidJavaObject.ClearCalls();
             AndroidJavaObject.ResetReplies();
             string root = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
