@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// One scene change queued in LoadingCtrl: the transition it shows, what the back button does in
@@ -34,4 +35,14 @@ public abstract class BaseLoadCtrl
     /// Runs while the transition covers the screen; true when the target scene was loaded.
     /// </summary>
     public abstract IEnumerator LoadScene(Action<bool> callback);
+
+    /// <summary>
+    /// Loads the scene, which happens at the end of the frame, and reports it loaded on the next.
+    /// </summary>
+    protected IEnumerator LoadTarget(string sceneName, Action<bool> callback)
+    {
+        SceneManager.LoadScene(sceneName);
+        yield return null;
+        callback(true);
+    }
 }

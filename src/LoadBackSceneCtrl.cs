@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Returns from a level to a scene of the main package.
@@ -16,8 +15,6 @@ public class LoadBackSceneCtrl : BaseLoadCtrl
         {
             LoadingCtrl.ClearLevelResources();
         }
-        SceneManager.LoadScene(BackSceneName);
-        yield return null;
-        callback(true);
+        return LoadTarget(BackSceneName, callback);
     }
 }

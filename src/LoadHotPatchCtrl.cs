@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Loads a downloaded level scene: its scene bundles, its resource bundle and its hot-patch
@@ -63,9 +62,7 @@ public class LoadHotPatchCtrl : BaseLoadCtrl
             Messenger.Broadcast(MsgConst.LoadAssemblyComplete);
         }
 
-        SceneManager.LoadScene(SceneName);
-        yield return null;
-        callback(true);
+        yield return LoadTarget(SceneName, callback);
         LoadSceneComplete();
     }
 

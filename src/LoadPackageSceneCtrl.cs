@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Loads a scene of the main package, clearing the level's assembly and bundles first when asked.
@@ -16,8 +15,6 @@ public class LoadPackageSceneCtrl : BaseLoadCtrl
         {
             LoadingCtrl.ClearLevelResources();
         }
-        SceneManager.LoadScene(sceneName);
-        yield return null;
-        callback(true);
+        return LoadTarget(sceneName, callback);
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Opens the video scene; RecommendVideo reads the lists from LoadingCtrl.GetCurrent().
@@ -16,8 +15,6 @@ public class LoadVideoSceneCtrl : BaseLoadCtrl
 
     public override IEnumerator LoadScene(Action<bool> callback)
     {
-        SceneManager.LoadScene(VideoSceneName);
-        yield return null;
-        callback(true);
+        return LoadTarget(VideoSceneName, callback);
     }
 }
