@@ -125,6 +125,11 @@ namespace UnityEngine
             registeredCallback = handler;
         }
 
+        internal static bool HasLogListeners
+        {
+            get { return registeredCallback != null || logMessageReceived != null; }
+        }
+
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             registeredCallback?.Invoke(condition, stackTrace, type);
@@ -168,7 +173,8 @@ namespace UnityEngine
             Console.WriteLine(prefix + text);
             if (type == LogType.Exception)
                 Console.WriteLine(stackTrace);
-            if (inCallback)
+            // The stack trace is only worked out for a listener.
+            if (inCallback || !Application.HasLogListeners)
                 return;
             inCallback = true;
             try
