@@ -90,6 +90,16 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "MainScene", 300));
         }
 
+        /// <summary>The scene's main camera, as the level scenes have it: orthographic, 10 units back.</summary>
+        protected static Camera AddMainCamera()
+        {
+            Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
+            camera.tag = "MainCamera";
+            camera.orthographic = true;
+            camera.transform.position = new Vector3(0, 0, -10);
+            return camera;
+        }
+
         protected static T Find<T>(string path) where T : Component
         {
             return GameManager.Instance.transform.Find(path).GetComponent<T>();

@@ -11,15 +11,6 @@ namespace Game.Tests
 {
     public class GameplayTests : GameTest
     {
-        static Camera MainCamera()
-        {
-            Camera camera = Add<Camera>(null, "Main Camera");
-            camera.tag = "MainCamera";
-            camera.orthographic = true;
-            camera.transform.position = new Vector3(0, 0, -10);
-            return camera;
-        }
-
         static T Add<T>(GameObject parent, string name, float x = 0) where T : Component
         {
             GameObject go = new GameObject(name);
@@ -36,7 +27,7 @@ namespace Game.Tests
         [Fact]
         public void DraggedFruitBouncesOffTheWrongBasketAndSnapsIntoItsOwn()
         {
-            Camera camera = MainCamera();
+            Camera camera = AddMainCamera();
             BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", -2);
             MoveTargetObject basket = Add<MoveTargetObject>(null, "basket", 2), box = Add<MoveTargetObject>(null, "box");
             MoveTargetTouch drag = Add<MoveTargetTouch>(null, "level");
@@ -70,7 +61,7 @@ namespace Game.Tests
         [Fact]
         public void TriggerButtonTapRunsItsListenerOncePerInterval()
         {
-            MainCamera();
+            AddMainCamera();
             BoxCollider door = Add<BoxCollider>(null, "door");
             int taps = 0;
             new TriggerButton(door.gameObject).AddClickListener(() => taps++);

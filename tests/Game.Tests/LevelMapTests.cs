@@ -170,10 +170,7 @@ namespace Game.Tests
         public void FinishedLevelShowsTheEndScreenAndATapSavesTheProgress()
         {
             PlayerPrefs.SetInt(UserDefaultKey.UserId, 5);
-            Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
-            camera.tag = "MainCamera";
-            camera.orthographic = true;
-            camera.transform.position = new Vector3(0, 0, -10);
+            Camera camera = AddMainCamera();
             LevelSceneHelper.GameId = 31;
             LevelSceneHelper.Complete();
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<LevelEndBehaviour>() != null, 60));

@@ -29,10 +29,7 @@ namespace Game.Tests
             StartGame();
             SceneManager.sceneLoaded += (scene, mode) =>
             {
-                camera = new GameObject("Main Camera", typeof(Camera)).GetComponent<Camera>();
-                camera.tag = "MainCamera";
-                camera.transform.position = new Vector3(0, 0, -10);
-                camera.orthographic = true;
+                camera = AddMainCamera();
                 if (scene.name == "writescene_4")
                     WritingAndCardTests.BuildWriteScene();
                 else if (scene.name == "writescene_1")

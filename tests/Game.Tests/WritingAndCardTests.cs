@@ -22,10 +22,7 @@ namespace Game.Tests
             StartGame();
             SceneManager.sceneLoaded += (scene, mode) =>
             {
-                camera = new GameObject("Main Camera", typeof(Camera)).GetComponent<Camera>();
-                camera.tag = "MainCamera";
-                camera.transform.position = new Vector3(0, 0, -10);
-                camera.orthographic = true;
+                camera = AddMainCamera();
                 if (scene.name == "writescene_4")
                     BuildWriteScene();
                 else if (scene.name == "writescene_1")
