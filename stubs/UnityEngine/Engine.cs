@@ -7,7 +7,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -27,7 +26,6 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
         static readonly List<Task> trackedTasks = new List<Task>();
         static readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
-        static int loopThreadId = Thread.CurrentThread.ManagedThreadId;
 
         /// <summary>How long a frame waits at most for real I/O started in earlier frames.</summary>
         public static TimeSpan IoTimeout = TimeSpan.FromSeconds(60);
@@ -38,7 +36,6 @@ namespace UnityEngine
         /// </summary>
         public static void Start(string firstScene)
         {
-            loopThreadId = Thread.CurrentThread.ManagedThreadId;
             List<KeyValuePair<MethodInfo, RuntimeInitializeLoadType>> methods = new List<KeyValuePair<MethodInfo, RuntimeInitializeLoadType>>();
             string engineName = typeof(Engine).Assembly.GetName().Name;
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetReferencedAssemblies().Any(r => r.Name == engineName)))
@@ -66,7 +63,6 @@ namespace UnityEngine
         /// <summary>Runs one frame.</summary>
         public static void Step()
         {
-            loopThreadId = Thread.CurrentThread.ManagedThreadId;
             WaitForIo();
             Time.Advance(FrameTime);
             while (posted.TryDequeue(out Action action))
@@ -139,11 +135,6 @@ namespace UnityEngine
         internal static void Post(Action action)
         {
             posted.Enqueue(action);
-        }
-
-        internal static bool OnLoopThread
-        {
-            get { return Thread.CurrentThread.ManagedThreadId == loopThreadId; }
         }
 
         static void WaitForIo()
