@@ -236,9 +236,9 @@ public class GameManager : MonoBehaviour
     /// <param name="loadingType">转场动画类型</param>
     public void ShowTransition(bool autoTranstion, LoadingType loadingType)
     {
-        // The instantiated prefab is kept in transition until it destroys itself after hiding, so
-        // a call while it is still up finishes its show instead of adding another copy.
-        if (transition == null)
+        // The instantiated prefab is kept in transition until it destroys itself after hiding: a
+        // call while it still shows finishes that show, a call while it hides makes a new cover.
+        if (transition == null || !transition.GetComponent<TransitionBehaviour>().IsShow)
         {
             string beanName = loadingType.ToString();
             GameObject go = Instantiate(Resources.Load<GameObject>("Prefabs/Loading/" + beanName), this.gameObject.transform);

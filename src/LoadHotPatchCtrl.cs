@@ -78,5 +78,6 @@ public class LoadHotPatchCtrl : BaseLoadCtrl
     /// </summary>
     protected virtual void LoadSceneComplete()
     {
+        Messenger.Broadcast(MsgConst.LoadSceneComplete);
     }
 }

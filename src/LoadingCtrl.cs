@@ -87,6 +87,9 @@ public class LoadingCtrl
                     Messenger.RemoveListener(MsgConst.LoadSceneComplete, OnLoadSceneComplete);
                 }
                 FinishLoading();
+                // The child is left on TransitionScene; the message's button goes back to where
+                // the level was opened.
+                GameManager.Instance.ShowMsg("关卡加载失败", loadCtrl.ActionBack);
                 return;
             }
             if (!loadCtrl.NoAddBackButton && loadCtrl.ActionBack != null)

@@ -159,11 +159,10 @@ public class RecommendVideo : MonoBehaviour
         {
             haveNextVideo = false;
         }
+        // The index is advanced before PlayVideo, so a missing file there goes on to the next entry.
+        videoIndex = videoIndex + 1;
         PlayVideo(haveNextVideo);
         isPlaying = true;
-        // The index is advanced only after PlayVideo. A missing file there skips ahead itself, and
-        // returning here adds one more.
-        videoIndex = videoIndex + 1;
     }
 
     /// <summary>
@@ -172,7 +171,7 @@ public class RecommendVideo : MonoBehaviour
     /// <param name="haveNextVideo"></param>
     private void PlayVideo(bool haveNextVideo)
     {
-        string videoPath = videoList[videoIndex];
+        string videoPath = videoList[videoIndex - 1];
         videoPlayer.m_VideoPath = videoPath;
 
         // An end video is recognised by its file name, and the name differs per app. Paradise
@@ -210,9 +209,7 @@ public class RecommendVideo : MonoBehaviour
         }
         else
         {
-            // A missing file skips to the next entry recursively. Then control returns, the caller
-            // adds one more to the index, and so an entry can be skipped over.
-            videoIndex++;
+            // A missing file skips to the next entry.
             PlayNextVideo();
             return;
         }
@@ -293,6 +290,8 @@ public class RecommendVideo : MonoBehaviour
 
     void ChangeScene()
     {
+        // With no video played the loader still waits for this scene's load to complete.
+        Messenger.Broadcast(MsgConst.LoadSceneComplete);
         LoadingCtrl.getInstance().GoLoading();
     }
 

@@ -42,7 +42,7 @@ namespace Game.Tests
         static string[] Pictures(string folder) => Enumerable.Range(1, 5).Select(i => "Common/" + folder + "/" + i + ".png").ToArray();
 
         /// <summary>The video scene's root objects, as its scene data would make them.</summary>
-        static RecommendVideo BuildVideoScene()
+        internal static RecommendVideo BuildVideoScene()
         {
             new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
             GameObject canvas = new GameObject("Canvas", typeof(Canvas), typeof(GraphicRaycaster));
@@ -178,17 +178,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EnglishLessonPlaysItsVideosThenOpensTheCards()
+        public void EnglishLessonPlaysItsVideosOpensTheCardsThenTheReadingVideos()
         {
-            WriteLevel(AppRecommendType.English, 3, "Video/scene_1.mp4", "Video/lesson.mp4", "Card/resource_android/levelresources");
+            WriteLevel(AppRecommendType.English, 3, "Video/scene_1.mp4", "Video/lesson.mp4", "Video/scene_2.mp4", "Card/resource_android/levelresources");
             EnglishSceneHelper.LevelId = 3;
 
             AppRecommendHelper.LoadFirstScene();
             Assert.NotNull(GameManager.Instance.transform.Find("TransitionEnglish"));
             Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 600));
             Assert.EndsWith("scene_1.mp4", video.videoPlayer.m_VideoPath);
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "ClickCard", 1200));
+            Assert.True(Engine.RunUntil(() => Loaded("ClickCard"), 1200));
             Assert.Single(AssetBundle.GetAllLoadedAssetBundles());
+
+            EnglishSceneHelper.LoadReadScene(); // as the cards do once each has been tapped
+            Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 600));
+            Assert.EndsWith("scene_2.mp4", video.videoPlayer.m_VideoPath);
         }
 
         [Fact]
@@ -256,10 +260,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SpellLessonSkipsToItsLessonVideoThenLoadsTheWriteScenes()
+        public void SpellLessonSkipsToItsLessonVideoThenWritesOnToTheClosingVideos()
         {
             string write = "Write/resource_android/writescene_";
-            WriteLevel(AppRecommendType.Spell, 4, "Video/open.mp4", "Video/lesson_1.mp4", write + 1, write + 2, write + 3, "Write/resource_android/writeresources");
+            WriteLevel(AppRecommendType.Spell, 4, "Video/open.mp4", "Video/lesson_1.mp4", "Video/lesson_2.mp4", write + 1, write + 2, write + 3, "Write/resource_android/writeresources");
 
             AppRecommendHelper.LoadFirstScene();
             Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 600));
@@ -267,8 +271,17 @@ namespace Game.Tests
             video.ClickSkin();
             Assert.EndsWith("lesson_1.mp4", video.videoPlayer.m_VideoPath);
 
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "writescene_1", 600));
+            Assert.True(Engine.RunUntil(() => Loaded("writescene_1"), 600));
             Assert.Equal(4, AssetBundle.GetAllLoadedAssetBundles().Count());
+
+            ScenesController.GetInstance().ChangeScene(); // as a write scene does once its word is written
+            Engine.Step();
+            Assert.Equal("writescene_2", SceneManager.GetActiveScene().name);
+            ScenesController.GetInstance().ChangeScene();
+            Engine.Step();
+            ScenesController.GetInstance().ChangeScene();
+            Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 600));
+            Assert.EndsWith("lesson_2.mp4", video.videoPlayer.m_VideoPath);
         }
 
         [Fact]

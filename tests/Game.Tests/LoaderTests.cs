@@ -118,7 +118,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LevelWithoutItsDllOrBundleStopsLoading()
+        public void LevelWithoutItsDllOrBundleSaysSoAndGoesBackToTheMap()
         {
             List<string> failures = new List<string>();
             Messenger.AddListener(MsgConst.LoadAssemblyFail, () => failures.Add("dll"));
@@ -130,12 +130,57 @@ namespace Game.Tests
 
             Assert.Equal(new[] { "dll" }, failures);
             Assert.DoesNotContain("scene_1", scenes);
-            Assert.True(Engine.RunUntil(() => GameManager.Instance.transform.Find("Loading1") == null, 300));
+            Assert.Equal("关卡加载失败", Find<UnityEngine.UI.Text>("PanelMessage/textMsg").text);
+            Click("PanelMessage/btnCancel");
+            Assert.True(Engine.RunUntil(() => ActiveScene("LevelScene") && !LoadingCtrl.getInstance().IsLoading, 300));
 
             File.Delete(PathHelper.GetResourceFilePath(7, "scene_1"));
             LevelSceneHelper.LoadFirstScene();
             Assert.True(Engine.RunUntil(() => !LoadingCtrl.getInstance().IsLoading, 300));
             Assert.Equal(new[] { "dll", "bundle" }, failures);
+        }
+
+        [Fact]
+        public void SceneChangeWhileTheLastCoverSlidesAwayGoesAhead()
+        {
+            PackageSceneHelper.LoadScene("LevelScene");
+            Assert.True(Engine.RunUntil(() => ActiveScene("LevelScene") && !LoadingCtrl.getInstance().IsLoading, 300));
+            Assert.NotNull(GameManager.Instance.transform.Find("Loading1"));
+
+            PackageSceneHelper.LoadScene("OrderScene");
+            Assert.True(Engine.RunUntil(() => ActiveScene("OrderScene"), 300));
+            Assert.True(Engine.RunUntil(() => GameManager.Instance.transform.Find("Loading1") == null, 300));
+        }
+
+        [Fact]
+        public void VideoScenesGoOnPastMissingVideos()
+        {
+            List<string> played = new List<string>();
+            SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                if (scene.name == "RecommendVideoScene")
+                    LessonTests.BuildVideoScene().videoPlayer.Events.AddListener((player, e, error) =>
+                    {
+                        if (e == RenderHeads.Media.AVProVideo.MediaPlayerEvent.EventType.Started)
+                            played.Add(Path.GetFileName(player.m_VideoPath));
+                    });
+            };
+            AppRecommendHelper.appType = AppRecommendType.Spell;
+            foreach (string name in new[] { "a.mp4", "b.mp4", "c.mp4" })
+                File.WriteAllBytes(Path.Combine(DataDir, name), new byte[] { 1 });
+            Func<string[], LoadVideoSceneCtrl> videos = names => new LoadVideoSceneCtrl
+            {
+                VideoSceneName = "RecommendVideoScene", AutoTranstion = false,
+                VideoList = names.Select(n => Path.Combine(DataDir, n)).ToList(), VideoNameList = names
+            };
+            LoadingCtrl loader = LoadingCtrl.getInstance();
+            loader.AddScene(videos(new[] { "gone.mp4" }));
+            loader.AddScene(videos(new[] { "gone.mp4", "a.mp4", "b.mp4", "c.mp4" }));
+            loader.AddScene(Package("B"));
+
+            loader.GoLoading();
+            Assert.True(Engine.RunUntil(() => ActiveScene("B") && !loader.IsLoading, 1200));
+            Assert.Equal(new[] { "a.mp4", "b.mp4", "c.mp4" }, played);
         }
 
         [Fact]

@@ -348,20 +348,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WritingGameGoesToTheNextWriteSceneThenToTheClosingVideos()
-        {
-            StartGame();
-            SceneManager.LoadScene("writescene_2");
-            Engine.Step();
-            ScenesController.GetInstance().ChangeScene();
-            Engine.Step();
-            Assert.True(Active("writescene_3"));
-            ScenesController.GetInstance().ChangeScene();
-            Assert.True(Engine.RunUntil(() => Active("RecommendVideoScene"), 300));
-            Assert.Equal(new[] { "lesson_2.mp4", "scene_1.mp4" }, ((LoadVideoSceneCtrl)LoadingCtrl.getInstance().GetCurrent()).VideoNameList);
-        }
-
-        [Fact]
         public void GoMainSceneHidesTheBackButtonAndOpensMainLoading()
         {
             StartGame();
