@@ -160,7 +160,7 @@ public class OrderBehaviour : AndroidMonoBehaviour
         //如果是vip用户不再请求产品价格
         if (Membership.Instance.GameVip) return;
         GameManager.Instance.ShowLoading("正在获取产品信息");
-        StartCoroutine(dal.GetCheckout(0, delegate(bool isOk, string msg, CheckoutInfo checkoutInfo)
+        StartCoroutine(dal.GetCheckout(OrderHelper.ActiveId, delegate(bool isOk, string msg, CheckoutInfo checkoutInfo)
         {
             GameManager.Instance.HideLoading();
             if (isOk)
