@@ -157,6 +157,7 @@ namespace LB
             if (!Membership.Instance.IsLogin)
             {
                 //尚未登录，则显示登录界面
+                SetActiveId(DataConverter.ToInt(sender.name, 0));
                 ShowLogin();
                 return;
             }

@@ -272,15 +272,20 @@ namespace Game.Tests
             Assert.Equal(new[] { "https://app.example/h5/privacy.html", "https://app.example/h5/terms.html" }, Application.openedUrls);
         }
 
-        [Fact]
-        public void ActivityPageListsOffersAndOpensTheirOrderAfterLogin()
+        ActivityBehaviour OpenActivities()
         {
             StartGame();
             Reply("v1/game/activity", Ok("[{'activity_id':7},{'activity_id':8}]"));
             ActivityBehaviour page = Build<ActivityBehaviour>();
             page.pageView.gameObject.AddComponent<ScrollRect>().content = page.content.GetComponent<RectTransform>();
             Engine.RunFrames(5);
+            return page;
+        }
 
+        [Fact]
+        public void ActivityPageListsOffersAndOpensTheirOrderAfterLogin()
+        {
+            ActivityBehaviour page = OpenActivities();
             Transform content = page.content.transform;
             Assert.Equal(new[] { "7", "8" }, new[] { content.GetChild(0).name, content.GetChild(1).name });
             Assert.True(page.nextTipsBg.activeSelf);
@@ -291,6 +296,17 @@ namespace Game.Tests
             Go(() => content.Find("8").GetComponent<ButtonClickHandler>().OnPointerClick(null), "OrderScene");
             Assert.Equal(8, OrderHelper.ActiveId);
             Assert.Equal("ActivityScene", OrderHelper.ReturnScene);
+        }
+
+        [Fact]
+        public void OfferTappedBeforeLoginOpensItsOrderWithItsPricesOnceThePhoneLogsIn()
+        {
+            ActivityBehaviour page = OpenActivities();
+            page.content.transform.Find("7").GetComponent<ButtonClickHandler>().OnPointerClick(null);
+            Login(false);
+            OnScene("OrderScene", () => Build<OrderBehaviour>());
+            Go(() => page.SendMessage("LoginSuccessCallback", ""), "OrderScene");
+            Assert.Contains(Api.Requests, r => r.Path == "v1/game-order/checkout" && r.Query.Contains("activity_id=7"));
         }
 
         AppRecommend OpenRecommend()
