@@ -95,7 +95,7 @@ public class GiftCtl : MonoBehaviour
     }
 
     //---------------------------------------生成QRCode-----------------------------------------------------
-    IEnumerator getwindowresult(byte[] imgData)
+    IEnumerator getwindowresult(byte[] imgData, System.Action saved = null)
     {
         int imgBaseWidth = 400;
         int imgBaseHeight = 400;
@@ -107,6 +107,10 @@ public class GiftCtl : MonoBehaviour
         if (texture != null && vsCtl != null)
         {
             vsCtl.SaveImage(texture);
+        }
+        if (saved != null)
+        {
+            saved();
         }
 
         // Delay before unloading unused assets so the image save step gets time to use the texture
@@ -225,12 +229,12 @@ public class GiftCtl : MonoBehaviour
                 Debug.Log("StartCoroutine~> 1isOk");
                 Debug.Log("StartCoroutine~> 2" + text);
                 byte[] pic = Convert.FromBase64String(text);
-                StartCoroutine(getwindowresult(pic));
-
-                // GotoShare runs at once, while getwindowresult only saves the image after a short
-                // wait, so sharing reads whatever gift.png is already on disk.
-                GotoShare(msg);
-                jo.Call("CloseShareLoading");
+                // Shares once getwindowresult has saved gift.png.
+                StartCoroutine(getwindowresult(pic, () =>
+                {
+                    GotoShare(msg);
+                    jo.Call("CloseShareLoading");
+                }));
             }
             else
             {

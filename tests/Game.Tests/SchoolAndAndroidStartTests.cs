@@ -292,7 +292,7 @@ namespace Game.Tests
             Assert.Equal("https://portal.example/invite?a=1&user_id=42&platform=android&framework_ver=" + Application.version, Called("ShowX5Webview").Args[0]);
             GameObject.Find("GiftCtl").SendMessage("AndroidGetUid", "77");
             GameObject.Find("GiftCtl").SendMessage("AndroidGotoShare", "2");
-            Engine.RunFrames(10);
+            Assert.True(Engine.RunUntil(() => Called("qqShare") != null, 10));
             Assert.StartsWith("invite_id=77&", Api.Requests.Single(r => r.Path == "mina/promotion/gen-invite-qr").Query.TrimStart('?'));
             Assert.Equal(png, File.ReadAllBytes(Path.Combine(DataDir, "GameShare", "gift.png")));
             Assert.Equal(new object[] { "2", DataDir + "/GameShare/gift.png", "", "", "" }, Called("qqShare").Args);
