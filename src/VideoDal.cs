@@ -35,7 +35,7 @@ public class VideoDal
                 // non-array section leaves its list empty without failing the others.
                 if (bodySection != null && bodySection.IsObject)
                 {
-                    JsonData jsonPosition = bodySection["position"];
+                    JsonData jsonPosition = JsonDataConverter.GetValue(bodySection, "position") as JsonData;
                     if (jsonPosition != null && jsonPosition.IsArray)
                     {
                         for (int i = 0; i < jsonPosition.Count; i++)
@@ -45,7 +45,7 @@ public class VideoDal
                             mainPositionInfoList.Add(mainPositionInfo);
                         }
                     }
-                    JsonData jsonData = bodySection["data"];
+                    JsonData jsonData = JsonDataConverter.GetValue(bodySection, "data") as JsonData;
                     if (jsonData != null && jsonData.IsArray)
                     {
                         for (int i = 0; i < jsonData.Count; i++)
@@ -55,7 +55,7 @@ public class VideoDal
                             MainDataInfoList.Add(mainDataInfo);
                         }
                     }
-                    JsonData jsonRecommendData = bodySection["recommend"];
+                    JsonData jsonRecommendData = JsonDataConverter.GetValue(bodySection, "recommend") as JsonData;
                     if (jsonRecommendData != null && jsonRecommendData.IsArray)
                     {
                         for (int i = 0; i < jsonRecommendData.Count; i++)

@@ -100,6 +100,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MainDataWithoutASectionLeavesOnlyThatListEmpty()
+        {
+            Reply("app/index/index", "{\"err_code\":0,\"data\":{\"data\":[{\"id\":3}]}}");
+            MainInfo main = null;
+
+            Run(new VideoDal().GetMainData((isOk, msg, info) => main = info));
+
+            Assert.Equal(3, main.DataList.Single().Id);
+            Assert.Empty(main.PositionList);
+            Assert.Empty(main.RecommendList);
+        }
+
+        [Fact]
         public void TransportFailureGivesAnErrorMessage()
         {
             AppConst.ApiHost = "http://127.0.0.1:1/";
