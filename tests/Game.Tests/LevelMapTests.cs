@@ -201,9 +201,7 @@ namespace Game.Tests
             File.WriteAllText(dir + "skeleton.json", "{\"name\":\"card\",\"armature\":[{\"name\":\"kapai\"}]}");
             File.WriteAllText(dir + "texture.json", "{\"name\":\"card\",\"imagePath\":\"texture.png\"}");
             File.WriteAllBytes(dir + "texture.png", new byte[] { 1 });
-            LevelBanner banner = new GameObject("LevelBanner").AddComponent<LevelBanner>();
-            Add("AudioBanner", banner.transform).AddComponent<AudioSource>();
-            Add("AudioBannerDub", banner.transform).AddComponent<AudioSource>();
+            LevelBanner banner = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelBanner")).GetComponent<LevelBanner>();
             bool closed = false;
 
             banner.ShowBook(() => closed = true);
