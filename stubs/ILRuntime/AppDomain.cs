@@ -2,9 +2,9 @@
 // rebuilt. AppDomain loads a hot-patch assembly with Assembly.Load and runs its types on the CLR:
 // LoadedTypes lists them, Instantiate creates their objects, Invoke runs their methods by
 // reflection. What a host registers for the interpreter (CLR method redirections and the generated
-// binding handlers, field accessors, instance and array factories, cross-binding adaptors,
-// delegate adapters) is kept in collections that can be read back; nothing interprets them, and
-// every member without a registration simply runs by reflection.
+// binding handlers, field accessors, instance and array factories, cross-binding adaptors) is kept
+// in collections that can be read back; nothing interprets them, and every member without a
+// registration simply runs by reflection.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +13,6 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using ILRuntime.CLR.Method;
 using ILRuntime.CLR.TypeSystem;
-using ILRuntime.Mono.Cecil.Cil;
 using ILRuntime.Runtime.Intepreter;
 using ILRuntime.Runtime.Stack;
 
@@ -58,98 +57,6 @@ namespace ILRuntime.Runtime.Enviorment
     }
 
     /// <summary>
-    /// The delegate registrations a host makes so the interpreter can hand script methods to the CLR
-    /// as delegates. The hot-patch code runs on the CLR and makes real delegates itself, so these are
-    /// only recorded.
-    /// </summary>
-    public class DelegateManager
-    {
-        readonly List<Type[]> methodDelegates = new List<Type[]>();
-        readonly List<Type[]> functionDelegates = new List<Type[]>();
-        readonly Dictionary<Type, Func<Delegate, Delegate>> convertors = new Dictionary<Type, Func<Delegate, Delegate>>();
-
-        /// <summary>The argument types of every RegisterMethodDelegate call (void delegates).</summary>
-        public IReadOnlyList<Type[]> MethodDelegates
-        {
-            get { return methodDelegates; }
-        }
-
-        /// <summary>The argument and result types of every RegisterFunctionDelegate call (result last).</summary>
-        public IReadOnlyList<Type[]> FunctionDelegates
-        {
-            get { return functionDelegates; }
-        }
-
-        public IReadOnlyDictionary<Type, Func<Delegate, Delegate>> DelegateConvertors
-        {
-            get { return convertors; }
-        }
-
-        public void RegisterMethodDelegate<T1>()
-        {
-            AddMethod(typeof(T1));
-        }
-
-        public void RegisterMethodDelegate<T1, T2>()
-        {
-            AddMethod(typeof(T1), typeof(T2));
-        }
-
-        public void RegisterMethodDelegate<T1, T2, T3>()
-        {
-            AddMethod(typeof(T1), typeof(T2), typeof(T3));
-        }
-
-        public void RegisterMethodDelegate<T1, T2, T3, T4>()
-        {
-            AddMethod(typeof(T1), typeof(T2), typeof(T3), typeof(T4));
-        }
-
-        public void RegisterFunctionDelegate<TResult>()
-        {
-            AddFunction(typeof(TResult));
-        }
-
-        public void RegisterFunctionDelegate<T1, TResult>()
-        {
-            AddFunction(typeof(T1), typeof(TResult));
-        }
-
-        public void RegisterFunctionDelegate<T1, T2, TResult>()
-        {
-            AddFunction(typeof(T1), typeof(T2), typeof(TResult));
-        }
-
-        public void RegisterFunctionDelegate<T1, T2, T3, TResult>()
-        {
-            AddFunction(typeof(T1), typeof(T2), typeof(T3), typeof(TResult));
-        }
-
-        public void RegisterFunctionDelegate<T1, T2, T3, T4, TResult>()
-        {
-            AddFunction(typeof(T1), typeof(T2), typeof(T3), typeof(T4), typeof(TResult));
-        }
-
-        /// <summary>Registers how a delegate (an Action or Func) is turned into delegate type T.</summary>
-        public void RegisterDelegateConvertor<T>(Func<Delegate, Delegate> action)
-        {
-            convertors[typeof(T)] = action;
-        }
-
-        void AddMethod(params Type[] types)
-        {
-            if (!methodDelegates.Any(t => t.SequenceEqual(types)))
-                methodDelegates.Add(types);
-        }
-
-        void AddFunction(params Type[] types)
-        {
-            if (!functionDelegates.Any(t => t.SequenceEqual(types)))
-                functionDelegates.Add(types);
-        }
-    }
-
-    /// <summary>
     /// A script domain: the loaded hot-patch assemblies, their types and the host's registrations.
     /// </summary>
     public class AppDomain : IDisposable
@@ -164,7 +71,6 @@ namespace ILRuntime.Runtime.Enviorment
         readonly Dictionary<Type, CLRCreateDefaultInstanceDelegate> defaultInstanceCreators = new Dictionary<Type, CLRCreateDefaultInstanceDelegate>();
         readonly Dictionary<Type, CLRCreateArrayInstanceDelegate> arrayInstanceCreators = new Dictionary<Type, CLRCreateArrayInstanceDelegate>();
         readonly Dictionary<Type, CrossBindingAdaptor> crossAdaptors = new Dictionary<Type, CrossBindingAdaptor>();
-        readonly DelegateManager delegateManager = new DelegateManager();
 
         /// <summary>The types of the loaded hot-patch assemblies by full name (nested types as Outer/Inner too).</summary>
         public Dictionary<string, IType> LoadedTypes
@@ -175,11 +81,6 @@ namespace ILRuntime.Runtime.Enviorment
         public IType ObjectType
         {
             get { return GetType(typeof(object)); }
-        }
-
-        public DelegateManager DelegateManager
-        {
-            get { return delegateManager; }
         }
 
         public Dictionary<MethodBase, CLRRedirectionDelegate> RedirectMap
@@ -212,24 +113,12 @@ namespace ILRuntime.Runtime.Enviorment
             get { return crossAdaptors; }
         }
 
-        /// <summary>Loads a hot-patch assembly from its bytes.</summary>
+        /// <summary>Loads a hot-patch assembly from its bytes and adds its types to LoadedTypes.</summary>
         public void LoadAssembly(Stream stream)
-        {
-            LoadAssembly(stream, null, null);
-        }
-
-        /// <summary>
-        /// Loads a hot-patch assembly from its bytes, with its debug symbols when a symbol reader is
-        /// given, and adds its types to LoadedTypes.
-        /// </summary>
-        public void LoadAssembly(Stream stream, Stream symbol, ISymbolReaderProvider symbolReader)
         {
             if (stream == null)
                 throw new ArgumentNullException("stream");
-            byte[] image = ReadAll(stream);
-            byte[] symbols = symbol != null && symbolReader != null ? ReadAll(symbol) : null;
-            Assembly assembly = symbols != null && symbols.Length > 0 ? Assembly.Load(image, symbols) : Assembly.Load(image);
-            AddAssembly(assembly);
+            AddAssembly(Assembly.Load(ReadAll(stream)));
         }
 
         void AddAssembly(Assembly assembly)

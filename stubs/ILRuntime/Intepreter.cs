@@ -15,25 +15,20 @@ using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 
 namespace ILRuntime.Runtime.Intepreter
 {
-    public unsafe class ILIntepreter : IDisposable
+    public unsafe class ILIntepreter
     {
         readonly AppDomain domain;
-        readonly RuntimeStack stack;
+        /// <summary>The objects that Object slots point into.</summary>
+        readonly List<object> managedStack = new List<object>();
 
         public ILIntepreter(AppDomain domain)
         {
             this.domain = domain;
-            stack = new RuntimeStack();
         }
 
         public AppDomain AppDomain
         {
             get { return domain; }
-        }
-
-        public RuntimeStack Stack
-        {
-            get { return stack; }
         }
 
         /// <summary>The slot b places below a.</summary>
@@ -120,28 +115,6 @@ namespace ILRuntime.Runtime.Intepreter
             return esp + 1;
         }
 
-        public static StackObject* PushOne(StackObject* esp)
-        {
-            esp->ObjectType = ObjectTypes.Integer;
-            esp->Value = 1;
-            return esp + 1;
-        }
-
-        public static StackObject* PushZero(StackObject* esp)
-        {
-            esp->ObjectType = ObjectTypes.Integer;
-            esp->Value = 0;
-            return esp + 1;
-        }
-
-        /// <summary>Makes esp a reference to the slot target (how a ref or out argument is passed).</summary>
-        public static StackObject* PushReference(StackObject* esp, StackObject* target)
-        {
-            esp->ObjectType = ObjectTypes.StackObjectReference;
-            *(StackObject**)&esp->Value = target;
-            return esp + 1;
-        }
-
         /// <summary>The slot a reference slot points to; any other slot is its own target.</summary>
         public static StackObject* ResolveReference(StackObject* esp)
         {
@@ -159,21 +132,15 @@ namespace ILRuntime.Runtime.Intepreter
         {
             if (esp->ObjectType == ObjectTypes.Object)
             {
-                List<object> mStack = stack.ManagedStack;
                 int index = esp->Value;
-                if (index == mStack.Count - 1)
-                    mStack.RemoveAt(index);
-                else if (index >= 0 && index < mStack.Count)
-                    mStack[index] = null;
+                if (index == managedStack.Count - 1)
+                    managedStack.RemoveAt(index);
+                else if (index >= 0 && index < managedStack.Count)
+                    managedStack[index] = null;
             }
             esp->ObjectType = ObjectTypes.Null;
             esp->Value = -1;
             esp->ValueLow = 0;
-        }
-
-        public void Dispose()
-        {
-            stack.Dispose();
         }
     }
 

@@ -2,7 +2,6 @@
 // generated CLR bindings read their arguments from and write their results to. A slot holds an int,
 // long, float or double inline, or an index into the managed stack (a list of objects) for anything
 // else; nothing interprets IL here, the slots only carry values between a caller and a handler.
-using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
@@ -54,51 +53,6 @@ namespace ILRuntime.Runtime.Stack
                 default:
                     return null;
             }
-        }
-    }
-
-    /// <summary>
-    /// The memory of one interpreter's stack: a block of unmanaged slots and the list of objects the
-    /// Object slots point into.
-    /// </summary>
-    public unsafe class RuntimeStack : IDisposable
-    {
-        public const int DefaultSize = 1024;
-
-        StackObject* stackBase;
-        readonly List<object> managedStack = new List<object>();
-
-        public RuntimeStack(int size = DefaultSize)
-        {
-            stackBase = (StackObject*)NativeMemory.AllocZeroed((nuint)size, (nuint)sizeof(StackObject));
-        }
-
-        /// <summary>The first slot.</summary>
-        public StackObject* StackBase
-        {
-            get { return stackBase; }
-        }
-
-        public List<object> ManagedStack
-        {
-            get { return managedStack; }
-        }
-
-        public void Dispose()
-        {
-            if (stackBase != null)
-            {
-                NativeMemory.Free(stackBase);
-                stackBase = null;
-            }
-            managedStack.Clear();
-            GC.SuppressFinalize(this);
-        }
-
-        ~RuntimeStack()
-        {
-            if (stackBase != null)
-                NativeMemory.Free(stackBase);
         }
     }
 }

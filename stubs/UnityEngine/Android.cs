@@ -19,7 +19,7 @@ namespace UnityEngine
         /// <summary>One call into Java: the object's class, the member and the arguments.</summary>
         public sealed class CallRecord
         {
-            /// <summary>"new", "Call", "CallStatic", "Get", "GetStatic", "Set" or "SetStatic".</summary>
+            /// <summary>"new", "Call", "Get" or "GetStatic".</summary>
             public string Kind { get; internal set; }
 
             public string ClassName { get; internal set; }
@@ -89,17 +89,6 @@ namespace UnityEngine
             return Reply<ReturnType>(methodName, args);
         }
 
-        public void CallStatic(string methodName, params object[] args)
-        {
-            Record("CallStatic", methodName, args);
-        }
-
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
-        {
-            Record("CallStatic", methodName, args);
-            return Reply<ReturnType>(methodName, args);
-        }
-
         public FieldType Get<FieldType>(string fieldName)
         {
             Record("Get", fieldName, new object[0]);
@@ -116,16 +105,6 @@ namespace UnityEngine
                 return (FieldType)(object)new AndroidJavaObject(ActivityClassName, false);
             }
             return Reply<FieldType>(fieldName, new object[0]);
-        }
-
-        public void Set<FieldType>(string fieldName, FieldType val)
-        {
-            Record("Set", fieldName, new object[] { val });
-        }
-
-        public void SetStatic<FieldType>(string fieldName, FieldType val)
-        {
-            Record("SetStatic", fieldName, new object[] { val });
         }
 
         public void Dispose()

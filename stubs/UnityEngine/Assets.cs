@@ -471,7 +471,6 @@ namespace UnityEngine
     public class Material : Object
     {
         Dictionary<string, float> floats = new Dictionary<string, float>();
-        Dictionary<string, Color> colors = new Dictionary<string, Color>();
         Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
         /// <summary>The instance id of the renderer this material is the own copy of, 0 when shared.</summary>
@@ -495,18 +494,14 @@ namespace UnityEngine
             name = source.name;
             shader = source.shader;
             floats = new Dictionary<string, float>(source.floats);
-            colors = new Dictionary<string, Color>(source.colors);
+            color = source.color;
             textures = new Dictionary<string, Texture>(source.textures);
         }
 
         public Shader shader { get; set; }
 
         /// <summary>The "_Color" property; white until set.</summary>
-        public Color color
-        {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
+        public Color color { get; set; } = Color.white;
 
         /// <summary>The "_MainTex" property.</summary>
         public Texture mainTexture
@@ -524,17 +519,6 @@ namespace UnityEngine
         {
             float value;
             return floats.TryGetValue(name, out value) ? value : 0f;
-        }
-
-        public void SetColor(string name, Color value)
-        {
-            colors[name] = value;
-        }
-
-        public Color GetColor(string name)
-        {
-            Color value;
-            return colors.TryGetValue(name, out value) ? value : Color.white;
         }
 
         public void SetTexture(string name, Texture value)
@@ -620,32 +604,14 @@ namespace UnityEngine
         {
         }
 
-        public int samples { get; private set; } = 44100;
+        public int samples { get; } = 44100;
 
-        public int frequency { get; private set; } = 44100;
-
-        public int channels { get; private set; } = 1;
+        public int frequency { get; } = 44100;
 
         /// <summary>The length in seconds.</summary>
         public float length
         {
             get { return frequency <= 0 ? 0f : (float)samples / frequency; }
-        }
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-        {
-            if (lengthSamples <= 0)
-                throw new ArgumentException("Length of created clip must be larger than 0");
-            if (channels <= 0)
-                throw new ArgumentException("Number of channels in created clip must be greater than 0");
-            if (frequency <= 0)
-                throw new ArgumentException("Frequency in created clip must be greater than 0");
-            AudioClip clip = new AudioClip();
-            clip.name = name;
-            clip.samples = lengthSamples;
-            clip.channels = channels;
-            clip.frequency = frequency;
-            return clip;
         }
     }
 

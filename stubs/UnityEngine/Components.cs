@@ -1551,13 +1551,6 @@ namespace UnityEngine
 
         public Vector2 offset { get; set; } = Vector2.zero;
 
-        public bool OverlapPoint(Vector2 point)
-        {
-            Vector2 min;
-            Vector2 max;
-            return GetWorldBox(out min, out max) && point.x >= min.x && point.x <= max.x && point.y >= min.y && point.y <= max.y;
-        }
-
         /// <summary>The collider's world box, if it has one.</summary>
         internal virtual bool GetWorldBox(out Vector2 min, out Vector2 max)
         {
@@ -1857,16 +1850,6 @@ namespace UnityEngine
                 }
             }
             return best;
-        }
-
-        public static Collider2D OverlapPoint(Vector2 point)
-        {
-            return OverlapPoint(point, DefaultRaycastLayers);
-        }
-
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask)
-        {
-            return Colliders(layerMask).FirstOrDefault(c => c.OverlapPoint(point));
         }
 
         /// <summary>The colliders whose boxes meet the rectangle with corners pointA and pointB, into results.</summary>

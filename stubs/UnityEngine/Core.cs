@@ -868,21 +868,6 @@ namespace UnityEngine
         public abstract bool keepWaiting { get; }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !predicate(); }
-        }
-    }
-
     /// <summary>A running coroutine: a stack of enumerators, the innermost on top.</summary>
     public sealed class Coroutine : YieldInstruction
     {
@@ -915,7 +900,6 @@ namespace UnityEngine
 
         public bool allowSceneActivation = true;
         public int priority;
-        public event Action<AsyncOperation> completed;
 
         public virtual bool isDone
         {
@@ -930,7 +914,6 @@ namespace UnityEngine
         internal void SetDone()
         {
             doneFlag = true;
-            completed?.Invoke(this);
         }
     }
 
@@ -948,22 +931,6 @@ namespace UnityEngine
     public sealed class RangeAttribute : Attribute
     {
         public RangeAttribute(float min, float max)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class HeaderAttribute : Attribute
-    {
-        public HeaderAttribute(string header)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute
-    {
-        public TooltipAttribute(string tooltip)
         {
         }
     }

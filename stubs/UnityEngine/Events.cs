@@ -10,7 +10,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
     public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     /// <summary>
     /// A listener set in the prefab: a method of a component, with an optional fixed argument.
@@ -87,19 +86,6 @@ namespace UnityEngine.Events
             InvokePersistent();
             foreach (UnityAction<T0> call in listeners.ToArray())
                 call(arg0);
-        }
-    }
-
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { Add(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { Remove(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            InvokePersistent();
-            foreach (UnityAction<T0, T1> call in listeners.ToArray())
-                call(arg0, arg1);
         }
     }
 }

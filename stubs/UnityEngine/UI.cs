@@ -91,7 +91,7 @@ namespace UnityEngine.EventSystems
     {
         private static readonly List<EventSystem> systems = new List<EventSystem>();
 
-        private GameObject selectedObject;
+        internal GameObject selectedObject;
 
         public static EventSystem current
         {
@@ -115,11 +115,6 @@ namespace UnityEngine.EventSystems
         public GameObject currentSelectedGameObject
         {
             get { return selectedObject; }
-        }
-
-        public void SetSelectedGameObject(GameObject selected)
-        {
-            selectedObject = selected;
         }
 
         private void OnEnable()
@@ -342,7 +337,7 @@ namespace UnityEngine.UI
                 EventSystem eventSystem = EventSystem.current;
                 if (button != null && eventSystem != null)
                 {
-                    eventSystem.SetSelectedGameObject(button.gameObject);
+                    eventSystem.selectedObject = button.gameObject;
                 }
                 base.Invoke();
             }
