@@ -8,7 +8,6 @@ namespace DORSAVIK
 {
     /// <summary>
     /// 批量下载任务：下载资源包 resInfo.LevelFile 到 resInfo.SavePath（先写 .temp 临时文件，完成后替换）。
-    /// 已下载完成且本地版本与线上版本一致、文件仍在时跳过下载。
     /// 下载完成后记录本地版本并标记为未解压，通过 ActionSaveConfig 保存配置。
     /// </summary>
     public class BatchDownloadItem : IBatchDownloadItem
@@ -55,14 +54,6 @@ namespace DORSAVIK
         public void Begin()
         {
             isStop = false;
-            // 已下载且版本一致，无需重复下载
-            if (resInfo.DownloadStatus == DownloadStatus.DownloadComplete
-                && resInfo.LocalVersion == resInfo.Version
-                && File.Exists(resInfo.SavePath))
-            {
-                ItemComplete();
-                return;
-            }
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
                 ItemException(AppConst.NoNetworkAlertMsg);

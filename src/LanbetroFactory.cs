@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using DragonBones;
-using LitJson;
 using UnityEngine;
 
 /// <summary>
@@ -26,7 +24,6 @@ public class LanbetroFactory
     }
 
     private Dictionary<string, TextAsset> dicTextAsset = new Dictionary<string, TextAsset>();
-    private Dictionary<string, Texture2D> dicTexture2D = new Dictionary<string, Texture2D>();
 
     /// <summary>
     /// 登记一个文本资源(骨骼或图集json)，path为它的文件路径
@@ -37,11 +34,10 @@ public class LanbetroFactory
     }
 
     /// <summary>
-    /// 登记一张图集贴图，path为它的文件路径
+    /// 登记一张图集贴图，path为它的文件路径；贴图不参与数据解析，无需保存
     /// </summary>
     public void AddTexture2D(string path, Texture2D texture2D)
     {
-        dicTexture2D[path] = texture2D;
     }
 
     /// <summary>
@@ -59,7 +55,6 @@ public class LanbetroFactory
 
     /// <summary>
     /// 加载图集数据并以name登记。
-    /// 图集的贴图(imagePath，相对图集json所在目录)须已用AddTexture2D登记。
     /// </summary>
     public UnityTextureAtlasData LoadTextureAtlasData(string textureAtlasJSONPath, string name = null, float scale = 1f, bool isUGUI = false)
     {
@@ -68,18 +63,7 @@ public class LanbetroFactory
         {
             return UnityFactory.factory.LoadTextureAtlasData(textureAtlasJSONPath, name, scale, isUGUI);
         }
-        UnityTextureAtlasData textureAtlasData = UnityFactory.factory.LoadTextureAtlasData(textAsset, name, scale);
-        if (textureAtlasData != null)
-        {
-            JsonData atlasJson = JsonMapper.ToObject(textAsset.text.TrimStart('\uFEFF'));
-            string imagePath = JsonDataConverter.GetString(atlasJson, "imagePath");
-            string texturePath = Path.GetDirectoryName(textureAtlasJSONPath).Replace('\\', '/') + "/" + imagePath;
-            if (!dicTexture2D.ContainsKey(texturePath))
-            {
-                Debug.LogWarning("LanbetroFactory: texture not added " + texturePath);
-            }
-        }
-        return textureAtlasData;
+        return UnityFactory.factory.LoadTextureAtlasData(textAsset, name, scale);
     }
 
     /// <summary>

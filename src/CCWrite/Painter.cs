@@ -55,7 +55,7 @@ namespace CCWrite
 
         /// <summary>
         /// Starts a stroke at the screen position with the given brush (texture, scale, material)
-        /// on target; with erase the brush removes what is drawn under it instead.
+        /// on target. The game never erases: erase is not used.
         /// </summary>
         public void ClickDraw(Vector3 screenPos, Camera camera, Texture brush, float scale, Material mat, RenderTexture target, bool erase)
         {
@@ -64,16 +64,13 @@ namespace CCWrite
             if (mat != null)
             {
                 mat.mainTexture = brush;
-                if (!erase)
-                {
-                    mat.color = penColor;
-                }
+                mat.color = penColor;
             }
             currentStroke = null;
             Vector2 point;
             if (ToCanvas(screenPos, camera, target, out point))
             {
-                Paint(point, erase);
+                Paint(point);
             }
         }
 
@@ -88,7 +85,7 @@ namespace CCWrite
             {
                 return;
             }
-            if (lerp && !erase && currentStroke != null && currentStroke.Count > 0)
+            if (lerp && currentStroke != null && currentStroke.Count > 0)
             {
                 Vector2 last = currentStroke[currentStroke.Count - 1];
                 float dx = point.x - last.x;
@@ -99,10 +96,10 @@ namespace CCWrite
                 for (int i = 1; i < steps; i++)
                 {
                     float t = (float)i / steps;
-                    Paint(new Vector2(last.x + dx * t, last.y + dy * t), false);
+                    Paint(new Vector2(last.x + dx * t, last.y + dy * t));
                 }
             }
-            Paint(point, erase);
+            Paint(point);
         }
 
         /// <summary>
@@ -122,25 +119,8 @@ namespace CCWrite
             currentStroke = null;
         }
 
-        private void Paint(Vector2 point, bool erase)
+        private void Paint(Vector2 point)
         {
-            if (erase)
-            {
-                float radius = Math.Max(BrushRadius(), 1f);
-                for (int i = strokes.Count - 1; i >= 0; i--)
-                {
-                    strokes[i].RemoveAll(p => (p.x - point.x) * (p.x - point.x) + (p.y - point.y) * (p.y - point.y) <= radius * radius);
-                    if (strokes[i].Count == 0)
-                    {
-                        if (strokes[i] == currentStroke)
-                        {
-                            currentStroke = null;
-                        }
-                        strokes.RemoveAt(i);
-                    }
-                }
-                return;
-            }
             if (currentStroke == null)
             {
                 currentStroke = new List<Vector2>();
