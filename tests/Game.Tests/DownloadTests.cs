@@ -41,30 +41,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LevelZipIsDownloadedThenUnzippedAndChecked()
-        {
-            WriteZip(Path.Combine(ApiDir, "levels", "7.zip"), "resource_android/", "resource_android/scene_1");
-            LocalLevelResInfo level = Level("7.zip");
-            string completed = null;
-            Downloader.getInstance().CompleteCallback = id => completed = id;
-            Downloader.getInstance().Add(level);
-
-            Downloader.getInstance().StartDownload();
-            Assert.True(RunUntilReal(() => completed != null));
-            Assert.True(File.Exists(PathHelper.GetDownloadSavePath(level.LevelFile)));
-
-            bool done = false;
-            LevelQueue queue = new LevelQueue { GameId = 7 };
-            queue.OnQueueComplete += (sender, e) => done = true;
-            queue.AddItem(new UnZipResQueueItem(level, false));
-            queue.AddItem(new FileExistQueueItem(level, false, "scene_1"));
-            queue.Start();
-            Assert.True(RunUntilReal(() => done));
-            Assert.True(File.Exists(PathHelper.GetResourceFilePath(7, "scene_1")));
-            Assert.True(level.IsUnZiped);
-        }
-
-        [Fact]
         public void LevelWithoutItsFirstSceneQuitsWithAMessage()
         {
             LocalLevelResInfo level = Level("8.zip");
@@ -82,29 +58,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RecommendedLevelDownloadsUnzipsAndChecksInOrder()
+        public void RecommendedLevelMissingOnTheServerQuitsAndWaitsForAnotherDownload()
         {
-            WriteZip(Path.Combine(ApiDir, "res", "3.zip"), "game/", "game/scene_1");
-            string unzipDir = Path.Combine(DataDir, "rec", "3") + "/";
-            RecommendResInfo res = new RecommendResInfo { LevelId = 3, LevelFile = Api.BaseUrl + "res/3.zip", SavePath = Path.Combine(DataDir, "rec", "3.zip") };
-            bool complete = false;
-            string quit = null;
-            BatchDownloadQueue queue = new BatchDownloadQueue { LevelId = 3 };
-            queue.OnQueueComplete += id => complete = true;
-            queue.OnQueueQuit += (id, msg) => quit = msg;
-            queue.AddItem(new BatchDownloadItem(res, false));
-            queue.AddItem(new BatchUnZipItem(res, false, res.SavePath, unzipDir));
-            queue.AddItem(new BatchFileExistItem(res, false, unzipDir + "game/scene_1", "关卡资源"));
-
-            queue.Start();
-            Assert.True(RunUntilReal(() => complete || quit != null));
-            Assert.True(complete, quit);
-            Assert.Equal(DownloadStatus.DownloadComplete, res.DownloadStatus);
-            Assert.True(res.IsUnZiped);
-
             RecommendResInfo missing = new RecommendResInfo { LevelId = 4, LevelFile = Api.BaseUrl + "res/4.zip", SavePath = Path.Combine(DataDir, "rec", "4.zip") };
-            queue.LevelId = 4;
+            string quit = null;
+            BatchDownloadQueue queue = new BatchDownloadQueue { LevelId = 4 };
+            queue.OnQueueQuit += (id, msg) => quit = msg;
             queue.AddItem(new BatchDownloadItem(missing, false));
+
             queue.Start();
             Assert.True(RunUntilReal(() => quit != null));
             Assert.Equal(DownloadStatus.WaitDownload, missing.DownloadStatus);

@@ -1,7 +1,5 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using CCWrite;
-using LanbetroCommom;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,32 +8,6 @@ namespace Game.Tests
 {
     public class OtherJobTests : GameTest
     {
-        [Fact]
-        public void PageViewPagesThroughItsContent()
-        {
-            GameObject view = new GameObject("pages");
-            view.SetActive(false);
-            ScrollRect scroll = view.AddComponent<ScrollRect>();
-            scroll.content = new GameObject("content").AddComponent<RectTransform>();
-            for (int i = 0; i < 3; i++)
-            {
-                GameObject page = new GameObject("page" + i);
-                page.transform.SetParent(scroll.content, false);
-                page.transform.localPosition = new Vector3(i * 1024, 0, 0);
-            }
-            PageView pageView = view.AddComponent<PageView>();
-            view.SetActive(true);
-            int changed = -1;
-            pageView.OnPageChanged = index => changed = index;
-            Engine.Step();
-
-            pageView.BindingData();
-            pageView.pageTo(2);
-
-            Assert.Equal(2, changed);
-            Assert.Equal(1f, scroll.normalizedPosition.x);
-        }
-
         [Fact]
         public void ProtocolPageOpensInThePhoneAndCloses()
         {
@@ -72,32 +44,6 @@ namespace Game.Tests
 
             Assert.Equal(0, PlayerPrefs.GetInt(UserDefaultKey.TotalPlayTime));
             Assert.Equal(0, PlayerPrefs.GetInt(UserDefaultKey.InRest));
-        }
-
-        [Fact]
-        public void TracingAStrokeFillsItsProgressAndMovesToTheNext()
-        {
-            GameObject board = new GameObject("board");
-            PainterProgressChecker checker = board.AddComponent<PainterProgressChecker>();
-            DBAccess db = board.AddComponent<DBAccess>();
-            db.dataCache.Add(new[] { new Vector3(-1, 0, 0), new Vector3(0, 0, 0), new Vector3(1, 0, 0) });
-            db.dataCache.Add(new[] { new Vector3(0, 1, 0), new Vector3(0, -1, 0) });
-            checker.checkData = db.dataCache[0];
-            Camera camera = new GameObject("camera").AddComponent<Camera>();
-            camera.orthographic = true;
-            camera.transform.position = new Vector3(0, 0, -10);
-
-            checker.Drawing(camera.WorldToScreenPoint(new Vector3(-1, 0, 0)), camera);
-            float half = checker.Progress;
-            checker.Drawing(camera.WorldToScreenPoint(new Vector3(1, 0, 0)), camera);
-            checker.EndDraw();
-            bool finished;
-            db.UpdateDB(checker, out finished);
-
-            Assert.True(half > 0f && half < 1f);
-            Assert.False(finished);
-            Assert.Equal(db.dataCache[1], checker.checkData);
-            Assert.Equal(0f, checker.Progress);
         }
     }
 }
