@@ -110,10 +110,27 @@ namespace Game.Tests
             GameManager.Instance.transform.Find(path).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         }
 
-        /// <summary>Clears what the game keeps in static fields: its singletons and message tables.</summary>
+        /// <summary>
+        /// Clears what the game keeps in static fields: its singletons and message tables. A generic
+        /// class keeps its statics per closed type, so the game's closed generic types (the rows of
+        /// its module's TypeSpec table, as Messenger&lt;int&gt;) are cleared too.
+        /// </summary>
         static void ResetGameStatics()
         {
-            foreach (Type type in typeof(GameManager).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+            Module module = typeof(GameManager).Module;
+            var types = module.GetTypes().Where(t => !t.IsGenericTypeDefinition).ToList();
+            for (int row = 1; ; row++)
+            {
+                try
+                {
+                    Type closed = module.ResolveType(0x1B000000 | row);
+                    if (closed.IsGenericType && closed.Module == module)
+                        types.Add(closed);
+                }
+                catch (ArgumentOutOfRangeException) { break; }
+                catch (ArgumentException) { } // a type made of a generic's own parameters
+            }
+            foreach (Type type in types)
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 {
@@ -121,7 +138,7 @@ namespace Game.Tests
                         continue;
                     if (field.FieldType == type && !field.IsInitOnly)
                         field.SetValue(null, null);
-                    else if (type.Name == "Messenger" && field.GetValue(null) is IDictionary table)
+                    else if (type.Name.Split('`')[0] == "Messenger" && field.GetValue(null) is IDictionary table)
                         table.Clear();
                 }
             }
