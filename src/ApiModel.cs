@@ -15,9 +15,6 @@ public class ApiActionInfo
 /// </summary>
 public class ApiResultInfo
 {
-    /// <summary>
-    /// Code of a successful reply: JsonDataHelper leaves it 0
-    /// </summary>
     public const int ApiOk = 0;
 
     /// <summary>
@@ -89,9 +86,6 @@ public class ApiBoolValueInfo : ApiResultInfo
 /// </summary>
 public class ApiModelInfo<T>
 {
-    /// <summary>
-    /// Code of a successful reply: JsonDataHelper leaves it 0
-    /// </summary>
     public const int ApiOk = 0;
 
     /// <summary>
@@ -116,9 +110,6 @@ public class ApiModelInfo<T>
 /// </summary>
 public class ApiModelListInfo<T>
 {
-    /// <summary>
-    /// Code of a successful reply: JsonDataHelper leaves it 0
-    /// </summary>
     public const int ApiOk = 0;
 
     /// <summary>

@@ -12,7 +12,7 @@ public class GameVipInfo : IApiModel
     public bool GameVip;
     // 支付状态
     public int Status;
-    // VIP到期时间 (unix timestamp, seconds)
+    // VIP到期时间（unix时间戳，秒）
     public long VipExpire;
 
     public void JsonMap(JsonData jsonData)

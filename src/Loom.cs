@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// 线程调度: RunAsync runs work on a thread-pool thread; QueueOnMainThread hands an action back to
+/// Thread dispatch: RunAsync runs work on a thread-pool thread; QueueOnMainThread hands an action back to
 /// Unity's main thread, where the one "Loom" object runs the queued actions in its Update, in the
 /// order they were queued. Actions queued before Initialize wait for the first Update.
 /// </summary>

@@ -3,14 +3,14 @@ using LitJson;
 using UnityEngine;
 
 /// <summary>
-/// 当前登录用户. The user the phone app hands over is kept in PlayerPrefs under the UserDefaultKey
+/// The logged-in user. The one the phone app hands over is kept in PlayerPrefs under the UserDefaultKey
 /// keys and read from there on every access, so a user set (or cleared) directly in PlayerPrefs is
 /// seen at once and survives a restart. UserId 0 means nobody is logged in; nothing is VIP until the
 /// phone app or the server says so.
 /// </summary>
 public class Membership
 {
-    // 是否已使用兑换码 (UserDefaultKey holds no key for it)
+    // Whether an exchange code was used (UserDefaultKey holds no key for it)
     private const string UseCouponKey = "kUserDefaultsKey_UseCoupon";
 
     private static Membership instance;
@@ -144,7 +144,7 @@ public class Membership
     }
 
     /// <summary>
-    /// 退出登录: forgets the stored user.
+    /// Logs out: forgets the stored user.
     /// </summary>
     public void Loginout()
     {

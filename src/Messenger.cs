@@ -23,9 +23,9 @@ internal static class MessengerInternal
 }
 
 /// <summary>
-/// 消息广播(无参数). Listeners register under a message name and are called in the order they were
-/// added. Each argument signature (Messenger, Messenger&lt;T&gt;, ...) keeps its own table, so the
-/// same name used with different argument types reaches different listeners.
+/// Message broadcast (no arguments). Listeners register under a message name and are called in
+/// the order they were added. Each argument signature (Messenger, Messenger&lt;T&gt;, ...) keeps
+/// its own table, so the same name used with different argument types reaches different listeners.
 /// </summary>
 public static class Messenger
 {
@@ -74,7 +74,7 @@ public static class Messenger
 }
 
 /// <summary>
-/// 消息广播(一个参数).
+/// Message broadcast (one argument).
 /// </summary>
 public static class Messenger<T>
 {
@@ -126,8 +126,8 @@ public static class Messenger<T>
 }
 
 /// <summary>
-/// 消息广播(两个参数). Used by the hot-patch scripts (CLRBindings names Messenger&lt;string, string&gt;
-/// and Messenger&lt;string, GameObject&gt;).
+/// Message broadcast (two arguments). Used by the hot-patch scripts (CLRBindings names
+/// Messenger&lt;string, string&gt; and Messenger&lt;string, GameObject&gt;).
 /// </summary>
 public static class Messenger<T, U>
 {
@@ -171,7 +171,7 @@ public static class Messenger<T, U>
 }
 
 /// <summary>
-/// 消息广播(三个参数).
+/// Message broadcast (three arguments).
 /// </summary>
 public static class Messenger<T, U, V>
 {

@@ -72,8 +72,7 @@ namespace LanbetroCommom
         }
 
         /// <summary>
-        /// 绑定页面并回到第一页。OnPageChanged is not raised: the caller's page indicator starts
-        /// at the first page too.
+        /// 绑定页面并回到第一页。不回调 OnPageChanged：调用方的页码指示也从第一页开始。
         /// </summary>
         public void BindingData()
         {

@@ -5,7 +5,7 @@ using LitJson;
 using UnityEngine;
 
 /// <summary>
-/// 学习进度: the games (levels) the logged-in user has completed. Kept per user in memory and in
+/// Study progress: the games (levels) the logged-in user has completed. Kept per user in memory and in
 /// "Progress_&lt;userId&gt;.txt" under the config path; completions are sent to the server with
 /// StudyDal.UpdateProgress and the server's list is read with StudyDal.GetStudyProgress.
 /// </summary>

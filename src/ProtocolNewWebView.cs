@@ -4,8 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// 协议网页：全屏页面，标题栏加关闭按钮，网页在 Android 上由手机端的 X5 WebView 打开，
-/// 其他平台用浏览器打开。Created from Prefabs/Protocol/ProtocolNewWebView; the close button
-/// calls ClickClose.
+/// 其他平台用浏览器打开。由 Prefabs/Protocol/ProtocolNewWebView 创建，关闭按钮调用 ClickClose。
 /// </summary>
 public class ProtocolNewWebView : MonoBehaviour
 {

@@ -6,7 +6,7 @@ using LitJson;
 [System.Serializable]
 public class UserInfo : IApiModel
 {
-    // 用户ID, 0 means no user
+    // 用户ID，0表示未登录
     public int UserId;
     // 用户Token
     public string UserToken;
@@ -16,9 +16,9 @@ public class UserInfo : IApiModel
     public string Avatar;
     // 游戏VIP
     public bool GameVip;
-    // VIP到期时间 (unix timestamp, seconds)
+    // VIP到期时间（unix时间戳，秒）
     public long GameVipExpire;
-    // 是否已使用兑换码, 1 once used
+    // 是否已使用兑换码，1为已使用
     public int UseCoupon;
 
     public void JsonMap(JsonData jsonData)

@@ -1,5 +1,5 @@
 /// <summary>
-/// 用户服务: the user-side singleton that AndroidStart releases with the other services when the
+/// User service: the user-side singleton that AndroidStart releases with the other services when the
 /// game goes back to the phone app. The user itself is kept by Membership, the login calls are in
 /// UserDal.
 /// </summary>

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace AsyncThread
 {
     /// <summary>
-    /// 延时事件: runs an action after a delay, as a coroutine on one object that survives scene
+    /// Delayed events: runs an action after a delay, as a coroutine on one object that survives scene
     /// loads, so scripts that are not MonoBehaviours (or are about to be destroyed) can wait too.
     /// A Coroutine returned by Create can be stopped with StopCoroutine before it fires.
     /// </summary>
