@@ -111,26 +111,13 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Clears what the game keeps in static fields: its singletons and message tables. A generic
-        /// class keeps its statics per closed type, so the game's closed generic types (the rows of
-        /// its module's TypeSpec table, as Messenger&lt;int&gt;) are cleared too.
+        /// Clears what the game keeps in static fields: its singletons and message tables, those of
+        /// the generic messengers (kept per closed type) included.
         /// </summary>
         static void ResetGameStatics()
         {
-            Module module = typeof(GameManager).Module;
-            var types = module.GetTypes().Where(t => !t.IsGenericTypeDefinition).ToList();
-            for (int row = 1; ; row++)
-            {
-                try
-                {
-                    Type closed = module.ResolveType(0x1B000000 | row);
-                    if (closed.IsGenericType && closed.Module == module)
-                        types.Add(closed);
-                }
-                catch (ArgumentOutOfRangeException) { break; }
-                catch (ArgumentException) { } // a type made of a generic's own parameters
-            }
-            foreach (Type type in types)
+            Type[] messengers = { typeof(Messenger<bool>), typeof(Messenger<int>), typeof(Messenger<bool, GameObject, GameObject>) };
+            foreach (Type type in typeof(GameManager).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition).Concat(messengers))
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 {
