@@ -110,10 +110,14 @@ namespace Game.Tests
             GameManager.Instance.transform.Find(path).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         }
 
-        /// <summary>Clears what the game keeps in static fields: its singletons and message tables.</summary>
+        /// <summary>
+        /// Clears what the game keeps in static fields: its singletons and message tables, those of
+        /// the generic messengers (kept per closed type) included.
+        /// </summary>
         static void ResetGameStatics()
         {
-            foreach (Type type in typeof(GameManager).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+            Type[] messengers = { typeof(Messenger<bool>), typeof(Messenger<int>), typeof(Messenger<bool, GameObject, GameObject>) };
+            foreach (Type type in typeof(GameManager).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition).Concat(messengers))
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 {
@@ -121,7 +125,7 @@ namespace Game.Tests
                         continue;
                     if (field.FieldType == type && !field.IsInitOnly)
                         field.SetValue(null, null);
-                    else if (type.Name == "Messenger" && field.GetValue(null) is IDictionary table)
+                    else if (type.Name.Split('`')[0] == "Messenger" && field.GetValue(null) is IDictionary table)
                         table.Clear();
                 }
             }
