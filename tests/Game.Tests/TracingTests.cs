@@ -30,8 +30,8 @@ namespace Game.Tests
             SceneManager.sceneLoaded += (scene, mode) =>
             {
                 camera = AddMainCamera();
-                if (scene.name == "writescene_4")
-                    WritingAndCardTests.BuildWriteScene();
+                if (scene.name == "writescene_5")
+                    WritingAndCardTests.BuildWriteScene(WritingAndCardTests.Area(-1, 1, 2.5f), WritingAndCardTests.Area(1, 1, 2.5f), WritingAndCardTests.Area(0, -0.75f, 3));
                 else if (scene.name == "writescene_1")
                     game = BuildSpellScene();
             };
@@ -115,24 +115,25 @@ namespace Game.Tests
         public void TracingEachStrokeOfTheCharacterMovesOnToItsPractiseScene()
         {
             ChineseSceneHelper.LevelId = 1;
-            ChineseSceneHelper.ChineseIndex = 4;
+            ChineseSceneHelper.ChineseIndex = 5;
             Directory.CreateDirectory(RecommendResService.getInstance().GetPractisePath(1));
             File.WriteAllText(RecommendResService.getInstance().GetPractisePath(1) + "config.txt", "4,1,3,2,5");
-            SceneManager.LoadScene("writescene_4");
+            SceneManager.LoadScene("writescene_5");
             Engine.RunFrames(3);
             FingerGesture hint = Object.FindObjectOfType<FingerGesture>();
             PaintController paint = Object.FindObjectOfType<PaintController>();
 
-            Trace(new Vector3(0.5f, 2), new Vector3(-0.5f, 0), new Vector3(-1.5f, -2));
-            Assert.Equal(new Vector3(0, 1), hint.touch_start.transform.position);
-            Assert.Single(paint.painter.strokes);
-            Assert.Same(paint.dBAccess.dataCache[1], paint.proChecker.checkData);
+            Trace(new Vector3(0, 2), new Vector3(-2, 0));
+            Trace(new Vector3(0, 2), new Vector3(2, 0));
+            Assert.Equal(new Vector3(0, 0.5f), hint.touch_start.transform.position);
+            Assert.Equal(2, paint.painter.strokes.Count);
+            Assert.Same(paint.dBAccess.dataCache[2], paint.proChecker.checkData);
 
-            Trace(new Vector3(0, 1), new Vector3(1, -0.5f), new Vector3(2, -2));
+            Trace(new Vector3(0, 0.5f), new Vector3(0, -2));
             Assert.False(paint.enabled);
             Assert.True(hint.starEffect.isPlaying);
             Assert.True(Engine.RunUntil(() => LoadingCtrl.getInstance().IsLoading, 900));
-            Assert.Equal("practisescene_2", ((LoadHotPatchCtrl)LoadingCtrl.getInstance().GetCurrent()).SceneName);
+            Assert.Equal("practisescene_5", ((LoadHotPatchCtrl)LoadingCtrl.getInstance().GetCurrent()).SceneName);
             Assert.NotNull(GameManager.Instance.transform.Find("TransitionPractise"));
         }
 

@@ -55,12 +55,12 @@ namespace Game.Tests
             return area;
         }
 
-        /// <summary>The write scene of 人 (word 4): an area and a voice a stroke, an eating animal.</summary>
-        internal static void BuildWriteScene()
+        /// <summary>A write scene, by default 人's (word 4): an area and a voice a stroke, an eating animal.</summary>
+        internal static void BuildWriteScene(params Collider2D[] areas)
         {
             Make<FingerGesture>("FingerGesture");
-            Make<AreaCache>("AreaCache").areas = new[] { Area(-0.5f, 0, 4.5f), Area(1, -0.5f, 3.5f) };
-            Make<AudioCache>("AudioCache").clips = new[] { Clip("Audios/Write/pie"), Clip("Audios/Write/na") };
+            Make<AreaCache>("AreaCache").areas = areas.Length > 0 ? areas : new[] { Area(-0.5f, 0, 4.5f), Area(1, -0.5f, 3.5f) };
+            Make<AudioCache>("AudioCache").clips = new[] { "pie", "na", "shu" }.Select(v => Clip("Audios/Write/" + v)).ToArray();
             Make<AudioClipCache>("AudioClipCache").clips = new[] { Clip("Audios/Write/eat") };
             GameObject eater = new GameObject("default");
             eater.SetActive(false);
