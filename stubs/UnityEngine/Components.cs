@@ -1799,8 +1799,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// 2D physics queries against the boxes of the enabled 2D colliders of active objects. Nothing is
-    /// simulated, so there are no contacts.
+    /// 2D physics queries against the boxes of the enabled 2D colliders of active objects. No body is
+    /// simulated, so there are no contact points (the engine sends only trigger messages).
     /// </summary>
     public class Physics2D
     {

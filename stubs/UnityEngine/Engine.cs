@@ -1,6 +1,7 @@
 // Part of the stand-in for the Unity engine (UnityEngine): the frame loop that the host (the example,
-// a test) drives in place of the Unity player, the MonoBehaviour lifecycle, coroutines, Invoke,
-// deferred Destroy and Instantiate's deep copy. Time is simulated: every frame lasts FrameTime.
+// a test) drives in place of the Unity player, the MonoBehaviour lifecycle, trigger contacts,
+// coroutines, Invoke, deferred Destroy and Instantiate's deep copy. Time is simulated: every frame
+// lasts FrameTime.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -26,6 +27,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
         static readonly List<Task> trackedTasks = new List<Task>();
         static readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+        static HashSet<(Component, Component)> contacts = new HashSet<(Component, Component)>();
 
         /// <summary>How long a frame waits at most for real I/O started in earlier frames.</summary>
         public static TimeSpan IoTimeout = TimeSpan.FromSeconds(60);
@@ -76,6 +78,7 @@ namespace UnityEngine
                     Lifecycle.CallStart(behaviour);
                 }
             }
+            RunContacts();
             RunLifecycle("Update");
             RunCoroutines();
             RunInvocations();
@@ -113,6 +116,7 @@ namespace UnityEngine
             behaviours.Clear();
             coroutines.Clear();
             pendingDestroys.Clear();
+            contacts.Clear();
             while (posted.TryDequeue(out _))
             {
             }
@@ -206,6 +210,47 @@ namespace UnityEngine
                         Lifecycle.Call(behaviour, method, null);
                 }
             }
+        }
+
+        /// <summary>
+        /// The physics step's trigger messages: two enabled colliders of one kind (3D or 2D) whose boxes
+        /// meet, one of them a trigger, get Enter in the first frame, Stay while they meet, Exit when they part.
+        /// </summary>
+        static void RunContacts()
+        {
+            var boxes = new List<(Component collider, bool trigger, Vector3 min, Vector3 max)>();
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+                if (c.enabled && c.GetWorldBox(out Vector3 min, out Vector3 max))
+                    boxes.Add((c, c.isTrigger, min, max));
+            foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
+                if (c.GetWorldBox(out Vector2 min, out Vector2 max))
+                    boxes.Add((c, c.isTrigger, new Vector3(min.x, min.y, float.NegativeInfinity), new Vector3(max.x, max.y, float.PositiveInfinity)));
+            HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
+            for (int i = 0; i < boxes.Count; i++)
+            {
+                for (int j = i + 1; j < boxes.Count; j++)
+                {
+                    var a = boxes[i];
+                    var b = boxes[j];
+                    if ((a.trigger || b.trigger) && a.collider is Collider2D == b.collider is Collider2D && a.min.x <= b.max.x && b.min.x <= a.max.x
+                        && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z)
+                        now.Add((a.collider, b.collider));
+                }
+            }
+            foreach (var pair in now)
+                SendContact(pair, contacts.Contains(pair) ? "Stay" : "Enter");
+            foreach (var pair in contacts.Where(p => !now.Contains(p)))
+                SendContact(pair, "Exit");
+            contacts = now;
+        }
+
+        static void SendContact((Component a, Component b) pair, string phase)
+        {
+            string message = "OnTrigger" + phase + (pair.a is Collider2D ? "2D" : "");
+            if (pair.a != null)
+                pair.a.SendMessage(message, pair.b, SendMessageOptions.DontRequireReceiver);
+            if (pair.b != null)
+                pair.b.SendMessage(message, pair.a, SendMessageOptions.DontRequireReceiver);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)

@@ -38,14 +38,13 @@ namespace Game.Tests
             System.Action<MoveTargetObject> dropOn = target =>
             {
                 target.triggerName = "apple";
-                target.gameObject.AddComponent<BoxCollider2D>();
+                target.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
                 Vector3 grip = new Vector3(0.2f, 0.2f);
                 Input.Press(camera.WorldToScreenPoint(apple.transform.position + grip));
                 Engine.Step();
                 Input.Move(camera.WorldToScreenPoint(target.transform.position + grip));
                 Engine.Step();
                 Near(target.transform.position.x, apple);
-                target.SendMessage("OnTriggerEnter2D", apple); // the physics step's message: no contacts are simulated
                 Input.Release();
                 Engine.RunFrames(20);
             };
@@ -136,11 +135,13 @@ namespace Game.Tests
         public void TriggerListenerReportsWhatItsObjectTouched()
         {
             UniversalTriggerListener bird = Add<UniversalTriggerListener>(null, "bird");
-            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple");
+            bird.gameObject.AddComponent<BoxCollider2D>();
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", 0.5f);
+            apple.isTrigger = true;
             GameObject[] seen = null;
             TriggerEventSystem.OnTriggerEnter2D += (sender, e) => seen = new[] { sender, e.target };
 
-            bird.SendMessage("OnTriggerEnter2D", apple); // as the physics step would
+            Engine.Step();
 
             Assert.Equal(new[] { bird.gameObject, apple.gameObject }, seen);
         }

@@ -87,6 +87,8 @@ namespace Game.Tests
                 row.AddComponent<ListOfPickupThing>();
                 GameObject fruit = new GameObject("fruit", typeof(BoxCollider));
                 fruit.transform.SetParent(row.transform);
+                fruit.transform.position = Strokes[i][2];
+                fruit.GetComponent<BoxCollider>().isTrigger = true;
                 fruit.AddComponent<PickupThing>();
             }
             controller.m_PickupThingsController = things.AddComponent<PickupThingsController>();
@@ -149,6 +151,7 @@ namespace Game.Tests
             Engine.RunFrames(150);
             Assert.Equal(Strokes[1][0], game.m_Player.transform.position);
             Trace(Strokes[1]);
+            Assert.All(game.m_PickupThingsController.GetComponentsInChildren<PickupThing>(), fruit => Assert.True(fruit.IsTrigger));
             Assert.True(game.IsGameOver);
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "writescene_2", 300));
         }
