@@ -635,8 +635,11 @@ namespace UnityEngine
                         continue;
                     if (typeof(Delegate).IsAssignableFrom(field.FieldType))
                         continue;
-                    if (field.GetValue(source) is UnityEventBase sourceEvent && field.GetValue(target) is UnityEventBase targetEvent)
+                    if (field.GetValue(source) is UnityEventBase sourceEvent)
                     {
+                        // Unity's serializer always makes the event, also where the field has no initializer.
+                        UnityEventBase targetEvent = (UnityEventBase)field.GetValue(target) ?? (UnityEventBase)Activator.CreateInstance(field.FieldType, true);
+                        field.SetValue(target, targetEvent);
                         foreach (PersistentCall call in sourceEvent.persistentCalls)
                             targetEvent.persistentCalls.Add(new PersistentCall { target = (Object)CopyValue(call.target, map, true), methodName = call.methodName, argument = call.argument });
                         continue;

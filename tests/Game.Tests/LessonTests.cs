@@ -137,6 +137,7 @@ namespace Game.Tests
             GoldCollectAnimation gold = One<GoldCollectAnimation>();
             Assert.True(Engine.RunUntil(() => gold.coin.animation.lastAnimationName == "11", 300));
             gold.coin.GetComponent<TriggerButtonComponent>().OnPointerClick(null);
+            Assert.Equal("22", gold.coin.animation.lastAnimationName); // collected by the tap, not the 5 s timer
 
             Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 900));
             Assert.Equal(new[] { 5, 2, 1 }, new[] { MathSceneHelper.Gold, MathSceneHelper.Star, PlayerPrefs.GetInt("USER_DEFAULT_CLICK") });
