@@ -51,8 +51,7 @@ public class QueueThread:MonoBehaviour {
     {
         self = null;
         Stop();
-        if (thread != null)
-            thread.Abort();
+        thread = null;
     }
 
     void Update()
@@ -147,13 +146,10 @@ public class QueueThread:MonoBehaviour {
 
         Debug.Log("start: " + current_mask);
 
-        // The worker checks every 100 ms whether the delegate has finished.
-        IAsyncResult async = async_delgate.Dequeue().BeginInvoke(null, null);
+        async_delgate.Dequeue()();
 
-        while (!async.IsCompleted)
-        {
-            Thread.Sleep(100);
-        }
+        // Stop or OnDestroy has let go of this worker: it ends after the async step it was running.
+        if (thread != Thread.CurrentThread) return;
 
         // The sync step is passed to the main thread through list, so it runs in Update and not on
         // this thread.
@@ -183,7 +179,7 @@ public class QueueThread:MonoBehaviour {
 
         if (!self.isRun) return;
 
-        self.thread.Abort();
+        self.thread = null;
 		self.list.Clear ();
 
     }

@@ -1,5 +1,8 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using CCWrite;
 using LanbetroCommom;
 using UnityEngine;
@@ -98,6 +101,27 @@ namespace Game.Tests
             Assert.False(finished);
             Assert.Equal(db.dataCache[1], checker.checkData);
             Assert.Equal(0f, checker.Progress);
+        }
+
+        [Fact]
+        public void QueueRunsItsItemsInOrderUntilStopped()
+        {
+            QueueThread queue = QueueThread.get_Proxy;
+            ConcurrentQueue<string> ran = new ConcurrentQueue<string>();
+            List<string> synced = new List<string>();
+            ManualResetEventSlim gate = new ManualResetEventSlim();
+            foreach (string mask in new[] { "a", "b", "c", "d" })
+                queue.AddQueue(mask, () => { ran.Enqueue(mask); if (mask == "c") gate.Wait(); }, () => synced.Add(mask));
+            QueueThread.QueueStart();
+
+            Assert.True(SpinWait.SpinUntil(() => { Engine.Step(); return synced.Count == 2 && ran.Contains("c"); }, 5000));
+            QueueThread.Stop();
+            gate.Set();
+            Thread.Sleep(200);
+            Engine.RunFrames(5);
+
+            Assert.Equal(new[] { "a", "b", "c" }, ran);
+            Assert.Equal(new[] { "a", "b" }, synced);
         }
     }
 }
