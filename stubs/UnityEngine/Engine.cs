@@ -223,7 +223,7 @@ namespace UnityEngine
                 if (c.enabled && c.GetWorldBox(out Vector3 min, out Vector3 max))
                     boxes.Add((c, c.isTrigger, min, max));
             foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
-                if (c.GetWorldBox(out Vector2 min, out Vector2 max))
+                if (c.enabled && c.GetWorldBox(out Vector2 min, out Vector2 max))
                     boxes.Add((c, c.isTrigger, new Vector3(min.x, min.y, float.NegativeInfinity), new Vector3(max.x, max.y, float.PositiveInfinity)));
             HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
             for (int i = 0; i < boxes.Count; i++)
