@@ -428,6 +428,7 @@ public class MoveTargetTouch : MonoBehaviour
             originPosition = Vector3.zero;
             touchObject = null;
             isTouched = false;
+            isInTarget = false;
         }
         else if (parame == "MoveTarget")
         {

@@ -146,7 +146,15 @@ public class QueueThread:MonoBehaviour {
 
         Debug.Log("start: " + current_mask);
 
-        async_delgate.Dequeue()();
+        try
+        {
+            async_delgate.Dequeue()();
+        }
+        catch (Exception e)
+        {
+            // As with a sync step in Update, a throwing step ends only itself; the queue goes on.
+            Debug.Log(e);
+        }
 
         // Stop or OnDestroy has let go of this worker: it ends after the async step it was running.
         if (thread != Thread.CurrentThread) return;

@@ -128,6 +128,8 @@ public class RecommendVideo : MonoBehaviour
         {
             if (isEndVideo)
             {
+                // With a missing end video no first frame has told the loader that the scene is in.
+                Messenger.Broadcast(MsgConst.LoadSceneComplete);
                 PauseVideo();
                 //显示下载按钮
                 btnDownload.SetActive(true);

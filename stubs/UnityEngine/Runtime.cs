@@ -245,10 +245,10 @@ namespace UnityEngine
             get { return position; }
         }
 
-        /// <summary>One finger while pressed, as on the phone.</summary>
+        /// <summary>One finger while pressed and in the frame it lifts, as on the phone.</summary>
         public static int touchCount
         {
-            get { return pressed ? 1 : 0; }
+            get { return pressed || Time.frameCount == upFrame ? 1 : 0; }
         }
 
         public static bool GetMouseButton(int button)

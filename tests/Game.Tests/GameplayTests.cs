@@ -25,33 +25,36 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DraggedFruitBouncesOffTheWrongBasketAndSnapsIntoItsOwn()
+        public void DraggedFruitGoesHomeFromAWrongBasketOrTheTableAndSnapsIntoItsOwn()
         {
             Camera camera = AddMainCamera();
-            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", -2);
-            MoveTargetObject basket = Add<MoveTargetObject>(null, "basket", 2), box = Add<MoveTargetObject>(null, "box");
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", -2), pear = Add<BoxCollider2D>(null, "pear", -4);
+            MoveTargetObject basket = Add<MoveTargetObject>(null, "basket", 2);
+            basket.triggerName = "";
+            basket.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
             MoveTargetTouch drag = Add<MoveTargetTouch>(null, "level");
-            drag.Condition = go => go == apple.gameObject;
-            drag.CheckCorrect = (moved, target) => target == basket.gameObject;
+            drag.Condition = go => go != basket.gameObject;
+            drag.CheckCorrect = (moved, target) => moved == apple.gameObject;
             GameObject snapped = null;
             drag.MoveTargetCompleteCallback = (moved, target) => snapped = target;
-            System.Action<MoveTargetObject> dropOn = target =>
+            System.Action<BoxCollider2D, float> drop = (fruit, x) =>
             {
-                target.triggerName = "apple";
-                target.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
                 Vector3 grip = new Vector3(0.2f, 0.2f);
-                Input.Press(camera.WorldToScreenPoint(apple.transform.position + grip));
+                Input.Press(camera.WorldToScreenPoint(fruit.transform.position + grip));
                 Engine.Step();
-                Input.Move(camera.WorldToScreenPoint(target.transform.position + grip));
+                Input.Move(camera.WorldToScreenPoint(new Vector3(x, 0) + grip));
                 Engine.Step();
-                Near(target.transform.position.x, apple);
                 Input.Release();
+                Engine.Step();
+                Near(x, fruit); // it leaves from where the finger lifted
                 Engine.RunFrames(20);
             };
 
-            dropOn(box);
+            drop(pear, 2);
+            Near(-4, pear);
+            drop(apple, 0);
             Near(-2, apple);
-            dropOn(basket);
+            drop(apple, 2);
 
             Near(2, apple);
             Assert.Same(basket.gameObject, snapped);

@@ -135,6 +135,8 @@ namespace Game.Tests
 
             MathSceneHelper.Complete();
             GoldCollectAnimation gold = One<GoldCollectAnimation>();
+            gold.coin.GetComponent<TriggerButtonComponent>().OnPointerClick(null);
+            Assert.NotEqual("22", gold.coin.animation.lastAnimationName); // not while it still appears
             Assert.True(Engine.RunUntil(() => gold.coin.animation.lastAnimationName == "11", 300));
             gold.coin.GetComponent<TriggerButtonComponent>().OnPointerClick(null);
             Assert.Equal("22", gold.coin.animation.lastAnimationName); // collected by the tap, not the 5 s timer

@@ -153,13 +153,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void VideoScenesGoOnPastMissingVideos()
+        public void VideoScenesGoOnPastMissingVideosToAMissingEndVideosOffer()
         {
             List<string> played = new List<string>();
+            RecommendVideo video = null;
             SceneManager.sceneLoaded += (scene, mode) =>
             {
                 if (scene.name == "RecommendVideoScene")
-                    LessonTests.BuildVideoScene().videoPlayer.Events.AddListener((player, e, error) =>
+                    (video = LessonTests.BuildVideoScene()).videoPlayer.Events.AddListener((player, e, error) =>
                     {
                         if (e == RenderHeads.Media.AVProVideo.MediaPlayerEvent.EventType.Started)
                             played.Add(Path.GetFileName(player.m_VideoPath));
@@ -176,11 +177,13 @@ namespace Game.Tests
             LoadingCtrl loader = LoadingCtrl.getInstance();
             loader.AddScene(videos(new[] { "gone.mp4" }));
             loader.AddScene(videos(new[] { "gone.mp4", "a.mp4", "b.mp4", "c.mp4" }));
-            loader.AddScene(Package("B"));
+            LoadVideoSceneCtrl end = videos(new[] { "trailer.mp4" });
+            loader.AddScene(end);
 
             loader.GoLoading();
-            Assert.True(Engine.RunUntil(() => ActiveScene("B") && !loader.IsLoading, 1200));
+            Assert.True(Engine.RunUntil(() => played.Count == 3 && video.btnDownload.activeSelf && !loader.IsLoading, 1200));
             Assert.Equal(new[] { "a.mp4", "b.mp4", "c.mp4" }, played);
+            Assert.Same(end, loader.GetCurrent());
         }
 
         [Fact]

@@ -50,14 +50,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void QueueRunsItsItemsInOrderUntilStopped()
+        public void QueueRunsItsItemsInOrderPastAThrowingStepUntilStopped()
         {
             QueueThread queue = QueueThread.get_Proxy;
             ConcurrentQueue<string> ran = new ConcurrentQueue<string>();
             List<string> synced = new List<string>();
             ManualResetEventSlim gate = new ManualResetEventSlim();
             foreach (string mask in new[] { "a", "b", "c", "d" })
-                queue.AddQueue(mask, () => { ran.Enqueue(mask); if (mask == "c") gate.Wait(); }, () => synced.Add(mask));
+                queue.AddQueue(mask, () => { ran.Enqueue(mask); if (mask == "b") throw new System.InvalidOperationException(mask); if (mask == "c") gate.Wait(); }, () => synced.Add(mask));
             QueueThread.QueueStart();
 
             Assert.True(SpinWait.SpinUntil(() => { Engine.Step(); return synced.Count == 2 && ran.Contains("c"); }, 5000));
