@@ -48,13 +48,13 @@ public class AppListUi : MonoBehaviour
 		float f = h / w ;
 
 		// The height-to-width ratio picks the layout. Above 0.7 counts as tablet-like, 0.5 to 0.7
-		// as mid, and below 0.5 as wide. A ratio of exactly 0.5 or 0.7 matches no branch.
+		// as mid, and below 0.5 as wide.
 		if(f > 0.7){
 
 			Title_img.GetComponent<RectTransform> ().anchoredPosition = new Vector3 (-265, 236);
 		}
 
-		if(0.5 < f && f < 0.7){
+		if(0.5 <= f && f < 0.7){
 			Title_img.GetComponent<RectTransform> ().anchoredPosition = new Vector3 (-137, 236);
 
 		}
@@ -307,7 +307,7 @@ public class AppListUi : MonoBehaviour
 			Img_Length = appListInfos[Obj_index].images2.Count;
 		}
 
-		if(0.5 < f && f < 0.7){
+		if(0.5 <= f && f < 0.7){
 			MainCanvs.GetComponent<RectTransform>().sizeDelta = new Vector2(1280,720);
 			ImgPage.transform.GetChild (0).GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2(1280 * appListInfos[Obj_index].images1.Count,720);
 			Img_Length = appListInfos[Obj_index].images1.Count;
@@ -318,8 +318,6 @@ public class AppListUi : MonoBehaviour
 
 		for (int i = 0; i < Img_Length; i++) {
 
-			// Img_Length keeps the value from the last call when the ratio matches no branch. For
-			// example, at exactly 0.7 it reuses the previous gallery's count.
 			if(Img_Length != 0){
 
 				WidgetObj = GameObject.Instantiate(Widget);
@@ -339,7 +337,7 @@ public class AppListUi : MonoBehaviour
 					ImgUrl_List.Add (appListInfos [Obj_index].images2 [i]);
 				}
 
-				if(0.5 < f && f < 0.7){
+				if(0.5 <= f && f < 0.7){
 					WidgetObj.GetComponent<RectTransform>().sizeDelta = new Vector2(1280,720);
 					WidgetObj.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(i * 1280, 0, 0);
 					ImgUrl_List.Add (appListInfos [Obj_index].images1 [i]);

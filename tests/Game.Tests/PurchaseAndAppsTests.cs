@@ -455,6 +455,18 @@ namespace Game.Tests
             Assert.Equal(2, ui.ImgPage.transform.GetChild(0).GetChild(0).childCount);
             back.onClick.Invoke();
             Assert.True(ui.MainPage.activeSelf && !ui.ImgPage.activeSelf);
+            Engine.Step();
+            Screen.width = 2160; // a 2:1 phone: height to width exactly 0.5
+            try
+            {
+                Tap(ui.AppContent.transform, "com.a/ImageBt");
+            }
+            finally
+            {
+                Screen.width = 1920;
+            }
+            Assert.Equal(2, ui.ImgPage.transform.GetChild(0).GetChild(0).childCount);
+            back.onClick.Invoke();
             back.onClick.Invoke();
             Assert.True(Called("finishActivity"));
         }
