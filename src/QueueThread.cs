@@ -56,22 +56,27 @@ public class QueueThread:MonoBehaviour {
 
     void Update()
     {
-        if (list.Count > 0)
+        // list and the queues are shared with the worker thread, so each side takes them under
+        // lock (list).
+        lock (list)
         {
-            try
+            if (list.Count > 0)
             {
-                // Exceptions thrown by a sync step are swallowed, so the steps after it still run.
-                list[0]();
-            }
-            catch { }
+                try
+                {
+                    // Exceptions thrown by a sync step are swallowed, so the steps after it still run.
+                    list[0]();
+                }
+                catch { }
 
-            list.RemoveAt(0);
+                list.RemoveAt(0);
 
-            // isRun is cleared only once no masks are waiting, which lets the next QueueStart
-            // start a new thread.
-            if(value.Count == 0)
-            {
-                isRun = false;
+                // isRun is cleared only once the worker has handed over the last sync step, which
+                // lets the next QueueStart start a new thread.
+                if(sync_delgate.Count == 0)
+                {
+                    isRun = false;
+                }
             }
         }
     }
@@ -107,12 +112,14 @@ public class QueueThread:MonoBehaviour {
 
     public void AddQueue(string mask,Action async_method,Action sync_method)
     {
-        value.Enqueue(mask);
+        lock (list)
+        {
+            value.Enqueue(mask);
 
-        async_delgate.Enqueue(async_method);
+            async_delgate.Enqueue(async_method);
 
-        sync_delgate.Enqueue(sync_method);
-
+            sync_delgate.Enqueue(sync_method);
+        }
 	}
 
     /// <summary>
@@ -142,13 +149,22 @@ public class QueueThread:MonoBehaviour {
 
     private void ExcuteAsync()
     {
-        current_mask = value.Dequeue();
+        Action async_method;
+        lock (list)
+        {
+            // A worker that Stop or OnDestroy has let go of takes no further step.
+            if (thread != Thread.CurrentThread) return;
+
+            current_mask = value.Dequeue();
+
+            async_method = async_delgate.Dequeue();
+        }
 
         Debug.Log("start: " + current_mask);
 
         try
         {
-            async_delgate.Dequeue()();
+            async_method();
         }
         catch (Exception e)
         {
@@ -156,12 +172,15 @@ public class QueueThread:MonoBehaviour {
             Debug.Log(e);
         }
 
-        // Stop or OnDestroy has let go of this worker: it ends after the async step it was running.
-        if (thread != Thread.CurrentThread) return;
+        lock (list)
+        {
+            // Stop or OnDestroy has let go of this worker: it ends after the async step it was running.
+            if (thread != Thread.CurrentThread) return;
 
-        // The sync step is passed to the main thread through list, so it runs in Update and not on
-        // this thread.
-        list.Add(sync_delgate.Dequeue());
+            // The sync step is passed to the main thread through list, so it runs in Update and not on
+            // this thread.
+            list.Add(sync_delgate.Dequeue());
+        }
 
         Debug.Log("end");
 
@@ -177,7 +196,8 @@ public class QueueThread:MonoBehaviour {
 
     /// <summary>
     /// Only acts while a run is in progress and masks are still waiting. Sync steps that have not
-    /// run yet are discarded.
+    /// run yet are discarded, that of the step the worker is running included; the waiting masks
+    /// run at the next QueueStart.
     /// </summary>
     public static void Stop()
     {
@@ -187,8 +207,13 @@ public class QueueThread:MonoBehaviour {
 
         if (!self.isRun) return;
 
-        self.thread = null;
-		self.list.Clear ();
-
+        lock (self.list)
+        {
+            self.thread = null;
+            self.list.Clear ();
+            // The worker has taken a mask whose sync step it has not handed over yet.
+            if (self.sync_delgate.Count > self.value.Count) self.sync_delgate.Dequeue();
+            self.isRun = false;
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void QueueRunsItsItemsInOrderPastAThrowingStepUntilStopped()
+        public void QueueRunsItsItemsInOrderPastAThrowingStepUntilStoppedThenGoesOn()
         {
             QueueThread queue = QueueThread.get_Proxy;
             ConcurrentQueue<string> ran = new ConcurrentQueue<string>();
@@ -68,6 +68,21 @@ namespace Game.Tests
 
             Assert.Equal(new[] { "a", "b", "c" }, ran);
             Assert.Equal(new[] { "a", "b" }, synced);
+
+            // Started again, it goes on with d; while e, the last, still runs, QueueStart starts no
+            // second worker, and f waits for e.
+            ManualResetEventSlim last = new ManualResetEventSlim();
+            queue.AddQueue("e", () => { ran.Enqueue("e"); last.Wait(); }, () => synced.Add("e"));
+            QueueThread.QueueStart();
+            Assert.True(SpinWait.SpinUntil(() => { Engine.Step(); return synced.Count == 3 && ran.Contains("e"); }, 5000));
+            queue.AddQueue("f", () => ran.Enqueue("f"), () => synced.Add("f"));
+            QueueThread.QueueStart();
+            Thread.Sleep(200);
+            Assert.DoesNotContain("f", ran);
+            last.Set();
+            Assert.True(SpinWait.SpinUntil(() => { Engine.Step(); return synced.Count == 5; }, 5000));
+            Assert.Equal(new[] { "a", "b", "c", "d", "e", "f" }, ran);
+            Assert.Equal(new[] { "a", "b", "d", "e", "f" }, synced);
         }
     }
 }
