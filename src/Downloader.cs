@@ -63,9 +63,13 @@ public class Downloader
                 itemInfo.DownloadStatus == DownloadStatus.WaitDownload)
             {
                 DownlaodFile._Instance.StopDownload(itemInfo.LevelFile);
+                // Only a running item holds a slot; a waiting one never took one.
+                if (itemInfo.DownloadStatus == DownloadStatus.Downloading)
+                {
+                    queueNum--;
+                }
                 itemInfo.DownloadStatus = DownloadStatus.WaitDownload;
                 downloadList.Remove(itemInfo);
-                queueNum--;
                 // Fills the freed slot from the items still waiting.
                 DownloadNext();
             }
