@@ -529,6 +529,8 @@ public class LevelListBehaviour : AndroidMonoBehaviour
             // A tap during a download pauses it and sets the status back to waiting for download,
             // so the next tap starts it again.
             Downloader.getInstance().Stop(resInfo);
+            // The paused download no longer counts; the next tap counts it again.
+            downloadNum -= 1;
             if (dicLevelItem.ContainsKey(strGameId))
             {
                 LevelItemBehaviour itemBehaviour = dicLevelItem[strGameId];
@@ -677,6 +679,7 @@ public class LevelListBehaviour : AndroidMonoBehaviour
     /// <param name="error">错误信息</param>
     private void DownloadError(string identifier, string error)
     {
+        downloadNum -= 1;
         if (dicLevelItem.ContainsKey(identifier))
         {
             dicLevelItem[identifier].SetBtnStatusDownloadError();
