@@ -391,8 +391,8 @@ public class MoveTargetTouch : MonoBehaviour
         {
             return;
         }
-        // A zero origin means nothing is picked up; it is reset after each return.
-        if (originPosition == Vector3.zero || touchObject == null)
+        // No touched object means nothing is picked up; it is reset after each return or snap.
+        if (touchObject == null)
         {
             return;
         }
@@ -441,7 +441,11 @@ public class MoveTargetTouch : MonoBehaviour
             isTouched = false;
             isInTarget = false;
         }
-        // Reached for every completion, including the untagged rotate and scale tweens.
+        else
+        {
+            // The untagged rotate and scale tweens keep the lock until the move tween ends.
+            return;
+        }
         isMoveing = false;
     }
 }

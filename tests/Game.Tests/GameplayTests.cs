@@ -28,15 +28,17 @@ namespace Game.Tests
         public void DraggedFruitGoesHomeFromAWrongBasketOrTheTableAndSnapsIntoItsOwn()
         {
             Camera camera = AddMainCamera();
-            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", -2), pear = Add<BoxCollider2D>(null, "pear", -4);
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", -2), pear = Add<BoxCollider2D>(null, "pear", -4), plum = Add<BoxCollider2D>(null, "plum");
             MoveTargetObject basket = Add<MoveTargetObject>(null, "basket", 2);
             basket.triggerName = "";
             basket.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
             MoveTargetTouch drag = Add<MoveTargetTouch>(null, "level");
             drag.Condition = go => go != basket.gameObject;
             drag.CheckCorrect = (moved, target) => moved == apple.gameObject;
-            GameObject snapped = null;
-            drag.MoveTargetCompleteCallback = (moved, target) => snapped = target;
+            drag.MoveSpeed = 1; // the snap's move outlasts its 0.5 s scale
+            drag.ScaleTargetVector = (moved, target) => Vector3.one;
+            GameObject snapped = null, snappedFruit = null;
+            drag.MoveTargetCompleteCallback = (moved, target) => { snapped = target; snappedFruit = moved; };
             System.Action<BoxCollider2D, float> drop = (fruit, x) =>
             {
                 Vector3 grip = new Vector3(0.2f, 0.2f);
@@ -52,12 +54,20 @@ namespace Game.Tests
 
             drop(pear, 2);
             Near(-4, pear);
+            drop(plum, 4);
+            Near(0, plum);
             drop(apple, 0);
             Near(-2, apple);
             drop(apple, 2);
+            Input.Press(camera.WorldToScreenPoint(pear.transform.position)); // while the apple still moves
+            Engine.Step();
+            Input.Release();
+            Engine.RunFrames(20);
 
             Near(2, apple);
+            Near(-4, pear);
             Assert.Same(basket.gameObject, snapped);
+            Assert.Same(apple.gameObject, snappedFruit);
         }
 
         [Fact]
