@@ -532,10 +532,10 @@ public class LevelBanner : MonoBehaviour
     }
 
     /// <summary>
-    /// Looks up LevelSpell on levelWord, not on levelSpell.
+    /// Plays the clip through levelSpell's PlayAudio, which leaves the panel's narration as it is.
     /// </summary>
     public void PlayClip(AudioSource audioSource, AudioClip audioClip, System.Action actionPlayEnd = null)
     {
-        levelWord.GetComponent<LevelSpell>().PlayAudio(audioSource, audioClip, actionPlayEnd);
+        levelSpell.GetComponent<LevelSpell>().PlayAudio(audioSource, audioClip, actionPlayEnd);
     }
 }

@@ -19,6 +19,10 @@ public class LevelSpell : MonoBehaviour
     /// </summary>
     private int waitTime, autoPlayTimes;
     private bool isStop;
+    /// <summary>
+    /// Counts the plays; only the latest one's end wait reports the end.
+    /// </summary>
+    private int playCount;
 
     private void Awake()
     {
@@ -96,8 +100,9 @@ public class LevelSpell : MonoBehaviour
         playingAudio = false;
         animatorSound.Play("1");
         waitTime = 0;
-        actionPlayEnd?.Invoke();
+        System.Action action = actionPlayEnd;
         actionPlayEnd = null;
+        action?.Invoke();
     }
 
     public void PlaySoundAnim()
@@ -121,6 +126,7 @@ public class LevelSpell : MonoBehaviour
     public void Play()
     {
         Debug.Log("audioPath=" + audioPath);
+        int play = ++playCount;
         // A path takes priority over a clip. With neither, the end is reported right away so the
         // callback still fires.
         if (!String.IsNullOrEmpty(audioPath))
@@ -134,7 +140,11 @@ public class LevelSpell : MonoBehaviour
             var audioClip = ResourcesUtil.Load<AudioClip>(audioPath);
             PlayAudio(audioSource, audioClip, () =>
             {
-                StopSoundAnim();
+                // A replay started meanwhile reports the end itself.
+                if (play == playCount)
+                {
+                    StopSoundAnim();
+                }
             });
         }
         else if (audioClip != null)
@@ -146,7 +156,11 @@ public class LevelSpell : MonoBehaviour
 
             PlayAudio(audioSource, audioClip, () =>
             {
-                StopSoundAnim();
+                // A replay started meanwhile reports the end itself.
+                if (play == playCount)
+                {
+                    StopSoundAnim();
+                }
             });
         }
         else

@@ -28,6 +28,10 @@ public class LevelWord : MonoBehaviour
     /// </summary>
     private int waitTime, autoPlayTimes;
     private bool isStop;
+    /// <summary>
+    /// Counts the plays; only the latest one's end wait reports the end.
+    /// </summary>
+    private int playCount;
 
     //第几个例句
     private int studyIndex;
@@ -187,8 +191,9 @@ public class LevelWord : MonoBehaviour
 
         waitTime = 0;
 
-        actionPlayEnd?.Invoke();
+        System.Action action = actionPlayEnd;
         actionPlayEnd = null;
+        action?.Invoke();
     }
 
     public void PlaySoundAnim()
@@ -212,6 +217,7 @@ public class LevelWord : MonoBehaviour
     public void Play()
     {
         Debug.Log("audioPath=" + audioPath);
+        int play = ++playCount;
         if (!String.IsNullOrEmpty(audioPath))
         {
             if (audioSource == null)
@@ -224,7 +230,11 @@ public class LevelWord : MonoBehaviour
             var audioClip = ResourcesUtil.Load<AudioClip>(audioPath);
             PlayAudio(audioSource, audioClip, () =>
             {
-                StopSoundAnim();
+                // A replay started meanwhile reports the end itself.
+                if (play == playCount)
+                {
+                    StopSoundAnim();
+                }
             });
         }
         else if (audioClip != null)
@@ -236,7 +246,11 @@ public class LevelWord : MonoBehaviour
 
             PlayAudio(audioSource, audioClip, () =>
             {
-                StopSoundAnim();
+                // A replay started meanwhile reports the end itself.
+                if (play == playCount)
+                {
+                    StopSoundAnim();
+                }
             });
         }
         else

@@ -217,6 +217,21 @@ namespace Game.Tests
             LevelSpell spell = One<LevelBanner>().levelSpell.GetComponent<LevelSpell>();
             Assert.True(Engine.RunUntil(() => spell.isActiveAndEnabled && spell.imgSpell.sprite != null, 90));
             Assert.Equal(5, GameObject.Find("kp").transform.childCount);
+
+            // The level's narration, tapped again while it plays, ends once after the replay; its end
+            // action starts the next one. A tip clip plays beside it.
+            AudioSource voice = new GameObject("Voice").AddComponent<AudioSource>(), tip = new GameObject("Tip").AddComponent<AudioSource>();
+            AudioClip clip = Resources.Load<AudioClip>("Audios/GameCard/kapai");
+            int ends = 0, nextEnds = 0, tipEnds = 0;
+            ChineseSceneHelper.PlaySpellClip(voice, clip, () => { ends++; ChineseSceneHelper.PlaySpellClip(voice, clip, () => nextEnds++); });
+            Engine.RunFrames(15);
+            Press(One<LevelBanner>(), "levelSpell");
+            Engine.RunFrames(20);
+            Assert.Equal(0, ends);
+            Assert.True(Engine.RunUntil(() => nextEnds == 1, 120));
+            Assert.Equal(1, ends);
+            ChineseSceneHelper.PlayClip(tip, clip, () => tipEnds++);
+            Assert.True(Engine.RunUntil(() => tipEnds == 1, 60));
         }
 
         [Fact]
