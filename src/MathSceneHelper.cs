@@ -96,14 +96,16 @@ public class MathSceneHelper
 
     /// <summary>
     /// Restarts the lesson at scene_1 and clears the coin total and skip flag. The per-scene
-    /// mistake and coin tables are not cleared here, so earlier results still count toward the
-    /// rating.
+    /// mistake and coin tables are cleared only when a lesson starts by name, so a restart keeps
+    /// its earlier results toward the rating.
     /// </summary>
     public static void LoadFirstScene(string name = null)
     {
         if (name != null)
         {
             levelName = name;
+            dicWrong.Clear();
+            dicGold.Clear();
         }
         Gold = 0;
         haveSkin = false;

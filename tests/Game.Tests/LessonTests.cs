@@ -130,6 +130,9 @@ namespace Game.Tests
         public void MathLessonEndCollectsCoinsRatesAndOffersTheApp()
         {
             LevelTool tool = StartMath();
+            MathSceneHelper.SetWrong(0); // a first go, left unfinished; the lesson then starts again
+            AppRecommendHelper.LoadFirstScene();
+            Assert.True(Engine.RunUntil(() => Loaded("scene_1") && GameManager.Instance.transform.Find("TransitionMath") == null, 600));
             MathSceneHelper.SetWrong(6);
             MathSceneHelper.SetWrong(8);
 
