@@ -74,7 +74,7 @@ public class LevelTool : MonoBehaviour
     /// <summary>
     /// Sets the step highlight, then the Pre and Next buttons. Step 1 disables Pre; a step at or
     /// past TotalScene disables Next. These early returns override the lesson-step Next rule set
-    /// above.
+    /// above; a step in between keeps it.
     /// </summary>
     public void SetStatus(LevelToolStatus status, int sceneNum)
     {
@@ -161,8 +161,12 @@ public class LevelTool : MonoBehaviour
 
             btnPre.GetComponent<Image>().sprite = sPreOn;
             btnPre.GetComponent<Button>().enabled = true;
-            btnNext.GetComponent<Image>().sprite = sNextOn;
-            btnNext.GetComponent<Button>().enabled = true;
+            // A middle lesson step keeps Next as the passTeaching rule above set it.
+            if (status != LevelToolStatus.Lesson)
+            {
+                btnNext.GetComponent<Image>().sprite = sNextOn;
+                btnNext.GetComponent<Button>().enabled = true;
+            }
         }
         else
         {

@@ -98,6 +98,7 @@ namespace Game.Tests
         [Fact]
         public void ToolbarNextPlaysTheLessonVideoThenScene2()
         {
+            PlayerPrefs.SetInt(UserDefaultKey.PassTeaching, 1); // still being taught: no Next past the lesson
             LevelTool tool = StartMath();
 
             Press(tool, "btnPause");
@@ -107,6 +108,9 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 300));
             Assert.EndsWith("Item2/Video/lesson.mp4", video.videoPlayer.m_VideoPath);
             Assert.False(video.btnSkin.activeSelf);
+            MathSceneHelper.SetLevelToolStatus("RecommendVideoScene"); // as the level marks its lesson step
+            Assert.True(tool.imgLessonCur.activeSelf);
+            Assert.False(Enabled(tool.btnNext));
             Assert.True(Engine.RunUntil(() => Loaded("scene_2"), 600));
             Assert.Equal(new[] { "TransitionScene", "RecommendVideoScene", "TransitionScene", "scene_2" }, scenes);
             Assert.True(tool.imgGameCur.activeSelf);
