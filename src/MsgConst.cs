@@ -24,7 +24,7 @@ public class MsgConst  {
 
     public static string LoadAllResourceComplete = "Main_LoadAllResourceComplete";
 
-    public static string LoadSceneComplete = "Main_LoadAllResourceComplete";
+    public static string LoadSceneComplete = "Main_LoadSceneComplete";
 
 
     public static string FinishShowTransition = "Main_FinishShowTransition";

@@ -233,6 +233,8 @@ namespace Game.Tests
             Assert.True(loader.IsLoading);
             Assert.NotNull(GameManager.Instance.transform.Find("Loading1"));
             Assert.True(Find<Transform>("btnGameBack").gameObject.activeSelf);
+            Messenger.Broadcast(MsgConst.LoadAllResourceComplete); // resources alone don't end the load
+            Assert.True(loader.IsLoading);
 
             Messenger.Broadcast(MsgConst.LoadSceneComplete);
             Assert.False(loader.IsLoading);
