@@ -12,8 +12,8 @@ public class GameBackBehaviour : MonoBehaviour {
     private Action ActionReset;
     private bool NoAlertMsg;
 
-    // Use this for initialization
-    void Start()
+    // Use this for initialization; Awake runs on the first activation, before ShowBtnBack sets isShow.
+    void Awake()
     {
         isShow = false;
     }

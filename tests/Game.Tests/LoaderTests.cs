@@ -233,6 +233,7 @@ namespace Game.Tests
             Assert.True(loader.IsLoading);
             Assert.NotNull(GameManager.Instance.transform.Find("Loading1"));
             Assert.True(Find<Transform>("btnGameBack").gameObject.activeSelf);
+            Assert.True(GameManager.Instance.GetIsShowStatus());
             Messenger.Broadcast(MsgConst.LoadAllResourceComplete); // resources alone don't end the load
             Assert.True(loader.IsLoading);
 
