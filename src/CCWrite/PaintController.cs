@@ -177,7 +177,7 @@ namespace CCWrite
             {
                 // After the last stroke, step goes back to 0. UpdateDB decides through trunNext
                 // whether the whole character passed. If it did, input stops and stars play at the
-                // release point.
+                // release point; if not, the checker starts over on step 0's stroke.
                 step = 0;
                 dBAccess.UpdateDB(proChecker, out trunNext);
 
@@ -186,6 +186,11 @@ namespace CCWrite
                 {
                     enabled = false;
                     gesture.PlayStarEffect(end_pos);
+                }
+                else
+                {
+                    proChecker.checkData = dBAccess.dataCache[step];
+                    proChecker.Reset();
                 }
             }
 
