@@ -42,8 +42,10 @@ public class GoldCollectAnimation : MonoBehaviour
         Debug.Log(ori_pos);
         currentActive.transform.GetChild(0).position = new Vector3(currentActive.transform.GetChild(0).position.x, currentActive.transform.GetChild(0).position.y - 5);
 
-        // A separate AudioSource object replaces whatever was assigned in the inspector.
+        // A separate AudioSource object replaces whatever was assigned in the inspector; as a child
+        // it goes with the collector when that is destroyed.
         GameObject obj = new GameObject("player", new Type[] { typeof(AudioSource) });
+        obj.transform.SetParent(transform);
         player = obj.GetComponent<AudioSource>();
 
         // clips is set up with 2 entries here but indexed up to 11 elsewhere, so the inspector
