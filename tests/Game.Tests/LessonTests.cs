@@ -98,6 +98,7 @@ namespace Game.Tests
         [Fact]
         public void ToolbarNextPlaysTheLessonVideoThenScene2()
         {
+            PlayerPrefs.SetInt(UserDefaultKey.PassTeaching, 1); // still being taught: no Next past the lesson
             LevelTool tool = StartMath();
 
             Press(tool, "btnPause");
@@ -107,6 +108,9 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => Loaded("RecommendVideoScene"), 300));
             Assert.EndsWith("Item2/Video/lesson.mp4", video.videoPlayer.m_VideoPath);
             Assert.False(video.btnSkin.activeSelf);
+            MathSceneHelper.SetLevelToolStatus("RecommendVideoScene"); // as the level marks its lesson step
+            Assert.True(tool.imgLessonCur.activeSelf);
+            Assert.False(Enabled(tool.btnNext));
             Assert.True(Engine.RunUntil(() => Loaded("scene_2"), 600));
             Assert.Equal(new[] { "TransitionScene", "RecommendVideoScene", "TransitionScene", "scene_2" }, scenes);
             Assert.True(tool.imgGameCur.activeSelf);
@@ -130,6 +134,9 @@ namespace Game.Tests
         public void MathLessonEndCollectsCoinsRatesAndOffersTheApp()
         {
             LevelTool tool = StartMath();
+            MathSceneHelper.SetWrong(0); // a first go, left unfinished; the lesson then starts again
+            AppRecommendHelper.LoadFirstScene();
+            Assert.True(Engine.RunUntil(() => Loaded("scene_1") && GameManager.Instance.transform.Find("TransitionMath") == null, 600));
             MathSceneHelper.SetWrong(6);
             MathSceneHelper.SetWrong(8);
 
@@ -217,6 +224,21 @@ namespace Game.Tests
             LevelSpell spell = One<LevelBanner>().levelSpell.GetComponent<LevelSpell>();
             Assert.True(Engine.RunUntil(() => spell.isActiveAndEnabled && spell.imgSpell.sprite != null, 90));
             Assert.Equal(5, GameObject.Find("kp").transform.childCount);
+
+            // The level's narration, tapped again while it plays, ends once after the replay; its end
+            // action starts the next one. A tip clip plays beside it.
+            AudioSource voice = new GameObject("Voice").AddComponent<AudioSource>(), tip = new GameObject("Tip").AddComponent<AudioSource>();
+            AudioClip clip = Resources.Load<AudioClip>("Audios/GameCard/kapai");
+            int ends = 0, nextEnds = 0, tipEnds = 0;
+            ChineseSceneHelper.PlaySpellClip(voice, clip, () => { ends++; ChineseSceneHelper.PlaySpellClip(voice, clip, () => nextEnds++); });
+            Engine.RunFrames(15);
+            Press(One<LevelBanner>(), "levelSpell");
+            Engine.RunFrames(20);
+            Assert.Equal(0, ends);
+            Assert.True(Engine.RunUntil(() => nextEnds == 1, 120));
+            Assert.Equal(1, ends);
+            ChineseSceneHelper.PlayClip(tip, clip, () => tipEnds++);
+            Assert.True(Engine.RunUntil(() => tipEnds == 1, 60));
         }
 
         [Fact]
