@@ -145,6 +145,7 @@ public class FileUtil
                         File.Delete(filePath);
                     }
                     // 否则创建文件
+                    Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                     using (FileStream fs = File.Create(filePath))
                     {
                         // Copies in 2 KB chunks until Read returns 0 at the end of the entry.

@@ -69,8 +69,8 @@ namespace Game.Tests
             item.btnItem.GetComponent<ButtonClickHandler>().OnPointerClick(new PointerEventData(EventSystem.current));
         }
 
-        /// <summary>A level zip on the API stand-in, named by its QETag hash unless a name is given.</summary>
-        string LevelZip(string name = null)
+        /// <summary>A level zip on the API stand-in, named by its QETag hash unless a name is given; its folders have entries of their own unless told not to.</summary>
+        string LevelZip(string name = null, bool folderEntries = true)
         {
             string path = Path.Combine(ApiDir, "levels", "new.zip");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -79,6 +79,8 @@ namespace Game.Tests
             {
                 foreach (string entry in new[] { "resource_android/", "resource_android/scene_1", "resource_android/levelresources", "dll/", "dll/" + PathHelper.LevelDll })
                 {
+                    if (!folderEntries && entry.EndsWith("/"))
+                        continue;
                     zip.PutNextEntry(new ZipEntry(entry));
                     if (!entry.EndsWith("/"))
                         zip.Write(dll, 0, dll.Length);
@@ -111,10 +113,12 @@ namespace Game.Tests
             Assert.Contains("r31", File.ReadAllText(PathHelper.GetConfigPath() + "LevelRes.txt"));
         }
 
-        [Fact]
-        public void TappingANewLevelDownloadsChecksUnzipsAndStartsIt()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TappingANewLevelDownloadsChecksUnzipsAndStartsIt(bool folderEntries)
         {
-            string zip = LevelZip();
+            string zip = LevelZip(null, folderEntries);
             OpenMap(zip);
 
             Tap(Item(1));
