@@ -27,8 +27,12 @@ public class StudyDal
         NetworkService service = new NetworkService();
 
         yield return service.CallAPI(url, (isOk, text) => {
-            // Parses text directly, even when the request failed, unlike the JsonDataHelper paths
-            // in other methods.
+            // A failed request's text is its error message, as in the JsonDataHelper paths.
+            if (!isOk)
+            {
+                callback.Invoke(false, text, null, 0);
+                return;
+            }
             JsonData resultJson = JsonMapper.ToObject(text);
             var err_code = JsonDataConverter.GetInt(resultJson, "err_code", -1);
             if (err_code == 0)

@@ -132,8 +132,10 @@ namespace Game.Tests
             Assert.True(saved.IsUnZiped);
         }
 
-        [Fact]
-        public void LockedLevelAsksForALoginThenForVip()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void LockedLevelAsksForALoginThenForVip(bool progressReachable)
         {
             OpenMap();
 
@@ -142,6 +144,8 @@ namespace Game.Tests
 
             AndroidJavaObject.SetReply("getUserInfo", "{\"user_id\":5,\"game_vip\":false}");
             Reply("v1/game/progress", "{\"err_code\":0,\"data\":{\"user_id\":5,\"data\":[]}}");
+            if (!progressReachable)
+                AppConst.ApiHost = "http://127.0.0.1:1/";
             GameObject.Find("GameListCanvas").SendMessage("LoginSuccessCallback", "");
             Engine.RunFrames(3);
             Tap(Item(2));
