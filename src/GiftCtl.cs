@@ -73,7 +73,7 @@ public class GiftCtl : MonoBehaviour
 
     /// <summary>
     /// The uid is sent as invite_id; on success the base64 image is decoded and handed to
-    /// VerticalShareCtl, on failure the server's err_msg is shown.
+    /// VerticalShareCtl, on failure the server's err_msg (or the network error) is shown.
     /// </summary>
     public void RequestQrCide(string uid)
     {
@@ -129,8 +129,12 @@ public class GiftCtl : MonoBehaviour
         yield return networkService.CallAPI(api, (isOk, text) =>
         {
             Debug.Log("GetQrcode text=" + isOk + text);
-            // The JSON is parsed no matter what isOk says, so a failed request with a body that is
-            // not JSON throws inside the callback.
+            // A failed request's text is its error message and is passed on as it is.
+            if (!isOk)
+            {
+                callback(false, text);
+                return;
+            }
             JsonData jd = JsonMapper.ToObject(text);
             int err_code = JsonDataConverter.GetInt(jd, "err_code", -1);
             string data = "";

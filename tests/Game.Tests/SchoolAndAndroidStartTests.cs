@@ -303,10 +303,16 @@ namespace Game.Tests
         public void GiftShareErrorShowsTheServersMessageInThePage()
         {
             Reply("mina/promotion/gen-invite-qr", "{\"err_code\":5,\"err_msg\":\"活动已结束\"}");
-            OpenGiftPage().AndroidGotoShare("0");
+            GiftCtl gift = OpenGiftPage();
+            gift.AndroidGotoShare("0");
             Engine.RunFrames(3);
             Assert.Equal("活动已结束", Called("WebShowLoadError").Args[0]);
             Assert.Null(Called("weChatShare"));
+
+            AppConst.ApiHost = "http://127.0.0.1:1/";
+            gift.AndroidGotoShare("0");
+            Engine.RunFrames(3);
+            Assert.Equal("连接服务器失败，请检查网络连接是否正常", Called("WebShowLoadError").Args[0]);
         }
 
         [Theory]
