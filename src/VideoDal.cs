@@ -16,7 +16,13 @@ public class VideoDal
         string url = AppConst.ApiHost + "app/index/index?app_id=2";
         NetworkService service = new NetworkService();
         yield return service.CallAPI(url, (isOk, text) => {
-            // Parses text even when isOk is false; the isOk check below only gates the log line.
+            // A failed request's text is its error message and is not parsed; the isOk check
+            // below only gates the log line.
+            if (!isOk)
+            {
+                callback.Invoke(false, text, new MainInfo());
+                return;
+            }
             JsonData resultJson = JsonMapper.ToObject(text);
             var err_code = JsonDataConverter.GetInt(resultJson, "err_code", -1);
             
@@ -30,7 +36,7 @@ public class VideoDal
             Debug.Log("errCode~>" + err_code);
             if (err_code == 0)
             {
-                JsonData bodySection = resultJson["data"];
+                JsonData bodySection = JsonDataConverter.GetValue(resultJson, "data") as JsonData;
                 // Each of position, data and recommend is read independently; a missing or
                 // non-array section leaves its list empty without failing the others.
                 if (bodySection != null && bodySection.IsObject)

@@ -110,6 +110,16 @@ namespace Game.Tests
             Assert.Equal(3, main.DataList.Single().Id);
             Assert.Empty(main.PositionList);
             Assert.Empty(main.RecommendList);
+
+            Reply("app/index/index", "{\"err_code\":0}");
+            main = null;
+            Run(new VideoDal().GetMainData((isOk, msg, info) => main = info));
+            Assert.NotNull(main);
+
+            AppConst.ApiHost = "http://127.0.0.1:1/";
+            string error = null;
+            Run(new VideoDal().GetMainData((isOk, msg, info) => error = msg));
+            Assert.Equal("连接服务器失败，请检查网络连接是否正常", error);
         }
 
         [Fact]
