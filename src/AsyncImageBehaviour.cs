@@ -76,6 +76,10 @@ public class AsyncImageBehaviour : MonoBehaviour
                     Sprite tempSprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
                     callback.Invoke(tempSprite);
                 }
+                else
+                {
+                    callback.Invoke(null);
+                }
             }
         }
         else
@@ -107,6 +111,10 @@ public class AsyncImageBehaviour : MonoBehaviour
                     {
                         callback.Invoke(tempSprite);
                     }
+                }
+                else
+                {
+                    callback.Invoke(null);
                 }
             }
         }
@@ -180,6 +188,10 @@ public class AsyncImageBehaviour : MonoBehaviour
                     callBack?.Invoke(false);
                 }
             }
+            else
+            {
+                callBack?.Invoke(false);
+            }
         }
 
     }
@@ -205,6 +217,10 @@ public class AsyncImageBehaviour : MonoBehaviour
                 {
                     callBack?.Invoke(false);
                 }
+            }
+            else
+            {
+                callBack?.Invoke(false);
             }
         }
     }

@@ -168,6 +168,10 @@ namespace Game.Tests
             Assert.Equal(new[] { 3, 5 }, new[] { image.sprite.texture.width, image.sprite.texture.height });
             Assert.Single(RequestedPaths());
             Assert.True(File.Exists(AsyncImageBehaviour.Instance.path + AsyncImageBehaviour.Instance.GetFileName(url)));
+
+            AsyncImageBehaviour.Instance.SetImage(Api.BaseUrl + "dog.png", image, null, shown.Add);
+            Assert.True(Engine.RunUntil(() => shown.Count == 3, 60));
+            Assert.False(shown[2]);
         }
 
         [Fact]
