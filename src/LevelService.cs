@@ -105,7 +105,7 @@ public class LevelService
     //保存配置文件
     public void SaveConfig(int categoryId)
     {
-        IList<LevelInfo> list = GetList(categoryId);
+        IList<LevelInfo> list = dicLevels.ContainsKey(categoryId) ? dicLevels[categoryId] : GetList(categoryId);
         if (list == null)
         {
             return;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using BaseModel;
 using ICSharpCode.SharpZipLib.Zip;
@@ -111,6 +112,14 @@ namespace Game.Tests
             Assert.Same(Item(2).spriteBuy, Item(2).btnStatusImage.sprite);
             Assert.Contains("Boats", File.ReadAllText(PathHelper.GetConfigPath() + "LevelList_2.txt"));
             Assert.Contains("r31", File.ReadAllText(PathHelper.GetConfigPath() + "LevelRes.txt"));
+
+            Reply("v1/game/last-updated-at", "{\"err_code\":0,\"data\":{\"level_list\":5}}");
+            CacheTimeService.getInstance().RequestCacheTime();
+            Reply("v1/game/list", "{\"err_code\":0,\"data\":[]}");
+            PackageSceneHelper.LoadScene("LevelScene");
+            Assert.True(Engine.RunUntil(() => RequestedPaths().Count(p => p == "v1/game/list") == 2, 300));
+            Engine.RunFrames(2);
+            Assert.DoesNotContain("Boats", File.ReadAllText(PathHelper.GetConfigPath() + "LevelList_2.txt"));
         }
 
         [Theory]
