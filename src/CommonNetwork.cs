@@ -234,7 +234,7 @@ public class CommonNetwork
         {
             return string.Empty;
         }
-        IDictionary<string, string> dict = new SortedDictionary<string, string>();
+        IDictionary<string, string> dict = new SortedDictionary<string, string>(StringComparer.Ordinal);
 
         foreach (var v in paramArr)
         {

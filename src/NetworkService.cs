@@ -177,7 +177,7 @@ public class NetworkService
         String[] array = urlParam.Split(new string[] { "&" }, StringSplitOptions.RemoveEmptyEntries);
         if (array.Length == 0) return string.Empty;
 
-        IDictionary<String, String> parameters = new SortedDictionary<string, string>();
+        IDictionary<String, String> parameters = new SortedDictionary<string, string>(StringComparer.Ordinal);
 
         foreach (String kv in array)
         {

@@ -44,6 +44,9 @@ namespace Game.Tests
             Assert.Equal(Md5Upper("a=1&b=2&channel_id=2&device=mobile&platform=android&version=1.0.0" + AppConst.ChannelTag_Android), request.Headers["app-sign"]);
             Assert.Equal("2", request.Headers["app-id"]);
             Assert.Equal("{\"err_code\":0,\"data\":\"ok\"}", text);
+
+            Run(new NetworkService().CallAPI(AppConst.ApiHost + "v1/x?user_id=5&userName=Tom", (isOk, t) => { }));
+            Assert.Equal(Md5Upper("channel_id=2&device=mobile&platform=android&username=tom&user_id=5&version=1.0.0" + AppConst.ChannelTag_Android), Api.Requests.Last().Headers["app-sign"]);
         }
 
         [Fact]
@@ -70,6 +73,9 @@ namespace Game.Tests
             Assert.Equal("platform=android&channel_id=2&device=mobile&framework_ver=1.0.0", request.Query);
             Assert.Equal(Md5Upper("channel_id=2&device=mobile&framework_ver=1.0.0&platform=android" + AppConst.CommonSecret), request.Headers["app-sign"]);
             Assert.Equal(AppConst.AppId, request.Headers["app-id"]);
+
+            Run(new CommonNetwork().CallAPI(AppConst.CommonHost + "v1/res/last-updated-at?user_id=5&userName=Tom", (isOk, t) => { }));
+            Assert.Equal(Md5Upper("channel_id=2&device=mobile&framework_ver=1.0.0&platform=android&username=tom&user_id=5" + AppConst.CommonSecret), Api.Requests.Last().Headers["app-sign"]);
         }
 
         [Fact]
