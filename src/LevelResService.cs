@@ -64,7 +64,7 @@ public class LevelResService
         {
             // With no local entries, every server entry is added as new, with LocalVersion "0" so
             // CheckVersion flags it for download.
-            if (localLevelResList == null || localLevelResList.Count == 0)
+            if (GetList() == null || localLevelResList.Count == 0)
             {
                 if (localLevelResList == null)
                 {
@@ -107,7 +107,7 @@ public class LevelResService
                         LocalLevelResInfo level = new LocalLevelResInfo();
                         level.ResId = apiLevel.ResId;
                         level.GameId = apiLevel.GameId;
-						level.PreLevelFile = level.LevelFile;
+						level.PreLevelFile = apiLevel.LevelFile;
                         level.LevelFile = apiLevel.LevelFile;
                         level.Version = apiLevel.Version;
                         level.LocalVersion = "0";
