@@ -67,7 +67,7 @@ public class JsonDataHelper{
             int errCode = JsonDataConverter.GetInt(json, "err_code", -1);
             if (errCode == 0)
             {
-                JsonData data = json["data"];
+                JsonData data = JsonDataConverter.GetValue(json, "data") as JsonData;
                 // A reply with err_code 0 but with "data" that is not an object still fails, with
                 // Code -1 and the whole reply as ErrMsg.
                 if (data != null && data.IsObject)
@@ -111,7 +111,7 @@ public class JsonDataHelper{
             int errCode = JsonDataConverter.GetInt(json, "err_code", -1);
             if (errCode == 0)
             {
-                JsonData data = json["data"];
+                JsonData data = JsonDataConverter.GetValue(json, "data") as JsonData;
 
                 IList<T> datas = new List<T>();
 

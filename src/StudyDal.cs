@@ -37,11 +37,11 @@ public class StudyDal
             var err_code = JsonDataConverter.GetInt(resultJson, "err_code", -1);
             if (err_code == 0)
             {
-                JsonData bodySection = resultJson["data"];
+                JsonData bodySection = JsonDataConverter.GetValue(resultJson, "data") as JsonData;
                 int id = JsonDataConverter.GetInt(bodySection, "user_id", 0);
                 // The list sits at data.data; the outer data also carries user_id, which is passed
                 // back as the last callback value.
-                JsonData jsonData = bodySection["data"];
+                JsonData jsonData = JsonDataConverter.GetValue(bodySection, "data") as JsonData;
                 IList<StudyProgressInfo> studyProgressList = new List<StudyProgressInfo>();
                 if (jsonData != null && jsonData.IsArray)
                 {
