@@ -22,15 +22,16 @@ public class FileUtil
         }
         try
         {
-            FileStream fs = new FileStream(savePath, FileMode.Create);
-
-            //使用流形式创建文件
-            StreamWriter sw = new StreamWriter(fs);
-            // WriteLine adds a line terminator after the content.
-            sw.WriteLine(content);
-            sw.Close();
-            fs.Close();
-            fs.Dispose();
+            using (FileStream fs = new FileStream(savePath, FileMode.Create))
+            {
+                //使用流形式创建文件
+                StreamWriter sw = new StreamWriter(fs);
+                // WriteLine adds a line terminator after the content.
+                sw.WriteLine(content);
+                sw.Close();
+                fs.Close();
+                fs.Dispose();
+            }
         } catch (Exception ex)
         {
             // The error is logged and swallowed, so the caller gets no signal.
