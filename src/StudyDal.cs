@@ -27,17 +27,21 @@ public class StudyDal
         NetworkService service = new NetworkService();
 
         yield return service.CallAPI(url, (isOk, text) => {
-            // Parses text directly, even when the request failed, unlike the JsonDataHelper paths
-            // in other methods.
+            // A failed request's text is its error message, as in the JsonDataHelper paths.
+            if (!isOk)
+            {
+                callback.Invoke(false, text, null, 0);
+                return;
+            }
             JsonData resultJson = JsonMapper.ToObject(text);
             var err_code = JsonDataConverter.GetInt(resultJson, "err_code", -1);
             if (err_code == 0)
             {
-                JsonData bodySection = resultJson["data"];
+                JsonData bodySection = JsonDataConverter.GetValue(resultJson, "data") as JsonData;
                 int id = JsonDataConverter.GetInt(bodySection, "user_id", 0);
                 // The list sits at data.data; the outer data also carries user_id, which is passed
                 // back as the last callback value.
-                JsonData jsonData = bodySection["data"];
+                JsonData jsonData = JsonDataConverter.GetValue(bodySection, "data") as JsonData;
                 IList<StudyProgressInfo> studyProgressList = new List<StudyProgressInfo>();
                 if (jsonData != null && jsonData.IsArray)
                 {

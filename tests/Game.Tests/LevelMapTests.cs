@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using BaseModel;
 using ICSharpCode.SharpZipLib.Zip;
@@ -69,8 +70,8 @@ namespace Game.Tests
             item.btnItem.GetComponent<ButtonClickHandler>().OnPointerClick(new PointerEventData(EventSystem.current));
         }
 
-        /// <summary>A level zip on the API stand-in, named by its QETag hash unless a name is given.</summary>
-        string LevelZip(string name = null)
+        /// <summary>A level zip on the API stand-in, named by its QETag hash unless a name is given; its folders have entries of their own unless told not to.</summary>
+        string LevelZip(string name = null, bool folderEntries = true)
         {
             string path = Path.Combine(ApiDir, "levels", "new.zip");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -79,6 +80,8 @@ namespace Game.Tests
             {
                 foreach (string entry in new[] { "resource_android/", "resource_android/scene_1", "resource_android/levelresources", "dll/", "dll/" + PathHelper.LevelDll })
                 {
+                    if (!folderEntries && entry.EndsWith("/"))
+                        continue;
                     zip.PutNextEntry(new ZipEntry(entry));
                     if (!entry.EndsWith("/"))
                         zip.Write(dll, 0, dll.Length);
@@ -109,12 +112,22 @@ namespace Game.Tests
             Assert.Same(Item(2).spriteBuy, Item(2).btnStatusImage.sprite);
             Assert.Contains("Boats", File.ReadAllText(PathHelper.GetConfigPath() + "LevelList_2.txt"));
             Assert.Contains("r31", File.ReadAllText(PathHelper.GetConfigPath() + "LevelRes.txt"));
+
+            Reply("v1/game/last-updated-at", "{\"err_code\":0,\"data\":{\"level_list\":5}}");
+            CacheTimeService.getInstance().RequestCacheTime();
+            Reply("v1/game/list", "{\"err_code\":0,\"data\":[]}");
+            PackageSceneHelper.LoadScene("LevelScene");
+            Assert.True(Engine.RunUntil(() => RequestedPaths().Count(p => p == "v1/game/list") == 2, 300));
+            Engine.RunFrames(2);
+            Assert.DoesNotContain("Boats", File.ReadAllText(PathHelper.GetConfigPath() + "LevelList_2.txt"));
         }
 
-        [Fact]
-        public void TappingANewLevelDownloadsChecksUnzipsAndStartsIt()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TappingANewLevelDownloadsChecksUnzipsAndStartsIt(bool folderEntries)
         {
-            string zip = LevelZip();
+            string zip = LevelZip(null, folderEntries);
             OpenMap(zip);
 
             Tap(Item(1));
@@ -128,8 +141,10 @@ namespace Game.Tests
             Assert.True(saved.IsUnZiped);
         }
 
-        [Fact]
-        public void LockedLevelAsksForALoginThenForVip()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void LockedLevelAsksForALoginThenForVip(bool progressReachable)
         {
             OpenMap();
 
@@ -138,6 +153,8 @@ namespace Game.Tests
 
             AndroidJavaObject.SetReply("getUserInfo", "{\"user_id\":5,\"game_vip\":false}");
             Reply("v1/game/progress", "{\"err_code\":0,\"data\":{\"user_id\":5,\"data\":[]}}");
+            if (!progressReachable)
+                AppConst.ApiHost = "http://127.0.0.1:1/";
             GameObject.Find("GameListCanvas").SendMessage("LoginSuccessCallback", "");
             Engine.RunFrames(3);
             Tap(Item(2));
