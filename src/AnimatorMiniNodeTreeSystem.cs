@@ -75,7 +75,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     /// </summary>
     public void SetInteger(string condition, int value)
     {
-        var signal = -1;
+        int? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (parameters[i].condition == condition && parameters[i].selection == 1)
@@ -83,7 +83,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].int_value = value;
             }
         }
-        if (signal == -1)
+        if (signal == null)
         {
             Debug.LogWarning("waring: \"" + condition + "\" is not an Integer parameter");
         }
@@ -94,7 +94,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     /// </summary>
     public void SetInteger(int id, int value)
     {
-        var signal = -1;
+        int? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (i == id && parameters[i].selection == 1)
@@ -102,7 +102,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].int_value = value;
             }
         }
-        if (signal == -1)
+        if (signal == null)
         {
             Debug.LogWarning("waring: \"" + id + "\" is not an Integer parameter");
         }
@@ -112,7 +112,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     /// </summary>
     public void SetFloat(string condition, float value)
     {
-        float signal = -1.0f;
+        float? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (parameters[i].condition == condition && parameters[i].selection == 0)
@@ -120,14 +120,14 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].float_value = value;
             }
         }
-        if (signal == -1.0f)
+        if (signal == null)
         {
             Debug.LogWarning("waring: \"" + condition + "\" is not an Float parameter");
         }
     }
     public void SetFloat(int id, float value)
     {
-        float signal = -1.0f;
+        float? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (i == id && parameters[i].selection == 0)
@@ -135,7 +135,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].float_value = value;
             }
         }
-        if (signal == -1.0f)
+        if (signal == null)
         {
             Debug.LogWarning("waring: \"" + id + "\" is not an Float parameter");
         }
@@ -182,7 +182,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     /// </summary>
     public int GetInteger(string condition)
     {
-        var signal = -1;
+        int? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (parameters[i].condition == condition && parameters[i].selection == 1)
@@ -190,16 +190,16 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].int_value;
             }
         }
-        if (signal == -1)
+        if (signal == null)
         {
             Debug.LogWarning("waring: " + condition + " is not an Integer parameter");
             throw new Exception("waring: " + condition + " is not an Integer parameter");
         }
-        return signal;
+        return signal.Value;
     }
     public int GetInteger(int id)
     {
-        var signal = -1;
+        int? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (i == id && parameters[i].selection == 1)
@@ -207,19 +207,19 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].int_value;
             }
         }
-        if (signal == -1)
+        if (signal == null)
         {
             Debug.LogWarning("waring: " + id + " is not an Integer parameter");
             throw new Exception("waring: " + id + " is not an Integer parameter");
         }
-        return signal;
+        return signal.Value;
     }
     /// <summary>
     /// Same lookup for Float entries, throwing when none matches.
     /// </summary>
     public float GetFloat(string condition)
     {
-        float signal = -1.0f;
+        float? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (parameters[i].condition == condition && parameters[i].selection == 0)
@@ -227,16 +227,16 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].float_value;
             }
         }
-        if (signal == -1.0f)
+        if (signal == null)
         {
             Debug.LogWarning("waring: " + condition + " is not an Float parameter");
             throw new Exception("waring: " + condition + " is not an Float parameter");
         }
-        return signal;
+        return signal.Value;
     }
     public float GetFloat(int id)
     {
-        float signal = -1.0f;
+        float? signal = null;
         for (int i = 0; i < parameters.Count; i++)
         {
             if (i == id && parameters[i].selection == 0)
@@ -244,12 +244,12 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
                 signal = parameters[i].float_value;
             }
         }
-        if (signal == -1.0f)
+        if (signal == null)
         {
             Debug.LogWarning("waring: " + id + " is not an Float parameter");
             throw new Exception("waring: " + id + " is not an Float parameter");
         }
-        return signal;
+        return signal.Value;
     }
     /// <summary>
     /// Same lookup for Bool entries, throwing when none matches.

@@ -76,7 +76,9 @@ public sealed class StateLabel : MonoBehaviour
             animator.current_state = m_serializedData.gameObject.name;
             FindConditions(animator);
 
-            if (!same)
+            // A transition fired from FindConditions has already played the next state's clip, so
+            // this state's clip plays only while it is still the current state.
+            if (!same && animator.current_state == m_serializedData.gameObject.name)
             {
                 animator.anim.animation.timeScale = m_serializedData.time_scale;
                 // DragonBones play times: 0 loops without end, 1 plays once.
@@ -99,8 +101,8 @@ public sealed class StateLabel : MonoBehaviour
                 Action del = null;
                 del += () =>
                 {
-                    // transition is read when the closure runs, not when it is built.
-                    if (transition != null && transition.next_tag != "None")
+                    // The closure follows its own label, whichever label passed last.
+                    if (item.next_tag != "None")
                     {
                         /// does the system wait until the anim is over?
                         if (item.HasExitTime)
@@ -110,14 +112,14 @@ public sealed class StateLabel : MonoBehaviour
                             sc.toNextState = () =>
                             {
                                 AnimatorMini animatorMini = m_serializedData.transform.parent.GetComponent<AnimatorMini>();
-                                Debug.Log("+[Animator info], nextTag: " + transition.next_tag);
-                                animatorMini.ChangeState(transition.next_tag);
+                                Debug.Log("+[Animator info], nextTag: " + item.next_tag);
+                                animatorMini.ChangeState(item.next_tag);
                             };
                         }
                         else
                         {
                             // Without exit time, the change happens during this evaluation.
-                            m_serializedData.transform.parent.GetComponent<AnimatorMini>().ChangeState(transition.next_tag);
+                            m_serializedData.transform.parent.GetComponent<AnimatorMini>().ChangeState(item.next_tag);
                         }
                     }
                 };
@@ -227,6 +229,9 @@ public sealed class StateLabel : MonoBehaviour
                         else
                             isok = false;
                     }
+                    // Every field has to hold: the first that fails ends the check.
+                    if (!isok)
+                        break;
                 }
                 if (isok)
                 {

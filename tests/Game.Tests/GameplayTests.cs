@@ -87,15 +87,26 @@ namespace Game.Tests
             AnimatorMini animator = hero.AddComponent<AnimatorMini>();
             animator.anim = hero.AddComponent<UnityArmatureComponent>();
             animator.parameters.Add(new ParametersField { condition = "done", selection = 2 });
+            animator.parameters.Add(new ParametersField { condition = "lives", selection = 1, int_value = -1 });
+            animator.parameters.Add(new ParametersField { condition = "speed", selection = 0, float_value = -1 });
             Add<StateLabel>(hero, "idle").motion = 1;
             Add<ConditionLabel>(Add<StateLabel>(hero, "jump").gameObject, "toIdle")._fields.Add(new ConditionField { bool_value = true });
             hero.transform.Find("jump").GetComponent<StateLabel>().motion = 2;
+            // Falls only when all its fields hold; speed > 0 does not, between two that do.
+            ConditionLabel toFall = Add<ConditionLabel>(hero.transform.Find("jump").gameObject, "toFall");
+            toFall.next_tag = "fall";
+            toFall._fields.AddRange(new[] { new ConditionField { bool_value = true }, new ConditionField { condition = 2, selection = 1 }, new ConditionField { bool_value = true } });
+            Add<StateLabel>(hero, "fall").motion = 3;
+            // A slip is over at once: no fields, no exit time.
+            Add<StateLabel>(hero, "slip").motion = 4;
+            Add<ConditionLabel>(hero.transform.Find("slip").gameObject, "toIdle").HasExitTime = false;
             hero.SetActive(true);
             int jumps = 0, landings = 0;
             animator.AddListener("jump", false, () => jumps++);
             animator.AddListener("jump", true, () => landings++);
             Engine.Step();
             Assert.Equal("1", animator.anim.animation.lastAnimationName);
+            Assert.Equal(new object[] { -1, -1, -1f, -1f }, new object[] { animator.GetInteger("lives"), animator.GetInteger(1), animator.GetFloat("speed"), animator.GetFloat(2) });
 
             animator.SetBool("done", true);
             animator.ChangeState("jump");
@@ -104,6 +115,9 @@ namespace Game.Tests
 
             Assert.Equal(new object[] { "idle", "1", 1 }, new object[] { animator.current_state, animator.anim.animation.lastAnimationName, jumps });
             Assert.NotEqual(0, landings);
+
+            animator.ChangeState("slip");
+            Assert.Equal(new[] { "idle", "1" }, new[] { animator.current_state, animator.anim.animation.lastAnimationName });
         }
 
         class Step : FSMState
