@@ -16,8 +16,8 @@ public class DelegateExtension
     /// </summary>
     class ParamArgs
     {
-        public Func<object> get;
-        public Action<object> set;
+        public Func<object, object> get;
+        public Action<object, object> set;
     }
 
 
@@ -49,8 +49,8 @@ public class DelegateExtension
 
     private DelegateExtension()
     {
-        // The cached delegates keep references to the objects they were built for. Clearing the
-        // caches when the holder is destroyed lets those references go.
+        // The cached delegates keep the members found by reflection. Clearing the caches when the
+        // holder is destroyed lets them go.
         DestroyDelegate.CreateDelegate(() =>
         {
             methodTree.Clear();
@@ -59,12 +59,12 @@ public class DelegateExtension
         });
     }
 
-    Dictionary<string, Action<object[]>> methodTree = new Dictionary<string, Action<object[]>>();
+    Dictionary<string, Action<object, object[]>> methodTree = new Dictionary<string, Action<object, object[]>>();
 
     public void InvokePrivateMethod(object sender, string methodName, object[] param)
     {
-        // The cache key is sender.ToString() plus the method name. The stored delegate stays bound
-        // to the sender seen on the first call for that key.
+        // The cache key is sender.ToString() plus the method name. The stored delegate is given the
+        // sender on every call, so objects with the same ToString each get their own call.
         string key = " ~" + sender.ToString() + "__private__" + methodName;
 
         if (!methodTree.ContainsKey(key))
@@ -76,14 +76,14 @@ public class DelegateExtension
             // method is null, and that null is cached and used on every later call.
             MethodInfo method = type.GetMethod(methodName, BindingFlags.NonPublic | BindingFlags.Instance);
 
-            methodTree.Add(key,(_param)=> {
+            methodTree.Add(key,(_sender, _param)=> {
 
-                method.Invoke(sender, _param);
+                method.Invoke(_sender, _param);
 
             });
         }
 
-        methodTree[key].Invoke(param);
+        methodTree[key].Invoke(sender, param);
     }
 
     public void InvokePrivateMethod<T>(string methodName, object[] param)where T:Component
@@ -100,14 +100,14 @@ public class DelegateExtension
             Type type = (UnityEngine.Object.FindObjectOfType<T>()).GetType();
             MethodInfo method = type.GetMethod(methodName, BindingFlags.NonPublic | BindingFlags.Instance);
 
-            methodTree.Add(key, (_param) =>{
+            methodTree.Add(key, (_sender, _param) =>{
 
                 method.Invoke(UnityEngine.Object.FindObjectOfType<T>(), _param);
 
             });
         }
 
-        methodTree[key].Invoke(param);
+        methodTree[key].Invoke(null, param);
     }
 
     public void InvokePrivateMethod(string className, string methodName, object[] param)
@@ -123,14 +123,14 @@ public class DelegateExtension
             Type type = Type.GetType(className);
             MethodInfo method = type.GetMethod(methodName, BindingFlags.NonPublic | BindingFlags.Instance);
 
-            methodTree.Add(key, (_param) => {
+            methodTree.Add(key, (_sender, _param) => {
 
                 method.Invoke(UnityEngine.Object.FindObjectOfType(type), _param);
 
             });
         }
 
-        methodTree[key].Invoke(param);
+        methodTree[key].Invoke(null, param);
     }
 
     Dictionary<string, ParamArgs> valueTree = new Dictionary<string, ParamArgs>();
@@ -155,7 +155,7 @@ public class DelegateExtension
             // GetValue and SetValue share one ParamArgs per key. An entry created by SetValue has
             // no getter until the branch below adds it.
             valueTree.Add(key, new ParamArgs(){
-                get =(()=>{ return currentField.GetValue(sender); })
+                get =((_sender)=>{ return currentField.GetValue(_sender); })
             });
 
             
@@ -165,13 +165,13 @@ public class DelegateExtension
             Type type = sender.GetType();
             var currentField = type.GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Instance);
 
-            valueTree[key].get = (() => { return currentField.GetValue(sender); });
+            valueTree[key].get = ((_sender) => { return currentField.GetValue(_sender); });
 
         }
 
        // This is a plain cast from object, so a value-type field must be read as its exact type.
        // An int field read as long throws InvalidCastException.
-       return (IResult)valueTree[key].get();
+       return (IResult)valueTree[key].get(sender);
     }
     /// <summary>
     /// 取值
@@ -190,7 +190,7 @@ public class DelegateExtension
 
             valueTree.Add(key, new ParamArgs()
             {
-                get = (() => { return currentField.GetValue(sender); })
+                get = ((_sender) => { return currentField.GetValue(_sender); })
             });
 
             
@@ -200,11 +200,11 @@ public class DelegateExtension
             Type type = sender.GetType();
             var currentField = type.GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Instance);
 
-            valueTree[key].get = (() => { return currentField.GetValue(sender); });
+            valueTree[key].get = ((_sender) => { return currentField.GetValue(_sender); });
 
         }
 
-        result = (IResult)valueTree[key].get();
+        result = (IResult)valueTree[key].get(sender);
     }
     /// <summary>
     /// 存值
@@ -223,7 +223,7 @@ public class DelegateExtension
 
             valueTree.Add(key, new ParamArgs(){
 
-                set=((_param)=>{ currentField.SetValue(sender ,_param); })
+                set=((_sender, _param)=>{ currentField.SetValue(_sender ,_param); })
             });
 
         }else if(valueTree[key].set == null)
@@ -231,11 +231,11 @@ public class DelegateExtension
             Type type = sender.GetType();
             var currentField = type.GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Instance);
 
-            valueTree[key].set = ((_param) => { currentField.SetValue(sender, _param); });
+            valueTree[key].set = ((_sender, _param) => { currentField.SetValue(_sender, _param); });
 
         }
 
-        valueTree[key].set(param);
+        valueTree[key].set(sender, param);
         
     }
 

@@ -69,5 +69,26 @@ namespace Game.Tests
             Assert.Equal(new[] { "a", "b", "c" }, ran);
             Assert.Equal(new[] { "a", "b" }, synced);
         }
+
+        class Counter
+        {
+            int count;
+            void Add(int n) => count += n;
+            public int Count => count;
+        }
+
+        [Fact]
+        public void PrivateMembersAreReachedOnTheObjectGivenEvenWhenItsTextMatchesAnother()
+        {
+            Counter first = new Counter(), second = new Counter();
+            DelegateExtension tool = DelegateExtension.reference;
+
+            tool.InvokePrivateMethod(first, "Add", new object[] { 1 });
+            tool.InvokePrivateMethod(second, "Add", new object[] { 2 });
+            tool.SetValue(first, "count", tool.GetValue<int>(first, "count") + 10);
+            tool.SetValue(second, "count", tool.field_value<int>(second)["count"] + 20);
+
+            Assert.Equal(new[] { 11, 22 }, new[] { first.Count, second.Count });
+        }
     }
 }
