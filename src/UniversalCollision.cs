@@ -75,8 +75,7 @@ public sealed class CollisionEventSystem
     }
 
     /// <summary>
-    /// Removes every subscriber from every event. It runs whenever any listener is destroyed, so
-    /// handlers fed by other listeners are unsubscribed as well.
+    /// Removes every subscriber from every event. It runs when the last listener is destroyed.
     /// </summary>
     public static void Dispose()
     {
@@ -214,6 +213,13 @@ public class UniversalEventArgs
 /// </summary>
 public class UniversalCollisionListener : MonoBehaviour
 {
+        // Listeners awake now; the shared subscribers are let go when the last one is destroyed.
+        static int listeners;
+
+        private void Awake()
+        {
+            listeners++;
+        }
 
         private void SubmitResult(string methodName,Collision2D collision)
         {
@@ -266,8 +272,9 @@ public class UniversalCollisionListener : MonoBehaviour
 
         private void OnDestroy()
         {
-            // Clears all collision subscribers, including those fed by other listeners.
-            CollisionEventSystem.Dispose();
+            // Clears all collision subscribers once no other listener feeds them.
+            if (--listeners == 0)
+                CollisionEventSystem.Dispose();
         }
     }
 
@@ -277,6 +284,14 @@ public class UniversalCollisionListener : MonoBehaviour
 /// </summary>
 public class UniversalTriggerListener : MonoBehaviour
 {
+    // Listeners awake now; the shared subscribers are let go when the last one is destroyed.
+    static int listeners;
+
+    private void Awake()
+    {
+        listeners++;
+    }
+
     private void SubmitResult(string methodName, Collider2D collider2D)
     {
         this.get_methodInfo(methodName).Invoke(this, new object[] { gameObject, new UniversalEventArgs(collider2D.gameObject) });
@@ -338,6 +353,7 @@ public class UniversalTriggerListener : MonoBehaviour
 
     private void OnDestroy()
     {
-        TriggerEventSystem.Dispose();
+        if (--listeners == 0)
+            TriggerEventSystem.Dispose();
     }
 }

@@ -153,10 +153,14 @@ namespace Game.Tests
         {
             UniversalTriggerListener bird = Add<UniversalTriggerListener>(null, "bird");
             bird.gameObject.AddComponent<BoxCollider2D>();
-            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", 0.5f);
-            apple.isTrigger = true;
+            UniversalTriggerListener bee = Add<UniversalTriggerListener>(null, "bee", 9);
             GameObject[] seen = null;
             TriggerEventSystem.OnTriggerEnter2D += (sender, e) => seen = new[] { sender, e.target };
+            // Another listener goes away; the bird's subscriber stays.
+            Object.Destroy(bee.gameObject);
+            Engine.Step();
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", 0.5f);
+            apple.isTrigger = true;
 
             Engine.Step();
 
