@@ -12,10 +12,9 @@ public class LinkSpriteToMaterials : MonoBehaviour
     public enum Type { Rectangle,Circle}
     void Start()
     {
-        // Records the starting sprite, so Update does not rebuild for it. cureent_type starts as
-        // Rectangle (the enum default), so Circle set in the Inspector builds on the first Update,
-        // but Rectangle builds nothing.
-        current_texture = resource;
+        // Records the starting type, so the first Update builds the starting sprite once, as a
+        // quad or a disc.
+        cureent_type = type;
     }
     Sprite current_texture;
     Type cureent_type;
@@ -85,10 +84,12 @@ public class LinkSpriteToMaterials : MonoBehaviour
         GetComponent<MeshRenderer>().material = cache;
 
         Mesh templateMeshObj = new Mesh();
-        // Each axis is halved, then divided by 10 until it is at most 10. For example 512 becomes
-        // 256, 25.6, then 2.56, and 64 becomes 3.2, so the aspect ratio is not kept.
-        var width = NormalizeVertices(resource.texture.width, true);
-        var height = NormalizeVertices(resource.texture.height, true);
+        // The longer side is halved, then divided by 10 until it is at most 10, and both sides are
+        // scaled by that factor, so the aspect ratio is kept. For example 512 x 64 becomes 2.56 x 0.32.
+        float side = System.Math.Max(resource.texture.width, resource.texture.height);
+        var scale = NormalizeVertices(side, true) / side;
+        var width = resource.texture.width * scale;
+        var height = resource.texture.height * scale;
         // The order is bottom-left, top-right, bottom-right, top-left. The UV at each index
         // matches its corner.
         var normalizedVertices = new[]

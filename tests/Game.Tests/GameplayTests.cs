@@ -239,8 +239,19 @@ namespace Game.Tests
             link.resource = Resources.Load<Sprite>("Sprites/moon");
             link.type = LinkSpriteToMaterials.Type.Circle;
             moon.SetActive(true);
+            // A wide banner set to Rectangle in the Inspector.
+            GameObject banner = new GameObject("banner");
+            banner.SetActive(false);
+            LinkSpriteToMaterials quad = banner.AddComponent<LinkSpriteToMaterials>();
+            quad._m = link._m;
+            quad.type = LinkSpriteToMaterials.Type.Rectangle;
+            quad.resource = Sprite.Create(new Texture2D(512, 64), new Rect(0, 0, 512, 64), new Vector2(0.5f, 0.5f));
+            banner.SetActive(true);
             Engine.Step();
             Assert.Equal(61, moon.GetComponent<MeshFilter>().mesh.vertices.Length);
+            Assert.Equal(4, banner.GetComponent<MeshFilter>().mesh.vertices.Length);
+            Vector3 corner = banner.GetComponent<MeshFilter>().mesh.vertices[1];
+            Assert.Equal(8f, corner.x / corner.y, 3);
 
             link.resource = Resources.Load<Sprite>("Sprites/sun");
             link.type = LinkSpriteToMaterials.Type.Rectangle;
