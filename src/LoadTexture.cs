@@ -31,7 +31,8 @@ public class LoadTexture
 
         Texture2D texture = new Texture2D(100, 100);
         texture.LoadImage(date);
-        sprite.material.mainTexture = texture;
+        // A sprite renderer draws its sprite's texture, so the image goes in as a new sprite.
+        sprite.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         sprite.material.shader = Shader.Find("Sprites/Default");
     }
     //BindMeshRenderer  standard

@@ -189,6 +189,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ImageBytesBoundToASpriteRendererAreShown()
+        {
+            SpriteRenderer photo = Add<SpriteRenderer>(null, "photo");
+            photo.sprite = Resources.Load<Sprite>("Sprites/moon");
+
+            LoadTexture.BindTexture(photo, new Texture2D(3, 5).EncodeToPNG());
+
+            Assert.Equal(new[] { 3, 5 }, new[] { photo.sprite.texture.width, photo.sprite.texture.height });
+        }
+
+        [Fact]
         public void NetworkAudioIsDownloadedCachedAndPlayed()
         {
             StartGame();
