@@ -586,7 +586,7 @@ public class MonoBehaviourAdapter : CrossBindingAdaptor
         {
             if (!mControllerColliderHitGot)
             {
-                mControllerColliderHitMethod = instance.Type.GetMethod("ControllerColliderHit", 1);
+                mControllerColliderHitMethod = instance.Type.GetMethod("OnControllerColliderHit", 1);
                 mControllerColliderHitGot = true;
             }
             if (mControllerColliderHitMethod != null)

@@ -104,6 +104,9 @@ namespace Game.Tests
 
             Assert.Contains("LevelScript Start hi on Hero", logs);
             Assert.True(logs.Count(l => l == "LevelScript Update") >= 2);
+            // What the engine sends when the hero's character controller runs into a collider.
+            GameObject.Find("Hero").SendMessage("OnControllerColliderHit", new ControllerColliderHit());
+            Assert.Contains("LevelScript hit", logs);
             Assert.True(AppDomainBll.getInstance().IsReady);
             Assert.Equal(2, AssetBundle.GetAllLoadedAssetBundles().Count());
 

@@ -24,4 +24,9 @@ public class LevelScript : LevelBehaviour
     {
         Debug.Log("LevelScript Update");
     }
+
+    void OnControllerColliderHit(ControllerColliderHit hit)
+    {
+        Debug.Log("LevelScript hit");
+    }
 }
