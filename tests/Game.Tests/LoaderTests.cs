@@ -108,6 +108,7 @@ namespace Game.Tests
             GameObject.Find("Hero").SendMessage("OnControllerColliderHit", new ControllerColliderHit());
             Assert.Contains("LevelScript hit", logs);
             Assert.True(AppDomainBll.getInstance().IsReady);
+            Assert.Contains(typeof(iTweenUtil).GetConstructor(Type.EmptyTypes), AppDomainBll.getInstance().GetAppdomain().RedirectMap.Keys);
             Assert.Equal(2, AssetBundle.GetAllLoadedAssetBundles().Count());
 
             Assert.True(Engine.RunUntil(() => GameManager.Instance.transform.Find("Loading1") == null, 300));

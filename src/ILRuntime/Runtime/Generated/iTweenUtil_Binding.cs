@@ -18,9 +18,9 @@ namespace ILRuntime.Runtime.Generated
         /// </summary>
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
-            // DeclaredOnly keeps the lookup to members declared on iTweenUtil itself, and Static
-            // restricts it to static methods. Instance members are therefore not found here.
-            BindingFlags flag = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.DeclaredOnly;
+            // DeclaredOnly keeps the lookup to members declared on iTweenUtil itself; Static finds the
+            // tween methods and Instance the constructor.
+            BindingFlags flag = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
             MethodBase method;
             Type[] args;
             Type type = typeof(iTweenUtil);
@@ -90,8 +90,6 @@ namespace ILRuntime.Runtime.Generated
 
             // The empty parameter list selects the parameterless constructor.
             args = new Type[]{};
-            // The flags never include BindingFlags.Instance, so this lookup can miss the
-            // constructor and hand Ctor_0 a null method.
             method = type.GetConstructor(flag, null, args, null);
             app.RegisterCLRMethodRedirection(method, Ctor_0);
 
