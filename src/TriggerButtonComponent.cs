@@ -315,5 +315,7 @@ public class TriggerButtonComponent : MonoBehaviour {
     void OnDisable() {
 
         FixGraphic(false);
+        // Update applies IgnoreUI again once the button is enabled.
+        isChangeIgnoreUI = false;
     }
 }

@@ -65,8 +65,12 @@ namespace Game.Tests
         {
             AddMainCamera();
             BoxCollider door = Add<BoxCollider>(null, "door");
+            GraphicRaycaster menu = Add<GraphicRaycaster>(null, "menu");
             int taps = 0;
-            new TriggerButton(door.gameObject).AddClickListener(() => taps++);
+            TriggerButton button = new TriggerButton(door.gameObject);
+            button.AddClickListener(() => taps++);
+            door.GetComponent<TriggerButtonComponent>().blockGraphic.Add(menu);
+            button.IgnoreUI = true;
             Engine.Step();
             // What the EventSystem does when a finger taps the collider.
             System.Action tap = () => door.GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(EventSystem.current));
@@ -75,8 +79,13 @@ namespace Game.Tests
             tap();
             Engine.RunFrames(10);
             tap();
+            // The door is hidden and shown again: the menu's raycaster still counts it as blocking.
+            door.gameObject.SetActive(false);
+            door.gameObject.SetActive(true);
+            Engine.Step();
 
             Assert.Equal(2, taps);
+            Assert.Equal(GraphicRaycaster.BlockingObjects.All, menu.blockingObjects);
         }
 
         [Fact]
