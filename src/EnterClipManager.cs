@@ -18,6 +18,7 @@ public class EnterClipManager : MonoBehaviour
 
     void OnDestroy()
     {
-        ProxyFace = null;
+        if (ProxyFace == this)
+            ProxyFace = null;
     }
 }
