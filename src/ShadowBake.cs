@@ -40,9 +40,11 @@ public class ShadowBake : MonoBehaviour
         int layer = target.layer;
         target.layer = 2;
 
+        int[] childLayers = new int[target.transform.childCount];
         for (int i = 0; i < target.transform.childCount; i++)
         {
             // Only direct children are moved; deeper descendants still get the Diffuse shader.
+            childLayers[i] = target.transform.GetChild(i).gameObject.layer;
             target.transform.GetChild(i).gameObject.layer = 2;
         }
 
@@ -67,7 +69,7 @@ public class ShadowBake : MonoBehaviour
 
         for (int i = 0; i < target.transform.childCount; i++)
         {
-            target.transform.GetChild(i).gameObject.layer = layer;
+            target.transform.GetChild(i).gameObject.layer = childLayers[i];
         }
 
         return _light;
