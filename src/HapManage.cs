@@ -18,8 +18,9 @@ public class HapManage : MonoBehaviour
 
 	void Awake()
 	{
-		// The last created instance wins; an earlier one is not destroyed and stays alive across
-		// scene loads.
+		// The last created instance wins; an earlier one kept across scene loads is destroyed.
+		if (_instance != null && _instance != this)
+			Destroy(_instance.gameObject);
 		_instance = this;
 		DontDestroyOnLoad(_instance.gameObject);
 		Scene_num = 1;
