@@ -75,8 +75,12 @@ namespace Game.Tests
         {
             AddMainCamera();
             BoxCollider door = Add<BoxCollider>(null, "door");
+            GraphicRaycaster menu = Add<GraphicRaycaster>(null, "menu");
             int taps = 0;
-            new TriggerButton(door.gameObject).AddClickListener(() => taps++);
+            TriggerButton button = new TriggerButton(door.gameObject);
+            button.AddClickListener(() => taps++);
+            door.GetComponent<TriggerButtonComponent>().blockGraphic.Add(menu);
+            button.IgnoreUI = true;
             Engine.Step();
             // What the EventSystem does when a finger taps the collider.
             System.Action tap = () => door.GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(EventSystem.current));
@@ -85,8 +89,13 @@ namespace Game.Tests
             tap();
             Engine.RunFrames(10);
             tap();
+            // The door is hidden and shown again: the menu's raycaster still counts it as blocking.
+            door.gameObject.SetActive(false);
+            door.gameObject.SetActive(true);
+            Engine.Step();
 
             Assert.Equal(2, taps);
+            Assert.Equal(GraphicRaycaster.BlockingObjects.All, menu.blockingObjects);
         }
 
         [Fact]
@@ -97,15 +106,26 @@ namespace Game.Tests
             AnimatorMini animator = hero.AddComponent<AnimatorMini>();
             animator.anim = hero.AddComponent<UnityArmatureComponent>();
             animator.parameters.Add(new ParametersField { condition = "done", selection = 2 });
+            animator.parameters.Add(new ParametersField { condition = "lives", selection = 1, int_value = -1 });
+            animator.parameters.Add(new ParametersField { condition = "speed", selection = 0, float_value = -1 });
             Add<StateLabel>(hero, "idle").motion = 1;
             Add<ConditionLabel>(Add<StateLabel>(hero, "jump").gameObject, "toIdle")._fields.Add(new ConditionField { bool_value = true });
             hero.transform.Find("jump").GetComponent<StateLabel>().motion = 2;
+            // Falls only when all its fields hold; speed > 0 does not, between two that do.
+            ConditionLabel toFall = Add<ConditionLabel>(hero.transform.Find("jump").gameObject, "toFall");
+            toFall.next_tag = "fall";
+            toFall._fields.AddRange(new[] { new ConditionField { bool_value = true }, new ConditionField { condition = 2, selection = 1 }, new ConditionField { bool_value = true } });
+            Add<StateLabel>(hero, "fall").motion = 3;
+            // A slip is over at once: no fields, no exit time.
+            Add<StateLabel>(hero, "slip").motion = 4;
+            Add<ConditionLabel>(hero.transform.Find("slip").gameObject, "toIdle").HasExitTime = false;
             hero.SetActive(true);
             int jumps = 0, landings = 0;
             animator.AddListener("jump", false, () => jumps++);
             animator.AddListener("jump", true, () => landings++);
             Engine.Step();
             Assert.Equal("1", animator.anim.animation.lastAnimationName);
+            Assert.Equal(new object[] { -1, -1, -1f, -1f }, new object[] { animator.GetInteger("lives"), animator.GetInteger(1), animator.GetFloat("speed"), animator.GetFloat(2) });
 
             animator.SetBool("done", true);
             animator.ChangeState("jump");
@@ -114,6 +134,9 @@ namespace Game.Tests
 
             Assert.Equal(new object[] { "idle", "1", 1 }, new object[] { animator.current_state, animator.anim.animation.lastAnimationName, jumps });
             Assert.NotEqual(0, landings);
+
+            animator.ChangeState("slip");
+            Assert.Equal(new[] { "idle", "1" }, new[] { animator.current_state, animator.anim.animation.lastAnimationName });
         }
 
         class Step : FSMState
@@ -149,10 +172,14 @@ namespace Game.Tests
         {
             UniversalTriggerListener bird = Add<UniversalTriggerListener>(null, "bird");
             bird.gameObject.AddComponent<BoxCollider2D>();
-            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", 0.5f);
-            apple.isTrigger = true;
+            UniversalTriggerListener bee = Add<UniversalTriggerListener>(null, "bee", 9);
             GameObject[] seen = null;
             TriggerEventSystem.OnTriggerEnter2D += (sender, e) => seen = new[] { sender, e.target };
+            // Another listener goes away; the bird's subscriber stays.
+            Object.Destroy(bee.gameObject);
+            Engine.Step();
+            BoxCollider2D apple = Add<BoxCollider2D>(null, "apple", 0.5f);
+            apple.isTrigger = true;
 
             Engine.Step();
 
@@ -182,6 +209,17 @@ namespace Game.Tests
             AsyncImageBehaviour.Instance.SetImage(Api.BaseUrl + "dog.png", image, null, shown.Add);
             Assert.True(Engine.RunUntil(() => shown.Count == 3, 60));
             Assert.False(shown[2]);
+        }
+
+        [Fact]
+        public void ImageBytesBoundToASpriteRendererAreShown()
+        {
+            SpriteRenderer photo = Add<SpriteRenderer>(null, "photo");
+            photo.sprite = Resources.Load<Sprite>("Sprites/moon");
+
+            LoadTexture.BindTexture(photo, new Texture2D(3, 5).EncodeToPNG());
+
+            Assert.Equal(new[] { 3, 5 }, new[] { photo.sprite.texture.width, photo.sprite.texture.height });
         }
 
         [Fact]
@@ -235,8 +273,19 @@ namespace Game.Tests
             link.resource = Resources.Load<Sprite>("Sprites/moon");
             link.type = LinkSpriteToMaterials.Type.Circle;
             moon.SetActive(true);
+            // A wide banner set to Rectangle in the Inspector.
+            GameObject banner = new GameObject("banner");
+            banner.SetActive(false);
+            LinkSpriteToMaterials quad = banner.AddComponent<LinkSpriteToMaterials>();
+            quad._m = link._m;
+            quad.type = LinkSpriteToMaterials.Type.Rectangle;
+            quad.resource = Sprite.Create(new Texture2D(512, 64), new Rect(0, 0, 512, 64), new Vector2(0.5f, 0.5f));
+            banner.SetActive(true);
             Engine.Step();
             Assert.Equal(61, moon.GetComponent<MeshFilter>().mesh.vertices.Length);
+            Assert.Equal(4, banner.GetComponent<MeshFilter>().mesh.vertices.Length);
+            Vector3 corner = banner.GetComponent<MeshFilter>().mesh.vertices[1];
+            Assert.Equal(8f, corner.x / corner.y, 3);
 
             link.resource = Resources.Load<Sprite>("Sprites/sun");
             link.type = LinkSpriteToMaterials.Type.Rectangle;
