@@ -209,10 +209,10 @@ public class CommonNetwork
         string urlParam = "";
         // Only the text after a single "?" is signed. A URL with no query, or with more than one
         // "?", is signed with an empty parameter string.
-        string[] list2 = url.Split(new string[] { "?" }, StringSplitOptions.RemoveEmptyEntries);
-        if (list2 != null && list2.Length == 2)
+        string[] parts = url.Split(new string[] { "?" }, StringSplitOptions.RemoveEmptyEntries);
+        if (parts != null && parts.Length == 2)
         {
-            urlParam = list2[1];
+            urlParam = parts[1];
         }
         // sign = upper-case MD5 of (sorted params in lower case + shared secret).
         return DataConverter.StringToMd5(getOrderString(urlParam).ToLower() + AppConst.CommonSecret).ToUpper();

@@ -148,15 +148,15 @@ public class NetworkService
 
     private String GetSign(string url, long timestamp)
     {
-        var qury = "";
+        var query = "";
         // Everything after the first "?" is signed; a URL with a second "?" splits into three
         // parts and is signed with an empty query.
         string[] pathArray = url.Split(new string[] { "?" }, StringSplitOptions.RemoveEmptyEntries);
         if (pathArray != null && pathArray.Length == 2)
         {
-            qury = pathArray[1];
+            query = pathArray[1];
         }
-        var orderedQuery = getOrderString(qury);
+        var orderedQuery = getOrderString(query);
 
         // Signature is the uppercased MD5 of the sorted, lowercased query followed by the channel
         // tags, so server and client must sort and escape the same way.
@@ -174,12 +174,12 @@ public class NetworkService
         {
             return string.Empty;
         }
-        String[] array = urlParam.Split(new string[] { "&" }, StringSplitOptions.RemoveEmptyEntries);
-        if (array.Length == 0) return string.Empty;
+        String[] pairs = urlParam.Split(new string[] { "&" }, StringSplitOptions.RemoveEmptyEntries);
+        if (pairs.Length == 0) return string.Empty;
 
         IDictionary<String, String> parameters = new SortedDictionary<string, string>(StringComparer.Ordinal);
 
-        foreach (String kv in array)
+        foreach (String kv in pairs)
         {
             string[] kv_array = kv.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
             // Pairs with an empty value or an extra "=" are dropped from the signature, e.g.
