@@ -52,9 +52,7 @@ public class ApplicationUtil{
 
 	public static string GetChannelTags()
 	{
-		string channelTags = string.Empty;
-		channelTags=AppConst.ChannelTag_Android;
-		return channelTags;
+		return AppConst.ChannelTag_Android;
 	}
 
 	public static int ServerTimespan{
@@ -65,9 +63,7 @@ public class ApplicationUtil{
 
 	public static string GetPlatform()
 	{
-		string platform = string.Empty;
-		platform="android";
-		return platform;
+		return "android";
 	}
 
 	//适配720p标准.
@@ -148,8 +144,7 @@ public class ApplicationUtil{
 
 	public static bool IsIphoneX()
 	{
-        bool isIphXSeries = false;
-        return isIphXSeries;
+        return false;
 	}
     public static string GetPlaceholder()
     {

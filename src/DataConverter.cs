@@ -106,8 +106,7 @@ public class DataConverter
         //  Unix时间戳从1970年1月1日0时0分0秒开始的
 
         DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-        long t = (long)(dateTime - startTime).TotalSeconds;
-        return t;
+        return (long)(dateTime - startTime).TotalSeconds;
     }
     /// <summary>
     /// string time 转DateTime格式xxxx-xx-xx xx:xx:xx

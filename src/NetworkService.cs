@@ -160,8 +160,7 @@ public class NetworkService
 
         // Signature is the uppercased MD5 of the sorted, lowercased query followed by the channel
         // tags, so server and client must sort and escape the same way.
-        var str = DataConverter.StringToMd5(orderedQuery.ToLower() + ApplicationUtil.GetChannelTags()).ToUpper();
-        return str;
+        return DataConverter.StringToMd5(orderedQuery.ToLower() + ApplicationUtil.GetChannelTags()).ToUpper();
     }
 
     /// <summary>
