@@ -73,26 +73,22 @@ public class RecommendResService : ResService<RecommendResInfo>
 
     public string GetCommonPath (int levelId)
     {
-        string comonPath = GetItemPath (levelId) + "Common/";
-        return comonPath;
+        return GetItemPath (levelId) + "Common/";
     }
 
     public string GetVideoPath (int levelId)
     {
-        string videoPath = GetItemPath (levelId) + "Video/";
-        return videoPath;
+        return GetItemPath (levelId) + "Video/";
     }
 
     public string GetVideoFilePath (int levelId, string videoName)
     {
-        string cardFilePath = GetVideoPath (levelId) + videoName;
-        return cardFilePath;
+        return GetVideoPath (levelId) + videoName;
     }
 
     public string GetGamePath (int levelId)
     {
-        string comonPath = GetItemPath (levelId) + "Game/";
-        return comonPath;
+        return GetItemPath (levelId) + "Game/";
     }
 
     /// <summary>
@@ -100,8 +96,7 @@ public class RecommendResService : ResService<RecommendResInfo>
     /// </summary>
     public override string GetDllFilePath (int itemId)
     {
-        string comonPath = GetGamePath (itemId) + "dll/" + "LanbetroProject.dll";
-        return comonPath;
+        return GetGamePath (itemId) + "dll/" + "LanbetroProject.dll";
     }
 
     /// <summary>
@@ -109,43 +104,36 @@ public class RecommendResService : ResService<RecommendResInfo>
     /// </summary>
     public override string GetAssetBundlePath (int itemId)
     {
-        string comonPath = GetGamePath (itemId) + "resource_android/";
-        return comonPath;
+        return GetGamePath (itemId) + "resource_android/";
     }
 
     public string GetPractisePath (int levelId)
     {
-        string comonPath = GetItemPath (levelId) + "Practise/";
-        return comonPath;
+        return GetItemPath (levelId) + "Practise/";
     }
 
     public string GetPractiseDllFilePath (int itemId)
     {
-        string comonPath = GetPractisePath (itemId) + "dll/" + "LanbetroProject.dll";
-        return comonPath;
+        return GetPractisePath (itemId) + "dll/" + "LanbetroProject.dll";
     }
 
     public string GetPractiseAssetBundlePath (int itemId)
     {
-        string comonPath = GetPractisePath (itemId) + "resource_android/";
-        return comonPath;
+        return GetPractisePath (itemId) + "resource_android/";
     }
 
     public string GetWritePath (int levelId)
     {
-        string comonPath = GetItemPath (levelId) + "Write/";
-        return comonPath;
+        return GetItemPath (levelId) + "Write/";
     }
 
     public string GetWriteAssetBundlePath (int itemId)
     {
-        string comonPath = GetWritePath (itemId) + "resource_android/";
-        return comonPath;
+        return GetWritePath (itemId) + "resource_android/";
     }
 
     public string GetCardAssetBundlePath (int itemId)
     {
-        string comonPath = GetItemPath (itemId) + "Card/";
-        return comonPath + "resource_android/";
+        return GetItemPath (itemId) + "Card/" + "resource_android/";
     }
 }
