@@ -42,8 +42,7 @@ public class JsonDataHelper{
             if (!apiInfo.Succeed)
             {
                 apiInfo.Succeed = false;
-                string errMsg = JsonDataConverter.GetString(json, "err_msg");
-                apiInfo.ErrMsg = errMsg;
+                apiInfo.ErrMsg = JsonDataConverter.GetString(json, "err_msg");
             }
         }
         else
@@ -85,8 +84,7 @@ public class JsonDataHelper{
             else
             {
                 apiModelInfo.Code = errCode;
-                string errMsg = JsonDataConverter.GetString(json, "err_msg");
-                apiModelInfo.ErrMsg = errMsg;
+                apiModelInfo.ErrMsg = JsonDataConverter.GetString(json, "err_msg");
             }
         }
         else
@@ -131,8 +129,7 @@ public class JsonDataHelper{
             else
             {
                 apiModelInfo.Code = errCode;
-                string errMsg = JsonDataConverter.GetString(json, "err_msg");
-                apiModelInfo.ErrMsg = errMsg;
+                apiModelInfo.ErrMsg = JsonDataConverter.GetString(json, "err_msg");
             }
         }
         else
@@ -166,8 +163,7 @@ public class JsonDataHelper{
             else
             {
                 infoVal.Code = errCode;
-                string errMsg = JsonDataConverter.GetString(json, "err_msg");
-                infoVal.ErrMsg = errMsg;
+                infoVal.ErrMsg = JsonDataConverter.GetString(json, "err_msg");
             }
         }
         else
