@@ -50,8 +50,7 @@ public class AppListService
 
                 if (!string.IsNullOrEmpty (configText))
                 {
-                    AppInfo[] array = JsonHelper.getArrayForWrapper<AppInfo> (configText);
-                    this.appList = new List<AppInfo> (array);
+                    this.appList = new List<AppInfo> (JsonHelper.getArrayForWrapper<AppInfo> (configText));
                 }
             }
         }
@@ -263,8 +262,7 @@ public class AppListService
         }
         sb.Insert (0, "[");
         sb.Append ("]");
-        string jsonRecommend = sb.ToString ();
-        FileUtil.WriteToFile (jsonRecommend, this.configPath, true);
+        FileUtil.WriteToFile (sb.ToString (), this.configPath, true);
     }
 
     Dictionary<AppRecommendType, bool> dicAppInstallStatus;

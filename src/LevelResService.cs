@@ -46,8 +46,7 @@ public class LevelResService
                 string jsonStr = FileUtil.LoadFile(levelResConfigPath);
                 if (!string.IsNullOrEmpty(jsonStr))
                 {
-					LocalLevelResInfo[] objects = JsonHelper.getArrayForWrapper<LocalLevelResInfo>(jsonStr);
-					localLevelResList = new List<LocalLevelResInfo>(objects);
+					localLevelResList = new List<LocalLevelResInfo>(JsonHelper.getArrayForWrapper<LocalLevelResInfo>(jsonStr));
                 }
             }
         }

@@ -37,8 +37,7 @@ public class ResService<T> where T : ResInfo, new()
 
                 if (!string.IsNullOrEmpty(json))
                 {
-                    var list = JsonHelper.getArrayForWrapper<T>(json);
-                    localResList = new List<T>(list);
+                    localResList = new List<T>(JsonHelper.getArrayForWrapper<T>(json));
                 }
             }
         }
