@@ -78,12 +78,7 @@ public class ChineseService
         {
             return;
         }
-        string temp = FileUtil.LoadFile(filePath);
-        if (string.IsNullOrEmpty(temp))
-        {
-            return;
-        }
-        string content = temp;
+        string content = FileUtil.LoadFile(filePath);
         if (string.IsNullOrEmpty(content))
         {
             return;

@@ -280,18 +280,16 @@ public class ResService<T> where T : ResInfo, new()
     /// </summary>
     public virtual string GetDownloadSavePath(string fileUrl)
     {
-        string host = fileUrl;
-
         // An empty or null URL gives an empty path. File.Exists on an empty path returns false, so
         // CheckVersion then deletes nothing.
-        if (string.IsNullOrEmpty(host))
+        if (string.IsNullOrEmpty(fileUrl))
             return string.Empty;
 
         //移动地址
         string result = GetModulePath();
 
         //获取文件名
-        string fileName = host.Substring(host.LastIndexOf("/") + 1);
+        string fileName = fileUrl.Substring(fileUrl.LastIndexOf("/") + 1);
 
         // For example, ".../a/pack.zip" becomes "<module>/pack.zip". The result depends only on
         // the file name after the last slash.
