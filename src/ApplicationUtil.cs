@@ -110,7 +110,7 @@ public class ApplicationUtil{
         //必须小于720p宽度1600
         get
         {
-            return (float)GetDesignSize().x;
+            return GetDesignSize().x;
         }
     }
 
