@@ -127,15 +127,15 @@ public class ApplicationUtil{
 	{
 		float width=Screen.width;
 		float height=Screen.height;
-		float ff=0;
+		float ratio=0;
 		// The ratio is short side over long, so orientation does not matter. 4:3 gives 0.75 and
 		// counts as iPad, while 16:9 gives 0.5625.
 		if (width > height) {
-			ff=height / width;
+			ratio=height / width;
 		} else {
-			ff=width / height;
+			ratio=width / height;
 		}
-		if (ff > 0.68)
+		if (ratio > 0.68)
 		{
 			return true;
 		}

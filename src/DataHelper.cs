@@ -8,19 +8,19 @@ public class DataHelper
     /// </summary>
     public static int[] GetRandomArray(int Number)
     {
-        int[] num = new int[Number];
+        int[] numbers = new int[Number];
         for (int i = 0; i < Number; i++)
         {
-            num.SetValue(i + 1, i);
+            numbers.SetValue(i + 1, i);
         }
         for (int i = Number - 1; i >= 0; i--)
         {
             // Integer Range excludes its max, so i itself can be picked.
             int index = UnityEngine.Random.Range(0, i + 1);
-            int temp = (int)num.GetValue(index);
-            num.SetValue(num.GetValue(i), index);
-            num.SetValue(temp, i);
+            int temp = (int)numbers.GetValue(index);
+            numbers.SetValue(numbers.GetValue(i), index);
+            numbers.SetValue(temp, i);
         }
-        return num;
+        return numbers;
     }
 }

@@ -48,9 +48,9 @@ public class LevelItemService
            
             // An unknown categoryId yields a null list that is still cached, so the indexing on
             // the next line throws a NullReferenceException.
-            IList<LevelItemUIInfo> list2 = GetItemUIList(categoryId);
-            dicConfig.Add(categoryId, list2);
-            return list2[levelId-1];
+            IList<LevelItemUIInfo> uiList = GetItemUIList(categoryId);
+            dicConfig.Add(categoryId, uiList);
+            return uiList[levelId-1];
         }
 
         /// <summary>

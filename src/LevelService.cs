@@ -86,7 +86,7 @@ public class LevelService
 
     public LevelInfo GetInfo(int gameId, int categoryId)
     {
-        LevelInfo r = null;
+        LevelInfo result = null;
         IList<LevelInfo> list = GetList(categoryId);
         if (list != null)
         {
@@ -94,12 +94,12 @@ public class LevelService
             {
                 if (level.GameId == gameId)
                 {
-                    r = level;
+                    result = level;
                     break;
                 }
             }
         }
-        return r;
+        return result;
     }
 
     //保存配置文件
