@@ -113,20 +113,20 @@ public class FileUtil
         }
     }
 
-    private static void UnzipFile(ZipEntry zip, ZipInputStream zipInStream, string dirPath)
+    private static void UnzipFile(ZipEntry entry, ZipInputStream zipInStream, string dirPath)
     {
         try
         {
             // Entries with an empty name are skipped.
-            if (!string.IsNullOrEmpty(zip.Name))
+            if (!string.IsNullOrEmpty(entry.Name))
             {
                 string filePath = dirPath;
-                filePath = filePath + "/" + zip.Name;
+                filePath = filePath + "/" + entry.Name;
 
                 // 条目必须位于解压目录之内
                 if (!IsInsideDirectory(dirPath, filePath))
                 {
-                    throw new IOException("Zip entry is outside the extract directory: " + zip.Name);
+                    throw new IOException("Zip entry is outside the extract directory: " + entry.Name);
                 }
 
                 // 判断是否为路径
@@ -200,10 +200,10 @@ public class FileUtil
         {
             fileProtocol = GlobalConst.FileProtocolAndroid;
         }
-        WWW _loadFile = new WWW(fileProtocol + filePath);
+        WWW www = new WWW(fileProtocol + filePath);
         // Spins on the calling thread until the load finishes, so the frame blocks.
-        do { } while (!_loadFile.isDone);
-        return _loadFile.text;
+        do { } while (!www.isDone);
+        return www.text;
     }
 
     /// <summary>   

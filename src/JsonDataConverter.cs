@@ -21,9 +21,9 @@ using System;
             System.Collections.IDictionary dictionary = jsonData;
             if (dictionary.Contains(key)) {
                 // The value is returned as stored, with no conversion.
-                object _v = dictionary [key];
-                if (_v != null)
-                    return _v;
+                object value = dictionary [key];
+                if (value != null)
+                    return value;
             }
             return null;
         }
@@ -40,10 +40,10 @@ using System;
             }
             System.Collections.IDictionary dictionary = jsonData;
             if (dictionary.Contains(key)) {
-                object _v = dictionary [key];
+                object value = dictionary [key];
                 // A key present with a null value also gives an empty string.
-                if (_v != null)
-                    return _v.ToString ();
+                if (value != null)
+                    return value.ToString ();
             }
             return string.Empty;
         }
@@ -170,11 +170,11 @@ using System;
                     return false;
                 }
                 // Remaining kinds such as double or long go through Boolean.TryParse. On failure
-                // TryParse sets _v to false, so defaultValue is not kept here.
+                // TryParse sets result to false, so defaultValue is not kept here.
                 string s = data.ToString();
-                bool _v = defaultValue;
-                Boolean.TryParse(s, out _v);
-                return _v;
+                bool result = defaultValue;
+                Boolean.TryParse(s, out result);
+                return result;
             }
             return defaultValue;
         }
@@ -207,9 +207,9 @@ using System;
                     return false;
                 }
                 string s = data.ToString();
-                bool _v = defaultValue;
-                Boolean.TryParse(s, out _v);
-                return _v;
+                bool result = defaultValue;
+                Boolean.TryParse(s, out result);
+                return result;
             }
             return defaultValue;
         }

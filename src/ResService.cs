@@ -92,18 +92,18 @@ public class ResService<T> where T : ResInfo, new()
                     bool isExists = false;
                     for (int j = 0; j < localResList.Count; j++)
                     {
-                        T obj = localResList[j];
+                        T existing = localResList[j];
                         // Entries are matched by ResId alone. LevelId and ModuleName keep their
                         // local values; only file, version and size come from the server.
-                        if (obj.ResId == api.ResId)
+                        if (existing.ResId == api.ResId)
                         {
                             isExists = true;
-                            obj.LevelFile = api.LevelFile;
-                            obj.Version = api.Version;
-                            obj.SizeByte = api.SizeByte;
+                            existing.LevelFile = api.LevelFile;
+                            existing.Version = api.Version;
+                            existing.SizeByte = api.SizeByte;
 
                             if (HandleExistInfo != null)
-                                HandleExistInfo(obj, api);
+                                HandleExistInfo(existing, api);
 
                             break;
                         }
