@@ -60,12 +60,12 @@ public class AppListService
 
     public void RequestList ()
     {
-        IList<AppInfo> apiGenericList = GetList ();
+        IList<AppInfo> cachedList = GetList ();
         CommonCacheTimeInfo cacheTime = CommonCacheTimeService.getInstance().CacheTime;
         // Refetches when nothing is cached, when no local stamp was ever recorded (0), or when the
         // server stamp is newer than the local one.
-        if (apiGenericList == null
-            || apiGenericList.Count == 0
+        if (cachedList == null
+            || cachedList.Count == 0
             || cacheTime.LocalAppList == 0
             || cacheTime.LocalAppList < cacheTime.AppList)
         {

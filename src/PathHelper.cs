@@ -130,18 +130,18 @@ public class PathHelper
 
     public static string AddFileProtocol(string path)
     {
-        string filePath = string.Empty;
+        string protocol = string.Empty;
 
         if (path.StartsWith(Application.streamingAssetsPath))
         {
-            filePath = string.Empty;
+            protocol = string.Empty;
         }
         else
         {
-            filePath = GlobalConst.FileProtocolAndroid;
+            protocol = GlobalConst.FileProtocolAndroid;
         }
        
-        return filePath + path;
+        return protocol + path;
     }
 
     /// <summary>

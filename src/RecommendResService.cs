@@ -34,12 +34,12 @@ public class RecommendResService : ResService<RecommendResInfo>
     }
 
     public void RequestResList() {
-        IList<RecommendResInfo> apiGenericList = GetList ();
+        IList<RecommendResInfo> cachedList = GetList ();
 
         CommonCacheTimeInfo cacheTime = CommonCacheTimeService.getInstance().CacheTime;
         // Same refresh rule as the app list, using the AppRecommendPackage stamps.
-        if (apiGenericList == null
-            || apiGenericList.Count == 0
+        if (cachedList == null
+            || cachedList.Count == 0
             || cacheTime.LocalAppRecommendPackage == 0
             || cacheTime.LocalAppRecommendPackage < cacheTime.AppRecommendPackage)
         {
