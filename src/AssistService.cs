@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 public class AssistService
