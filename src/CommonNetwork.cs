@@ -150,8 +150,8 @@ public class CommonNetwork
         long timeStamp = DataConverter.TimeToTimeStamp(System.DateTime.Now) - ApplicationUtil.ServerTimespan;
         if (System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(System.DateTime.Now))
         {
-            System.Globalization.DaylightTime d = System.TimeZone.CurrentTimeZone.GetDaylightChanges(System.DateTime.Now.Year);
-            timeStamp -= (long)d.Delta.TotalSeconds;
+            System.Globalization.DaylightTime daylight = System.TimeZone.CurrentTimeZone.GetDaylightChanges(System.DateTime.Now.Year);
+            timeStamp -= (long)daylight.Delta.TotalSeconds;
         }
         string platform = ApplicationUtil.GetPlatform();
         string channel_id = ApplicationUtil.GetChannelId().ToString();
