@@ -50,8 +50,7 @@ public class AppListService
 
                 if (!string.IsNullOrEmpty (configText))
                 {
-                    AppInfo[] array = JsonHelper.getArrayForWrapper<AppInfo> (configText);
-                    this.appList = new List<AppInfo> (array);
+                    this.appList = new List<AppInfo> (JsonHelper.getArrayForWrapper<AppInfo> (configText));
                 }
             }
         }
@@ -61,12 +60,12 @@ public class AppListService
 
     public void RequestList ()
     {
-        IList<AppInfo> apiGenericList = GetList ();
+        IList<AppInfo> cachedList = GetList ();
         CommonCacheTimeInfo cacheTime = CommonCacheTimeService.getInstance().CacheTime;
         // Refetches when nothing is cached, when no local stamp was ever recorded (0), or when the
         // server stamp is newer than the local one.
-        if (apiGenericList == null
-            || apiGenericList.Count == 0
+        if (cachedList == null
+            || cachedList.Count == 0
             || cacheTime.LocalAppList == 0
             || cacheTime.LocalAppList < cacheTime.AppList)
         {
@@ -263,8 +262,7 @@ public class AppListService
         }
         sb.Insert (0, "[");
         sb.Append ("]");
-        string jsonRecommend = sb.ToString ();
-        FileUtil.WriteToFile (jsonRecommend, this.configPath, true);
+        FileUtil.WriteToFile (sb.ToString (), this.configPath, true);
     }
 
     Dictionary<AppRecommendType, bool> dicAppInstallStatus;

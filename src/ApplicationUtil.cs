@@ -52,9 +52,7 @@ public class ApplicationUtil{
 
 	public static string GetChannelTags()
 	{
-		string channelTags = string.Empty;
-		channelTags=AppConst.ChannelTag_Android;
-		return channelTags;
+		return AppConst.ChannelTag_Android;
 	}
 
 	public static int ServerTimespan{
@@ -65,9 +63,7 @@ public class ApplicationUtil{
 
 	public static string GetPlatform()
 	{
-		string platform = string.Empty;
-		platform="android";
-		return platform;
+		return "android";
 	}
 
 	//适配720p标准.
@@ -114,7 +110,7 @@ public class ApplicationUtil{
         //必须小于720p宽度1600
         get
         {
-            return (float)GetDesignSize().x;
+            return GetDesignSize().x;
         }
     }
 
@@ -131,15 +127,15 @@ public class ApplicationUtil{
 	{
 		float width=Screen.width;
 		float height=Screen.height;
-		float ff=0;
+		float ratio=0;
 		// The ratio is short side over long, so orientation does not matter. 4:3 gives 0.75 and
 		// counts as iPad, while 16:9 gives 0.5625.
 		if (width > height) {
-			ff=height / width;
+			ratio=height / width;
 		} else {
-			ff=width / height;
+			ratio=width / height;
 		}
-		if (ff > 0.68)
+		if (ratio > 0.68)
 		{
 			return true;
 		}
@@ -148,8 +144,7 @@ public class ApplicationUtil{
 
 	public static bool IsIphoneX()
 	{
-        bool isIphXSeries = false;
-        return isIphXSeries;
+        return false;
 	}
     public static string GetPlaceholder()
     {

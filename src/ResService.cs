@@ -37,8 +37,7 @@ public class ResService<T> where T : ResInfo, new()
 
                 if (!string.IsNullOrEmpty(json))
                 {
-                    var list = JsonHelper.getArrayForWrapper<T>(json);
-                    localResList = new List<T>(list);
+                    localResList = new List<T>(JsonHelper.getArrayForWrapper<T>(json));
                 }
             }
         }
@@ -93,18 +92,18 @@ public class ResService<T> where T : ResInfo, new()
                     bool isExists = false;
                     for (int j = 0; j < localResList.Count; j++)
                     {
-                        T obj = localResList[j];
+                        T existing = localResList[j];
                         // Entries are matched by ResId alone. LevelId and ModuleName keep their
                         // local values; only file, version and size come from the server.
-                        if (obj.ResId == api.ResId)
+                        if (existing.ResId == api.ResId)
                         {
                             isExists = true;
-                            obj.LevelFile = api.LevelFile;
-                            obj.Version = api.Version;
-                            obj.SizeByte = api.SizeByte;
+                            existing.LevelFile = api.LevelFile;
+                            existing.Version = api.Version;
+                            existing.SizeByte = api.SizeByte;
 
                             if (HandleExistInfo != null)
-                                HandleExistInfo(obj, api);
+                                HandleExistInfo(existing, api);
 
                             break;
                         }
@@ -281,18 +280,16 @@ public class ResService<T> where T : ResInfo, new()
     /// </summary>
     public virtual string GetDownloadSavePath(string fileUrl)
     {
-        string host = fileUrl;
-
         // An empty or null URL gives an empty path. File.Exists on an empty path returns false, so
         // CheckVersion then deletes nothing.
-        if (string.IsNullOrEmpty(host))
+        if (string.IsNullOrEmpty(fileUrl))
             return string.Empty;
 
         //移动地址
         string result = GetModulePath();
 
         //获取文件名
-        string fileName = host.Substring(host.LastIndexOf("/") + 1);
+        string fileName = fileUrl.Substring(fileUrl.LastIndexOf("/") + 1);
 
         // For example, ".../a/pack.zip" becomes "<module>/pack.zip". The result depends only on
         // the file name after the last slash.
