@@ -75,8 +75,7 @@ public class AndroidMonoBehaviour : MonoBehaviour {
         }
         if (androidJavaObject != null)
         {
-            int retVal = androidJavaObject.Get<int>(fieldName);
-            return retVal;
+            return androidJavaObject.Get<int>(fieldName);
         }
         // This returns -1 when no activity is available, which a caller can't tell apart from a
         // real -1 field value.
