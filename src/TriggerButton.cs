@@ -47,9 +47,7 @@ public class TriggerButton {
             return;
         }
 
-        var result = GameObject.Find(Name);
-
-        this.gameObject = result;
+        this.gameObject = GameObject.Find(Name);
 
         // If the component is already there, its existing RayCasterType and ClickEvent are kept,
         // and the type passed in is not applied.
