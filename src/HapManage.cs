@@ -44,9 +44,8 @@ public class HapManage : MonoBehaviour
 		Debug.Log(Level_index + "--Level_index");
 
 		TextAsset textAsset = ResourcesUtil.Load<TextAsset>("Config/" + Level_index + "/config.txt");
-		ConfigInfo ci = JsonUtility.FromJson<ConfigInfo>(textAsset.text);
+		ConfigInfo config = JsonUtility.FromJson<ConfigInfo>(textAsset.text);
 		// Split keeps empty entries and does not trim spaces, so "a,,b" gives three items.
-		string[] array = ci.words.Split(',');
-		ReadList = new List<string>(array);
+		ReadList = new List<string>(config.words.Split(','));
 	}
 }
