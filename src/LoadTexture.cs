@@ -147,7 +147,7 @@ public class LoadTexture
         //3.2版本之后便捷式的更改网格
         obj.GetComponent<MeshFilter>().mesh = m_mesh;
 
-        Renderer renderer = (Renderer)obj.GetComponent<MeshRenderer>();
+        Renderer renderer = obj.GetComponent<MeshRenderer>();
 
 
         
@@ -251,7 +251,7 @@ public class LoadTexture
 
        
 
-        Renderer renderer = (Renderer)obj.GetComponent<MeshRenderer>();
+        Renderer renderer = obj.GetComponent<MeshRenderer>();
 
         //设置着色器中固定好的属性变量
         renderer.material.SetTexture("_MainTex", texture);
@@ -365,9 +365,7 @@ public class LoadTexture
     /// </summary>
     public  static void SaveTextureToLocal(string path, Texture2D texture)
     {
-        byte[] _bytes =  texture.EncodeToPNG();
-
-        File.WriteAllBytes(path,_bytes);
+        File.WriteAllBytes(path, texture.EncodeToPNG());
         Debug.Log("write file to: " + path);
     }
 
