@@ -16,31 +16,31 @@ public class LoadTexture
 
 
     //BindTexture
-    public static void BindTexture(Sprite sprite, byte[] date)
+    public static void BindTexture(Sprite sprite, byte[] data)
     {
         // This overwrites the sprite's own texture in place, so every sprite sharing that texture
         // shows the new image.
-        sprite.texture.LoadImage(date);  
+        sprite.texture.LoadImage(data);  
     }
     //BindSpriteRenderer
    
 
-    public static void BindTexture(SpriteRenderer sprite, byte[] date)
+    public static void BindTexture(SpriteRenderer sprite, byte[] data)
         {
 
 
         Texture2D texture = new Texture2D(100, 100);
-        texture.LoadImage(date);
+        texture.LoadImage(data);
         // A sprite renderer draws its sprite's texture, so the image goes in as a new sprite.
         sprite.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         sprite.material.shader = Shader.Find("Sprites/Default");
     }
     //BindMeshRenderer  standard
 
-    public static void BindMeshRenderer(MeshRenderer renderer, byte[] date)
+    public static void BindMeshRenderer(MeshRenderer renderer, byte[] data)
     {
         Texture2D texture2d = new Texture2D(100, 100);
-        texture2d.LoadImage(date);
+        texture2d.LoadImage(data);
         renderer.materials[0].mainTexture = texture2d ;
         // Reading renderer.material or renderer.materials creates a copy for this renderer, so the
         // shared material asset keeps its texture and shader.
@@ -55,7 +55,7 @@ public class LoadTexture
     }
 
     //BindMeshRenderer custom
-    public static void BindMeshRenderer( GameObject obj, byte[] date)
+    public static void BindMeshRenderer( GameObject obj, byte[] data)
     {
         // Builds a flat quad that keeps the half-size of the current mesh. The four vertices go
         // bottom-left, top-left, top-right, bottom-right, and the UV and triangle arrays below
@@ -129,7 +129,7 @@ public class LoadTexture
 
             // Indices refer to the vertex order above, so reordering addVect requires reordering
             // these and addUV together.
-            int[] TriColor = new int[6]
+            int[] triangles = new int[6]
           {
              //纠正三角形定位点的方向角度使之能够存储图片
              0,2,1,
@@ -142,7 +142,7 @@ public class LoadTexture
         //添加UV数据回去
         m_mesh.uv = addUV;
         //添加三角定位点的方向角度
-        m_mesh.triangles = TriColor;
+        m_mesh.triangles = triangles;
 
         //3.2版本之后便捷式的更改网格
         obj.GetComponent<MeshFilter>().mesh = m_mesh;
@@ -154,7 +154,7 @@ public class LoadTexture
 
         Texture2D texture2d = new Texture2D(Screen.width, Screen.height);
         
-        texture2d.LoadImage(date);
+        texture2d.LoadImage(data);
 
 
         renderer.material.mainTexture = texture2d;
@@ -231,7 +231,7 @@ public class LoadTexture
     };
 
 
-        int[] TriColor = new int[6]
+        int[] triangles = new int[6]
       {
              //纠正三角形定位点的方向角度使之能够存储图片
              0,2,1,
@@ -244,7 +244,7 @@ public class LoadTexture
         //添加UV数据回去
         m_mesh.uv = addUV;
         //添加三角定位点的方向角度
-        m_mesh.triangles = TriColor;
+        m_mesh.triangles = triangles;
 
         //3.2版本之后便捷式的更改网格
         obj.GetComponent<MeshFilter>().mesh = m_mesh;
@@ -279,7 +279,7 @@ public class LoadTexture
         x = (ve[0].x < 0 ? -ve[0].x : ve[0].x);
         y = (ve[0].y < 0 ? -ve[0].y : ve[0].y);
 
-        // This vertex order differs from the other overloads; addUV and TriColor below are written
+        // This vertex order differs from the other overloads; addUV and triangles below are written
         // for this order.
         Vector3[] addVect = new Vector3[4]
      {
@@ -306,7 +306,7 @@ public class LoadTexture
         };
 
 
-        int[] TriColor = new int[6]
+        int[] triangles = new int[6]
         {
  
            //纠正三角形定位点的方向角度使之能够存储图片
@@ -321,7 +321,7 @@ public class LoadTexture
         //添加UV数据回去
         m_mesh.uv = addUV;
         //添加三角定位点的方向角度
-        m_mesh.triangles = TriColor;
+        m_mesh.triangles = triangles;
 
         //3.2版本之后便捷式的更改网格
         obj.GetComponent<MeshFilter>().mesh = m_mesh;
@@ -344,15 +344,15 @@ public class LoadTexture
     }
 
 
-    public static void BindMeshRenderer(SpriteRenderer sprite, MeshRenderer renderer, byte[] date)
+    public static void BindMeshRenderer(SpriteRenderer sprite, MeshRenderer renderer, byte[] data)
     {
-        BindTexture(sprite, date);
+        BindTexture(sprite, data);
        
 
         // The mesh renderer ends up sharing the sprite's texture object, so later changes to one
         // show in the other.
         Texture2D texture2 = sprite.sprite.texture;
-        texture2.LoadImage(date);
+        texture2.LoadImage(data);
 
         renderer.material.mainTexture = texture2;
         renderer.material.shader = Shader.Find("Sprites/Default");
@@ -398,26 +398,26 @@ public class LoadTexture
 
         Texture2D atlas = new Texture2D(atlasWidth, atlasHeight);
 
-        int i2 = 0;
+        int index = 0;
         // Fills the sheet with transparent white first so padding and the space above shorter
         // images stay empty.
-        for (int i1 = 0; i1 < atlas.height; ++i1)
+        for (int row = 0; row < atlas.height; ++row)
         {
-            for (int i3 = 0; i3 < atlas.width; ++i3)
+            for (int column = 0; column < atlas.width; ++column)
             {
-                atlas.SetPixel(i3, i1, new Color(1f, 1f, 1f, 0f));
+                atlas.SetPixel(column, row, new Color(1f, 1f, 1f, 0f));
             }
         }
 
-        for (; i2 < textures.Length; ++i2)
+        for (; index < textures.Length; ++index)
         {
-            for (int i3 = 0; i3 < textures[i2].height; ++i3)
+            for (int row = 0; row < textures[index].height; ++row)
             {
-                for (int i4 = 0; i4 < textures[i2].width; ++i4)
+                for (int column = 0; column < textures[index].width; ++column)
                 {
                     // GetPixel and SetPixel need readable textures; every source must have
                     // read/write enabled.
-                    atlas.SetPixel(i4 + x[i2], i3, textures[i2].GetPixel(i4, i3));
+                    atlas.SetPixel(column + x[index], row, textures[index].GetPixel(column, row));
                 }
             }
         }
