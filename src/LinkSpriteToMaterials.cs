@@ -143,8 +143,8 @@ public class LinkSpriteToMaterials : MonoBehaviour
         Vector3[] vertices = new Vector3[nbVertices];
 
         float _2pi = 360;
-        // 0.017453292 is π/180, so deg starts at one full turn in radians.
-        float deg = 0.017453292f * _2pi;
+        // Mathf.Deg2Rad is π/180, so deg starts at one full turn in radians.
+        float deg = Mathf.Deg2Rad * _2pi;
 
         //顶点四面体的顶点，向量公式，deg弧度，即为圆心角
         float deg_seg = deg / Segments;
