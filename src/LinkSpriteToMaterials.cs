@@ -79,9 +79,9 @@ public class LinkSpriteToMaterials : MonoBehaviour
     public void InitSprite()
     {
         // Each build copies _m, so setting the texture never changes the shared material.
-        Material cache = new Material(_m);
-        cache.SetTexture(texName, resource.texture);
-        GetComponent<MeshRenderer>().material = cache;
+        Material material = new Material(_m);
+        material.SetTexture(texName, resource.texture);
+        GetComponent<MeshRenderer>().material = material;
 
         Mesh templateMeshObj = new Mesh();
         // The longer side is halved, then divided by 10 until it is at most 10, and both sides are
@@ -127,9 +127,9 @@ public class LinkSpriteToMaterials : MonoBehaviour
     }
     public void CreateCircle()
     {
-        Material cache = new Material(_m);
-        cache.SetTexture(texName, resource.texture);
-        GetComponent<MeshRenderer>().material = cache;
+        Material material = new Material(_m);
+        material.SetTexture(texName, resource.texture);
+        GetComponent<MeshRenderer>().material = material;
 
         GetComponent<MeshRenderer>().sortingOrder = orderLayer;
         gameObject.GetComponent<MeshFilter>().mesh = CreateMesh(Radius, Segments);
@@ -191,13 +191,13 @@ public class LinkSpriteToMaterials : MonoBehaviour
             // goes to (1, 0.5).
             uv[i] = new Vector2(vertices[i].x / radius / 2f + 0.5f, vertices[i].y / radius / 2f + 0.5f);
         }
-        Mesh m = new Mesh();
-        m.vertices = vertices;
-        m.triangles = triangles;
-        m.uv = uv;
-        m.RecalculateNormals();
+        Mesh mesh = new Mesh();
+        mesh.vertices = vertices;
+        mesh.triangles = triangles;
+        mesh.uv = uv;
+        mesh.RecalculateNormals();
 
-        return m;
+        return mesh;
 
     }
 
