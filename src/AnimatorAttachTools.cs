@@ -9,32 +9,32 @@ public class AnimatorAttachTools : MonoBehaviour
 	/// </summary>
 	public static void LoadAnimator(ref AnimatorMini animator)
     {
-        FindSameNameObject del = null;
-        del = (ref string _name, string _ori, int _id) =>
+        FindSameNameObject nextFreeName = null;
+        nextFreeName = (ref string _name, string _ori, int _id) =>
         {
             _name = _ori;
             _name += "(" + _id + ")";
             if (GameObject.Find(_name))
             {
-                del(ref _name, _ori, _id + 1);
+                nextFreeName(ref _name, _ori, _id + 1);
             }
         };
         var tempName = animator.gameObject.name;
         if (GameObject.Find(tempName))
         {
             var _name = tempName;
-            del(ref tempName, _name,1);
+            nextFreeName(ref tempName, _name,1);
         }
-        var temp = GameObject.Find("Tree");
-        if (temp == null)
+        var tree = GameObject.Find("Tree");
+        if (tree == null)
         {
-            temp = new GameObject("Tree");
+            tree = new GameObject("Tree");
         }
-        var my = Instantiate<GameObject>(animator.gameObject).GetComponent<AnimatorMini>();
-        my.name = my.name.Replace("(Clone)", "");
-        my.name = tempName;
-        my.transform.SetParent(temp.transform);
-        animator = my;
+        var clone = Instantiate<GameObject>(animator.gameObject).GetComponent<AnimatorMini>();
+        clone.name = clone.name.Replace("(Clone)", "");
+        clone.name = tempName;
+        clone.transform.SetParent(tree.transform);
+        animator = clone;
     }
     private delegate void FindSameNameObject(ref string name, string ori, int id);
 }
