@@ -15,14 +15,14 @@ public class CanvasFixed : MonoBehaviour
 
     private void Start()
     {
-        Vector2 v2;
+        Vector2 screenSize;
 
-        v2 = new Vector2(Screen.width, Screen.height);
+        screenSize = new Vector2(Screen.width, Screen.height);
 
-        Debug.Log((v2.x / v2.y).ToString());
-        string r = (v2.x / v2.y).ToString().Length > 3 ? (v2.x / v2.y).ToString().Remove(4) : (v2.x / v2.y).ToString();
-        Debug.Log(r);
-        SetResolution(float.Parse(r));
+        Debug.Log((screenSize.x / screenSize.y).ToString());
+        string aspectText = (screenSize.x / screenSize.y).ToString().Length > 3 ? (screenSize.x / screenSize.y).ToString().Remove(4) : (screenSize.x / screenSize.y).ToString();
+        Debug.Log(aspectText);
+        SetResolution(float.Parse(aspectText));
     }
 
     void SetResolution(float value)

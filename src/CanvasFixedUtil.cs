@@ -22,15 +22,15 @@ public class CanvasFixedUtil
             instance = new CanvasFixedUtil();
         }
 
-        Vector2 v2;
+        Vector2 screenSize;
 
-        v2 = new Vector2(Screen.width, Screen.height);
+        screenSize = new Vector2(Screen.width, Screen.height);
 
-        string r = (v2.x / v2.y).ToString().Length > 3 ? (v2.x / v2.y).ToString().Remove(4) : (v2.x / v2.y).ToString();
-        Debug.Log(r);
+        string aspectText = (screenSize.x / screenSize.y).ToString().Length > 3 ? (screenSize.x / screenSize.y).ToString().Remove(4) : (screenSize.x / screenSize.y).ToString();
+        Debug.Log(aspectText);
         for (int i = 0; i < instance.specs.Length; i++)
         {
-            if (instance.specs[i].resolution.x == float.Parse(r))
+            if (instance.specs[i].resolution.x == float.Parse(aspectText))
             {
                 canvas.GetComponent<RectTransform>().sizeDelta = instance.specs[i].setToValue;
             }
