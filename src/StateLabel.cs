@@ -94,12 +94,12 @@ public sealed class StateLabel : MonoBehaviour
         /// Each active ConditionLabel under this state is evaluated now. It acts either at once or
         /// at clip end.
         /// </summary>
-        void FindConditions(AnimatorMini sc)
+        void FindConditions(AnimatorMini animator)
         {
             foreach (var item in m_serializedData.transform.GetComponentsInChildren<ConditionLabel>())
             {
-                Action del = null;
-                del += () =>
+                Action takeTransition = null;
+                takeTransition += () =>
                 {
                     // The closure follows its own label, whichever label passed last.
                     if (item.next_tag != "None")
@@ -109,7 +109,7 @@ public sealed class StateLabel : MonoBehaviour
                         {
                             // Deferred: RunIn invokes toNextState once Progress passes duration. A
                             // later passing exit-time condition overwrites this one.
-                            sc.toNextState = () =>
+                            animator.toNextState = () =>
                             {
                                 AnimatorMini animatorMini = m_serializedData.transform.parent.GetComponent<AnimatorMini>();
                                 Debug.Log("+[Animator info], nextTag: " + item.next_tag);
@@ -123,31 +123,31 @@ public sealed class StateLabel : MonoBehaviour
                         }
                     }
                 };
-                GetCondition(item, sc, del);
+                GetCondition(item, animator, takeTransition);
             }
         }
         /// <summary>
-        /// The field's condition is an index into sc.parameters, and an index out of range throws.
+        /// The field's condition is an index into animator.parameters, and an index out of range throws.
         /// For float and integer, 0 tests equal, 1 parameter greater, 2 parameter less; for
         /// example, a parameter of 3 passes test 1 against 2. Float equality is exact, and bools
         /// compare only for equality.
         /// </summary>
-        void GetCondition(ConditionLabel item, AnimatorMini sc, Action del)
+        void GetCondition(ConditionLabel item, AnimatorMini animator, Action takeTransition)
         {
             if (item.has_condition)
             {
                 bool isok = false;
                 for (int i = 0; i < item._fields.Count; i++)
                 {
-                    AnimatorMiniModelClass.ParametersField temp = sc.parameters[item._fields[i].condition];
+                    AnimatorMiniModelClass.ParametersField parameter = animator.parameters[item._fields[i].condition];
 
-                    if (temp.selection == 0)
+                    if (parameter.selection == 0)
                     {
                         switch (item._fields[i].selection)
                         {
                             case 0:
                                 {
-                                    if (temp.float_value == item._fields[i].float_value)
+                                    if (parameter.float_value == item._fields[i].float_value)
                                     {
                                         transition = item;
                                         isok = true;
@@ -158,7 +158,7 @@ public sealed class StateLabel : MonoBehaviour
                                 break;
                             case 1:
                                 {
-                                    if (temp.float_value > item._fields[i].float_value)
+                                    if (parameter.float_value > item._fields[i].float_value)
                                     {
                                         transition = item;
                                         isok = true;
@@ -169,7 +169,7 @@ public sealed class StateLabel : MonoBehaviour
                                 break;
                             case 2:
                                 {
-                                    if (temp.float_value < item._fields[i].float_value)
+                                    if (parameter.float_value < item._fields[i].float_value)
                                     {
                                         transition = item;
                                         isok = true;
@@ -180,13 +180,13 @@ public sealed class StateLabel : MonoBehaviour
                                 break;
                         }
                     }
-                    else if (temp.selection == 1)
+                    else if (parameter.selection == 1)
                     {
                         switch (item._fields[i].selection)
                         {
                             case 0:
                                 {
-                                    if (temp.int_value == item._fields[i].int_value)
+                                    if (parameter.int_value == item._fields[i].int_value)
                                     {
                                         transition = item;
                                         isok = true;
@@ -197,7 +197,7 @@ public sealed class StateLabel : MonoBehaviour
                                 break;
                             case 1:
                                 {
-                                    if (temp.int_value > item._fields[i].int_value)
+                                    if (parameter.int_value > item._fields[i].int_value)
                                     {
                                         transition = item;
                                         isok = true;
@@ -208,7 +208,7 @@ public sealed class StateLabel : MonoBehaviour
                                 break;
                             case 2:
                                 {
-                                    if (temp.int_value < item._fields[i].int_value)
+                                    if (parameter.int_value < item._fields[i].int_value)
                                     {
                                         transition = item;
                                         isok = true;
@@ -219,9 +219,9 @@ public sealed class StateLabel : MonoBehaviour
                                 break;
                         }
                     }
-                    else if (temp.selection == 2)
+                    else if (parameter.selection == 2)
                     {
-                        if (temp.bool_value == item._fields[i].bool_value)
+                        if (parameter.bool_value == item._fields[i].bool_value)
                         {
                             transition = item;
                             isok = true;
@@ -235,13 +235,13 @@ public sealed class StateLabel : MonoBehaviour
                 }
                 if (isok)
                 {
-                    del();
+                    takeTransition();
                 }
             }
             else
             {
                 // Without fields the closure runs unconditionally.
-                del();
+                takeTransition();
             }
         }
     }
