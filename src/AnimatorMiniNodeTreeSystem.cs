@@ -35,11 +35,11 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     private string GetIdle()
     {
         string value = "";
-        foreach (var name in tree)
+        foreach (var entry in tree)
         {
-            if (name.Key == transform.GetChild(defaultState).name)
+            if (entry.Key == transform.GetChild(defaultState).name)
             {
-                value = name.Key; break;
+                value = entry.Key; break;
             }
         }
         return value;
