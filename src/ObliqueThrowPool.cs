@@ -53,16 +53,16 @@ public class ObliqueThrowPool : MonoBehaviour
         for (int i = 0; i < count; i++)
         {
             pool_list.Add(CreateCoin(i));
-            int temp = i;
-            GameObject temp_obj = pool_list[temp];
+            int index = i;
+            GameObject coinPrefab = pool_list[index];
 
             AsyncThread.AsyncEvent._instance.Create(() =>
             {
                 // A new copy is spawned from the loaded prefab; the pool list holds the prefab
                 // itself only as a counter.
-                GameObject _coin = Instantiate(temp_obj);
-                _coin.name = "coin_" + temp;
-                _coin.transform.position = FindObjectOfType<GoldCollectAnimation>().coin_start_position;
+                GameObject coin = Instantiate(coinPrefab);
+                coin.name = "coin_" + index;
+                coin.transform.position = FindObjectOfType<GoldCollectAnimation>().coin_start_position;
 
             }, i * 11 * 0.02f);
         }
