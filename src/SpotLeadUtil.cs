@@ -7,8 +7,8 @@ public class SpotLeadUtil : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject obj = Instantiate(Resources.Load<GameObject>("LeadCommon/lead_obj"));
-        obj.name = "lead_obj";
+        GameObject lead = Instantiate(Resources.Load<GameObject>("LeadCommon/lead_obj"));
+        lead.name = "lead_obj";
 
         // ShadowBake._instance must already exist, since its Awake has to run before this Start.
         ShadowBake._instance.SpotWhat(_target, ShadowBake.ShadowBakeLigthType.circle, 60f);
