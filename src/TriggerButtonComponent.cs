@@ -35,12 +35,12 @@ public class TriggerButtonComponent : MonoBehaviour {
     /// Last Interactable value whose colour was applied; Update repaints only when Interactable
     /// differs from it.
     /// </summary>
-    private bool isChange = false;
+    private bool appliedInteractable = false;
     /// <summary>
     /// Last IgnoreUI value applied to blockGraphic, compared in Update to detect changes made at
     /// runtime.
     /// </summary>
-    private bool isChangeIgnoreUI = false;
+    private bool appliedIgnoreUI = false;
     private bool isEnter = false;
 
     void Start()
@@ -140,9 +140,9 @@ public class TriggerButtonComponent : MonoBehaviour {
             foreach (var childRend in transform.GetComponentsInChildren<Renderer>()) {
                 childRend.material.color = disableColor;
             }
-            // Marks the disabled colour as applied so Update does not paint it again; isChange
-            // stays false when enabled, which matches Interactable.
-            isChange = Interactable;
+            // Marks the disabled colour as applied so Update does not paint it again;
+            // appliedInteractable stays false when enabled, which matches Interactable.
+            appliedInteractable = Interactable;
         }
 
         if (IgnoreUI) {
@@ -153,7 +153,7 @@ public class TriggerButtonComponent : MonoBehaviour {
 
         // Records the starting state so Update calls FixGraphic only after IgnoreUI is changed
         // later.
-        isChangeIgnoreUI = IgnoreUI;
+        appliedIgnoreUI = IgnoreUI;
     }
 
     // 点击
@@ -262,7 +262,7 @@ public class TriggerButtonComponent : MonoBehaviour {
 
         // Polling lets Interactable be set from anywhere without a setter; the colour updates on
         // the next frame.
-        if (Interactable != isChange) {
+        if (Interactable != appliedInteractable) {
             if (!Interactable) {
                 Renderer rend = gameObject.GetComponent<Renderer>();
                 if (rend != null) {
@@ -271,7 +271,7 @@ public class TriggerButtonComponent : MonoBehaviour {
                 foreach (var childRend in transform.GetComponentsInChildren<Renderer>()) {
                     childRend.material.color = disableColor;
                 }
-                isChange = Interactable;
+                appliedInteractable = Interactable;
             } else {
                 Renderer rend = gameObject.GetComponent<Renderer>();
                 if (rend != null) {
@@ -280,13 +280,13 @@ public class TriggerButtonComponent : MonoBehaviour {
                 foreach (var childRend in transform.GetComponentsInChildren<Renderer>()) {
                     childRend.material.color = normalColor;
                 }
-                isChange = Interactable;
+                appliedInteractable = Interactable;
             }
         }
 
-        if (IgnoreUI != isChangeIgnoreUI) {
+        if (IgnoreUI != appliedIgnoreUI) {
             FixGraphic(IgnoreUI);
-            isChangeIgnoreUI = IgnoreUI;
+            appliedIgnoreUI = IgnoreUI;
         }
     }
 
@@ -316,6 +316,6 @@ public class TriggerButtonComponent : MonoBehaviour {
 
         FixGraphic(false);
         // Update applies IgnoreUI again once the button is enabled.
-        isChangeIgnoreUI = false;
+        appliedIgnoreUI = false;
     }
 }
