@@ -23,7 +23,7 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     [HideInInspector]
     public List<AnimatorMiniModelClass.ParametersField> parameters = new List<AnimatorMiniModelClass.ParametersField>();
     Dictionary<string, Action> tree = new Dictionary<string, Action>();
-    Dictionary<string, Action> bleedtree = new Dictionary<string, Action>();
+    Dictionary<string, Action> overListeners = new Dictionary<string, Action>();
     internal Action toNextState;
     bool is_current = false;
     internal bool isApply { private set; get; }
@@ -318,9 +318,9 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
         // listeners and onAnimationOver fire on leaving.
         if (is_current)
         {
-            if (bleedtree.ContainsKey(current_state))
+            if (overListeners.ContainsKey(current_state))
             {
-                bleedtree[current_state]();
+                overListeners[current_state]();
             }
             onAnimationOver?.Invoke(current_state, () => { });
         }
@@ -344,10 +344,10 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     {
         if (anim_over)
         {
-            if (!bleedtree.ContainsKey(state))
-                bleedtree.Add(state, events);
+            if (!overListeners.ContainsKey(state))
+                overListeners.Add(state, events);
             else
-                bleedtree[state] += events;
+                overListeners[state] += events;
             return;
         }
 
@@ -358,8 +358,8 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     {
         if (anim_over)
         {
-            if (bleedtree.ContainsKey(state))
-                bleedtree.Remove(state);
+            if (overListeners.ContainsKey(state))
+                overListeners.Remove(state);
             return;
         }
 
@@ -374,8 +374,8 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
     {
         if (anim_over)
         {
-            if (bleedtree.ContainsKey(state))
-                bleedtree[state] = events;
+            if (overListeners.ContainsKey(state))
+                overListeners[state] = events;
             return;
         }
 
@@ -416,9 +416,9 @@ public sealed class AnimatorMini : MonoBehaviour, AnimatorMiniModelClass.IBindin
             // is_current again.
             if (!is_current)
             {
-                if (bleedtree.ContainsKey(current_state))
+                if (overListeners.ContainsKey(current_state))
                 {
-                    bleedtree[current_state]();
+                    overListeners[current_state]();
                 }
                 is_current = true;
             }
