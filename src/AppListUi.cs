@@ -268,7 +268,7 @@ public class AppListUi : MonoBehaviour
             AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             // The third, empty field is part of the array the native goToScore call receives.
-            string[] value = { (string)package_name, and_url, ""};
+            string[] value = { package_name, and_url, ""};
             jo.Call("activityUtilsInvoke", "goToScore", (object)value);
         }
         else

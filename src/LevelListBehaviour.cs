@@ -132,7 +132,7 @@ public class LevelListBehaviour : AndroidMonoBehaviour
         // the code below relies on GameManager.Instance.
         if (GameObject.Find("GameManager") == null)
         {
-            GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/GameManager"));
+            GameObject obj = Instantiate(Resources.Load<GameObject>("Prefabs/GameManager"));
             obj.name = "GameManager";
         }
 
@@ -177,7 +177,7 @@ public class LevelListBehaviour : AndroidMonoBehaviour
         // CheckRequestComplete depends on this order.
         for (int i = 1; i <= 10; i++)
         {
-            GameObject obj = (GameObject)GameObject.Instantiate(prefab);
+            GameObject obj = GameObject.Instantiate(prefab);
             obj.transform.parent = gameItems.transform;
             obj.transform.localScale = Vector3.one;
             obj.name = "LevelItem" + i.ToString();

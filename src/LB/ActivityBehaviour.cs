@@ -42,7 +42,7 @@ namespace LB
             // and message calls below need it.
             if (GameObject.Find("GameManager") == null)
             {
-                var gameObj = Instantiate(Resources.Load<GameObject>("Prefabs/GameManager")) as GameObject;
+                var gameObj = Instantiate(Resources.Load<GameObject>("Prefabs/GameManager"));
                 gameObj.name = "GameManager";
             }
 
@@ -92,11 +92,11 @@ namespace LB
                 float itemWidth = 720;
                 float height = 0;
 
-                GameObject buttonPrefab = Resources.Load<GameObject>("Prefabs/ButtonPrefab") as GameObject;
+                GameObject buttonPrefab = Resources.Load<GameObject>("Prefabs/ButtonPrefab");
 
                 for (int i = 0; i < activityList.Count; i++)
                 {
-                    GameObject btn = Instantiate(buttonPrefab) as GameObject;
+                    GameObject btn = Instantiate(buttonPrefab);
 
                     btn.transform.parent = content.transform;
                     btn.transform.position = Vector3.zero;
