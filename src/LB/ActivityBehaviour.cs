@@ -88,8 +88,8 @@ namespace LB
             // With no activities nothing is built, and the hint keeps its scene state.
             if (activityList != null && activityList.Count > 0)
             {
-                float itemHeight = 1559;
-                float itemWidth = 720;
+                float itemWidth = 1559;
+                float itemHeight = 720;
                 float height = 0;
 
                 GameObject buttonPrefab = Resources.Load<GameObject>("Prefabs/ButtonPrefab");
@@ -107,14 +107,14 @@ namespace LB
                     var rt = btn.GetComponent<RectTransform>();
                     // Each item is 1559 units along the left edge and 720 from the top. Items
                     // stack downward, 720 apart.
-                    rt.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 0, itemHeight);
-                    rt.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, height, itemWidth);
+                    rt.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 0, itemWidth);
+                    rt.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, height, itemHeight);
                     rt.localScale = new Vector3(1, 1, 1);
 
                     btn.name = activityInfo.ActivityId.ToString();
                     // For example, three activities give offsets 0, 720 and 1440, and a total
                     // content height of 2160.
-                    height += itemWidth;
+                    height += itemHeight;
                     var click = btn.GetComponent<ButtonClickHandler>();
                     click.DidClickEvent.AddListener(ClickActivity);
                 }
