@@ -231,9 +231,9 @@ public class RecommendVideo : MonoBehaviour
     }
 
     //播放事件
-    private void VideoEvent(MediaPlayer arg0, MediaPlayerEvent.EventType arg1, ErrorCode arg2)
+    private void VideoEvent(MediaPlayer player, MediaPlayerEvent.EventType eventType, ErrorCode errorCode)
     {
-        switch (arg1)
+        switch (eventType)
         {
             case MediaPlayerEvent.EventType.FirstFrameReady:
                 GameManager.Instance.HideLoading();

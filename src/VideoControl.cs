@@ -37,9 +37,9 @@ public class VideoControl : MonoBehaviour
         });
     }
 
-    private void VideoEvent(MediaPlayer arg0, MediaPlayerEvent.EventType arg1, ErrorCode arg2)
+    private void VideoEvent(MediaPlayer player, MediaPlayerEvent.EventType eventType, ErrorCode errorCode)
     {
-       switch (arg1)
+       switch (eventType)
         {
             case MediaPlayerEvent.EventType.FirstFrameReady:
                 Debug.Log("第一帧开始");
