@@ -34,7 +34,7 @@ public class RecommendVideo : MonoBehaviour
     bool isEndVideo;//片尾
     private bool fullScreen;
     GraphicRaycaster graphicRaycaster;
-    GraphicRaycaster graphicRaycaster2;
+    GraphicRaycaster gameManagerRaycaster;
     bool canSetFullScreen=true;
 
     void Start()
@@ -52,14 +52,14 @@ public class RecommendVideo : MonoBehaviour
         CheckButtonSkin();
         eventSystem = GameObject.Find("EventSystem").GetComponent<EventSystem>();
         graphicRaycaster = gameObject.GetComponent<GraphicRaycaster>();
-        graphicRaycaster2 = GameManager.Instance.gameObject.GetComponent<GraphicRaycaster>();
+        gameManagerRaycaster = GameManager.Instance.gameObject.GetComponent<GraphicRaycaster>();
         spritePlay = Resources.Load<Sprite>("Sprites/RecommendVideo/video_play");
         spritePause = Resources.Load<Sprite>("Sprites/RecommendVideo/video_pause");
         videoPlayer.Events.AddListener(VideoEvent);
-        BaseLoadCtrl video = LoadingCtrl.getInstance().GetCurrent();
-        if (video != null)
+        BaseLoadCtrl currentCtrl = LoadingCtrl.getInstance().GetCurrent();
+        if (currentCtrl != null)
         {
-            LoadVideoSceneCtrl loadVideoScene = video as LoadVideoSceneCtrl;
+            LoadVideoSceneCtrl loadVideoScene = currentCtrl as LoadVideoSceneCtrl;
             if (loadVideoScene != null)
             {
                 // The lists come from the current loading controller. Only a LoadVideoSceneCtrl
@@ -387,7 +387,7 @@ public class RecommendVideo : MonoBehaviour
             haveObject = true;
         }
         else {
-            graphicRaycaster2.Raycast(eventData, list);
+            gameManagerRaycaster.Raycast(eventData, list);
             if (list.Count > 0)
             {
                 haveObject = true;
