@@ -18,9 +18,9 @@ public class AppRecommendButtonClick : MonoBehaviour {
 			changeSprite (SrartImg, 2);
 		}
 	}
-	private void changeSprite(Image Obj,int tag){
+	private void changeSprite(Image image,int tag){
 		Sprite sp = Resources.Load<Sprite>("Sprites/2000"+tag);
-		Obj.sprite = sp;
+		image.sprite = sp;
 	}
 	public void ClickExperience() {
 		Debug.Log("ClickExperience");

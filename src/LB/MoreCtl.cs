@@ -48,11 +48,11 @@ namespace LB
             }));
         }
 
-        void changeSprite(Image Obj, int tag)
+        void changeSprite(Image image, int tag)
         {
             //加载图片
             Sprite sprite = Resources.Load("Sprites/More/3000" + tag, typeof(Sprite)) as Sprite;
-            Obj.sprite = sprite;
+            image.sprite = sprite;
         }
         /// <summary>
         /// 根据路径加载图片
