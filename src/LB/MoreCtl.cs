@@ -82,25 +82,25 @@ namespace LB
         {
 
             var itemPrefab = Resources.Load("Prefabs/AppList/Item_0") as GameObject;//加载预设体
-            GameObject obj = null;
-            obj = Instantiate(itemPrefab);//复制预设体
+            GameObject item = null;
+            item = Instantiate(itemPrefab);//复制预设体
 
             // The item is parented under the content with the default worldPositionStays, so the
             // scale and position are set again below.
-            obj.transform.parent = AppContent.transform;  //Content为UI对象,盛放列表项的容器
-            obj.GetComponent<RectTransform>().localScale = Vector3.one;
-            obj.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(373f * i, -280, 0);
+            item.transform.parent = AppContent.transform;  //Content为UI对象,盛放列表项的容器
+            item.GetComponent<RectTransform>().localScale = Vector3.one;
+            item.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(373f * i, -280, 0);
             // The object name is the package name. OnClick and InstallAppReceiverBroadcast look
             // items up by this name.
-            obj.name = appListInfos[i].package_name;
+            item.name = appListInfos[i].package_name;
 
             // Kept in the same order as appListInfos, so IndexOf on a package name gives the
             // matching index.
             packageNameList.Add(appListInfos[i].package_name);
 
             //进入更多页面后会加载列表图
-            AsyncImageBehaviour.GetInstance().SetImage(appListInfos[i].ImgUrl, obj.transform.Find("Image").gameObject.GetComponent<Image>());
-            Button downlaodbtn = obj.transform.Find("DownloadBtn").gameObject.GetComponent<Button>();
+            AsyncImageBehaviour.GetInstance().SetImage(appListInfos[i].ImgUrl, item.transform.Find("Image").gameObject.GetComponent<Image>());
+            Button downlaodbtn = item.transform.Find("DownloadBtn").gameObject.GetComponent<Button>();
             Text text = downlaodbtn.transform.Find("Text").gameObject.GetComponent<Text>();
             Image downlaodbtnImage = downlaodbtn.gameObject.GetComponent<Image>();
             // Every button calls OnClick without its index; OnClick finds the item from the
@@ -136,12 +136,12 @@ namespace LB
         /// </summary>
         public void InstallAppReceiverBroadcast(string pkgName)
         {
-            Transform tregitObj = AppContent.transform.Find(pkgName);
-            if (tregitObj != null)
+            Transform item = AppContent.transform.Find(pkgName);
+            if (item != null)
             {
-                GameObject downlaodbtn = tregitObj.Find("DownloadBtn").Find("Text").gameObject;
-                changeSprite(tregitObj.Find("DownloadBtn").gameObject.GetComponent<Image>(), 1);
-                downlaodbtn.GetComponent<Text>().text = "进入应用";
+                GameObject buttonText = item.Find("DownloadBtn").Find("Text").gameObject;
+                changeSprite(item.Find("DownloadBtn").gameObject.GetComponent<Image>(), 1);
+                buttonText.GetComponent<Text>().text = "进入应用";
             }
         }
         private bool IsInstallPackageName(string name)
@@ -174,10 +174,10 @@ namespace LB
                 AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                 AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
-                string[] jsonArg = { package_name, and_url, "" };
+                string[] args = { package_name, and_url, "" };
                 // Passes the package name and Android URL as a string array to the activity's
                 // helper, which takes an action name.
-                jo.Call("activityUtilsInvoke", "goToScore", jsonArg);
+                jo.Call("activityUtilsInvoke", "goToScore", args);
             }
             else
             {
