@@ -182,8 +182,7 @@ public class AppLevelDownload : MonoBehaviour {
         float curMB = (float)downloadLength / 1000000;
         float totalMB = (float)totalLength / 1000000;
 
-        string progressStr = "下载：";
-        textProgress.text = progressStr + curMB.ToString("0.0") + "/" + totalMB.ToString("0.0") + "MB";
+        textProgress.text = "下载：" + curMB.ToString("0.0") + "/" + totalMB.ToString("0.0") + "MB";
     }
 
 

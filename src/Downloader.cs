@@ -126,8 +126,7 @@ public class Downloader
     {
         if (ProgressCallback != null)
         {
-            string _itemId = itemId.ToString();
-            ProgressCallback(_itemId, progress);
+            ProgressCallback(itemId.ToString(), progress);
         }
     }
 

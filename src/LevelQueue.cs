@@ -131,8 +131,7 @@ public class LevelQueue
 		// and GetCurQueueItem returns null.
 		queueList.Clear ();
 		if (OnQueueQuit != null) {
-			var e = new MsgEventArgs (msg);
-			OnQueueQuit (this, e);
+			OnQueueQuit (this, new MsgEventArgs (msg));
 		}
 	}
 
@@ -144,8 +143,7 @@ public class LevelQueue
 		this.CloseProgressPanel ();
 
 		if (OnQueueComplete != null) {
-			var e = new System.EventArgs ();
-			OnQueueComplete (this, e);
+			OnQueueComplete (this, new System.EventArgs ());
 		}
 	}
 

@@ -152,9 +152,7 @@ namespace LB
                 AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 // Calls a method on the current Android activity. On other platforms, or on any
                 // Java error, the app counts as not installed.
-                bool ret = jo.Call<bool>("isInstallPackageName", name);
-
-                return ret;
+                return jo.Call<bool>("isInstallPackageName", name);
             }
             catch (System.Exception e)
             {
