@@ -108,17 +108,17 @@ public class Downloader
     private void Download(LocalLevelResInfo itemInfo)
     {
         string savePath = PathHelper.GetDownloadSavePath(itemInfo.LevelFile);
-        _DownloadHandler data = DownlaodFile._Instance.StartDownload(itemInfo.LevelFile, savePath);
+        _DownloadHandler handler = DownlaodFile._Instance.StartDownload(itemInfo.LevelFile, savePath);
         // With no handler the item stays WaitDownload and takes no slot.
-        if (data == null)
+        if (handler == null)
         {
             return;
         }
-        data.RegisteProgressBack(Progress);
-        data.RegisteCompleteBack(Complete);
-        data.RegisteErrorBack(Error);
+        handler.RegisteProgressBack(Progress);
+        handler.RegisteCompleteBack(Complete);
+        handler.RegisteErrorBack(Error);
         itemInfo.DownloadStatus = DownloadStatus.Downloading;
-        data.ItemId = itemInfo.GameId;
+        handler.ItemId = itemInfo.GameId;
         queueNum++;
     }
 
