@@ -93,9 +93,9 @@ public class AppListUi : MonoBehaviour
 
 				for (int i = 0; i < appListInfos.Count; i++)
                 {
-                    GameObject obj = Resources.Load<GameObject>("Prefabs/AppList/List_0");
+                    GameObject cardPrefab = Resources.Load<GameObject>("Prefabs/AppList/List_0");
                     GameObject list_obj = null;
-                    list_obj = GameObject.Instantiate(obj);
+                    list_obj = GameObject.Instantiate(cardPrefab);
                     list_obj.transform.parent = AppContent.transform;
                     list_obj.transform.localScale = Vector3.one;
 					// The x position repeats the content-width formula, so card i starts at 74 +
@@ -171,15 +171,15 @@ public class AppListUi : MonoBehaviour
                 ImgsInit(index);
                 break;
             case "VideoBt":
-                int index1 = packageNameList.IndexOf(btnClick.transform.parent.name);
-                VideoInit(index1);
+                int videoIndex = packageNameList.IndexOf(btnClick.transform.parent.name);
+                VideoInit(videoIndex);
                 break;
             case "DownBt":
-                int index2 = packageNameList.IndexOf(btnClick.transform.parent.name);
+                int downIndex = packageNameList.IndexOf(btnClick.transform.parent.name);
                 string package_name = btnClick.transform.parent.name;
-                string ios_download_url = appListInfos[index2].ios_download_url;
-                string and_download_url = appListInfos[index2].android_download_url;
-                GoAppDownload(index2,package_name, and_download_url, ios_download_url);
+                string ios_download_url = appListInfos[downIndex].ios_download_url;
+                string and_download_url = appListInfos[downIndex].android_download_url;
+                GoAppDownload(downIndex,package_name, and_download_url, ios_download_url);
                 break;
             case "btnBack":
                 // Back on the main page closes the activity through Android Java calls. Back on
