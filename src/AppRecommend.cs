@@ -71,8 +71,8 @@ public class AppRecommend : MonoBehaviour {
         int k = 0;
         for (int i = 1; i < 6; i++) {
 			if (i != exceptType) {
-                GameObject insanimaGo = Resources.Load<GameObject>("Prefabs/MoreAnima" + i);
-				moreAnimas[k] = GameObject.Instantiate(insanimaGo);
+                GameObject animaPrefab = Resources.Load<GameObject>("Prefabs/MoreAnima" + i);
+				moreAnimas[k] = GameObject.Instantiate(animaPrefab);
 				// Child index 1 of each MoreAnima prefab must hold the armature.
 				moreAnimaDBs[k] = moreAnimas [k].transform.GetChild (1).GetComponent<UnityArmatureComponent>();
 				// Each slot gets its own handler so the matching playerIng flag is cleared.
@@ -116,18 +116,18 @@ public class AppRecommend : MonoBehaviour {
 	/// <summary>
 	/// Expects a slot index 0 to 3; any other value goes out of range in PlayAudioEffect.
 	/// </summary>
-	void IndexChange(int obj){
-		if (obj == 0) {
-			moreAnimaDBs[obj].animation.Play("1",1);
-		} else if (obj == 1) {
-			moreAnimaDBs[obj].animation.Play("1",1);
-		} else if (obj == 2) {
-			moreAnimaDBs[obj].animation.Play("1",1);
-		} else if (obj == 3) {
-			moreAnimaDBs[obj].animation.Play("1",1);
+	void IndexChange(int index){
+		if (index == 0) {
+			moreAnimaDBs[index].animation.Play("1",1);
+		} else if (index == 1) {
+			moreAnimaDBs[index].animation.Play("1",1);
+		} else if (index == 2) {
+			moreAnimaDBs[index].animation.Play("1",1);
+		} else if (index == 3) {
+			moreAnimaDBs[index].animation.Play("1",1);
 		}
-		PlayAudioEffect (obj);
-		PlayAudio (obj);
+		PlayAudioEffect (index);
+		PlayAudio (index);
 	}
 	private void PlayAudio(int index) {
 		AppRecommendType type = moreAnimas[index].GetComponent<AppRecommendListButClick>().appRecommendType;
