@@ -18,9 +18,9 @@ public class AppRecommendListButClick : MonoBehaviour
         if (info == null || string.IsNullOrEmpty(info.Thumb))
             return;
         // Expects a child named "imgTitle"; without it Find returns null and GetComponent throws.
-        var item1 = gameObject.transform.Find("imgTitle");
-        Image img1 = item1.GetComponent<Image>();
-        AsyncImageBehaviour.GetInstance().SetImage(info.Thumb, img1);
+        var title = gameObject.transform.Find("imgTitle");
+        Image titleImage = title.GetComponent<Image>();
+        AsyncImageBehaviour.GetInstance().SetImage(info.Thumb, titleImage);
     }
 
     public void ClickMath()
