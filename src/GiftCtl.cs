@@ -42,11 +42,11 @@ public class GiftCtl : MonoBehaviour
         string user_id = Membership.GetInstance().UserId.ToString();
         string linkType = ApplicationUtil.linkType;
         string linkStr = "";
-        string p = "";
+        string platform = "";
 
         if (Application.platform == RuntimePlatform.Android)
         {
-            p = "android";
+            platform = "android";
         }
 
         // Invite links are built from the stored base URL, which must already contain a query
@@ -54,7 +54,7 @@ public class GiftCtl : MonoBehaviour
         // is empty.
         if (linkType == "invite")
         {
-            linkStr = PlayerPrefs.GetString(UserDefaultKey.InviteUrl) + "&user_id=" + user_id + "&platform=" + p + "&framework_ver=" + Application.version;
+            linkStr = PlayerPrefs.GetString(UserDefaultKey.InviteUrl) + "&user_id=" + user_id + "&platform=" + platform + "&framework_ver=" + Application.version;
         }
         else
         {
@@ -85,7 +85,7 @@ public class GiftCtl : MonoBehaviour
             {
                 // Throws FormatException if the server sends data that is not valid base64.
                 var pic = Convert.FromBase64String(text);
-                StartCoroutine(getwindowresult(pic));
+                StartCoroutine(SaveQrCode(pic));
             }
             else
             {
@@ -95,7 +95,7 @@ public class GiftCtl : MonoBehaviour
     }
 
     //---------------------------------------生成QRCode-----------------------------------------------------
-    IEnumerator getwindowresult(byte[] imgData, System.Action saved = null)
+    IEnumerator SaveQrCode(byte[] imgData, System.Action saved = null)
     {
         int imgBaseWidth = 400;
         int imgBaseHeight = 400;
@@ -233,8 +233,8 @@ public class GiftCtl : MonoBehaviour
                 Debug.Log("StartCoroutine~> 1isOk");
                 Debug.Log("StartCoroutine~> 2" + text);
                 byte[] pic = Convert.FromBase64String(text);
-                // Shares once getwindowresult has saved gift.png.
-                StartCoroutine(getwindowresult(pic, () =>
+                // Shares once SaveQrCode has saved gift.png.
+                StartCoroutine(SaveQrCode(pic, () =>
                 {
                     GotoShare(msg);
                     jo.Call("CloseShareLoading");
@@ -243,8 +243,8 @@ public class GiftCtl : MonoBehaviour
             else
             {
                 Debug.Log("StartCoroutine~>!!!!!isOk");
-                object[] pic2 = { text };
-                jo.Call("WebShowLoadError", pic2);
+                object[] args = { text };
+                jo.Call("WebShowLoadError", args);
             }
 
         }));
