@@ -72,10 +72,10 @@ public class LevelListBehaviour : AndroidMonoBehaviour
     {
         isShowMoreApp = AppRecommendHelper.IsRobotNeedMoreApp();
 
-        RectTransform transform = rectScrollContent.transform.Find("levelItems").gameObject.GetComponent<RectTransform>();
+        RectTransform levelItems = rectScrollContent.transform.Find("levelItems").gameObject.GetComponent<RectTransform>();
         // Without the more-apps banner the level items shift 100 units right, to fill the space
         // the narrower bg2 leaves.
-        transform.localPosition = new Vector3(isShowMoreApp? transform.localPosition.x : transform.localPosition.x+100 , transform.localPosition.y, transform.localPosition.z);
+        levelItems.localPosition = new Vector3(isShowMoreApp? levelItems.localPosition.x : levelItems.localPosition.x+100 , levelItems.localPosition.y, levelItems.localPosition.z);
         CheckPELVITIX();
 
         float scaleFactor = ApplicationUtil.GetScaleFactor();
@@ -177,11 +177,11 @@ public class LevelListBehaviour : AndroidMonoBehaviour
         // CheckRequestComplete depends on this order.
         for (int i = 1; i <= 10; i++)
         {
-            GameObject obj = GameObject.Instantiate(prefab);
-            obj.transform.parent = gameItems.transform;
-            obj.transform.localScale = Vector3.one;
-            obj.name = "LevelItem" + i.ToString();
-            LevelItemBehaviour itemBehaviour = obj.GetComponent<LevelItemBehaviour>();
+            GameObject item = GameObject.Instantiate(prefab);
+            item.transform.parent = gameItems.transform;
+            item.transform.localScale = Vector3.one;
+            item.name = "LevelItem" + i.ToString();
+            LevelItemBehaviour itemBehaviour = item.GetComponent<LevelItemBehaviour>();
             itemBehaviour.LevelId = i;
             itemBehaviour.CategoryId = categoryId;
             itemBehaviour.InitUI();
@@ -440,11 +440,11 @@ public class LevelListBehaviour : AndroidMonoBehaviour
                 // Only the first levelCount items are filled. If the server sends fewer levels,
                 // the remaining items keep their default state and get no entry in dicLevelItem.
                 for (int i = 0; i < levelCount; i++) {
-                    GameObject obj = gameItems.transform.GetChild(i).gameObject;
+                    GameObject item = gameItems.transform.GetChild(i).gameObject;
                     if (levelList.Count > i) {
                         LevelInfo info = levelList [i];
                         String strGameId = info.GameId.ToString ();
-                        LevelItemBehaviour itemBeh = obj.GetComponent<LevelItemBehaviour> ();
+                        LevelItemBehaviour itemBeh = item.GetComponent<LevelItemBehaviour> ();
                         itemBeh.gameId = info.GameId;
                         itemBeh.SetTitle (info.LevelName);
                         // A game id is added to dicLevelItem only once, so when the lists refresh
