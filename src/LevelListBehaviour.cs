@@ -175,7 +175,7 @@ public class LevelListBehaviour : AndroidMonoBehaviour
         GameObject prefab = Resources.Load<GameObject>("Prefabs/LevelItem");
         // Level items are created in order 1 to 10, so child index i of gameItems is level i + 1.
         // CheckRequestComplete depends on this order.
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= levelCount; i++)
         {
             GameObject item = GameObject.Instantiate(prefab);
             item.transform.parent = gameItems.transform;
