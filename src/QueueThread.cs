@@ -102,7 +102,7 @@ public class QueueThread:MonoBehaviour {
         get; set;
     }
 
-    Queue<string> value = new Queue<string>();
+    Queue<string> masks = new Queue<string>();
 
     Queue<Action> sync_delgate = new Queue<Action>();
 
@@ -114,7 +114,7 @@ public class QueueThread:MonoBehaviour {
     {
         lock (list)
         {
-            value.Enqueue(mask);
+            masks.Enqueue(mask);
 
             async_delgate.Enqueue(async_method);
 
@@ -130,7 +130,7 @@ public class QueueThread:MonoBehaviour {
     {
         if (self == null) return;
 
-        if (self.value.Count <= 0) return;
+        if (self.masks.Count <= 0) return;
 
         if (self.isRun) return;
 
@@ -155,7 +155,7 @@ public class QueueThread:MonoBehaviour {
             // A worker that Stop or OnDestroy has let go of takes no further step.
             if (thread != Thread.CurrentThread) return;
 
-            current_mask = value.Dequeue();
+            current_mask = masks.Dequeue();
 
             async_method = async_delgate.Dequeue();
         }
@@ -184,9 +184,9 @@ public class QueueThread:MonoBehaviour {
 
         Debug.Log("end");
 
-        Debug.Log("剩余队列: " + value.Count);
+        Debug.Log("剩余队列: " + masks.Count);
 
-        if (value.Count > 0)
+        if (masks.Count > 0)
         {
             // Each remaining item is handled by a further recursive call on the same worker
             // thread.
@@ -203,7 +203,7 @@ public class QueueThread:MonoBehaviour {
     {
         if (self == null) return;
 
-        if (self.value.Count <= 0) return;
+        if (self.masks.Count <= 0) return;
 
         if (!self.isRun) return;
 
@@ -212,7 +212,7 @@ public class QueueThread:MonoBehaviour {
             self.thread = null;
             self.list.Clear ();
             // The worker has taken a mask whose sync step it has not handed over yet.
-            if (self.sync_delgate.Count > self.value.Count) self.sync_delgate.Dequeue();
+            if (self.sync_delgate.Count > self.masks.Count) self.sync_delgate.Dequeue();
             self.isRun = false;
         }
     }
