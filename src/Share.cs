@@ -24,7 +24,7 @@ public class Share : MonoBehaviour{
 	/// <summary>
 	/// 展示分享回答问题的UI
 	/// </summary>
-	public void ShowShareUrlUI(GameObject obj,string url,string title,string description,string thumbImageUrl)
+	public void ShowShareUrlUI(GameObject parent,string url,string title,string description,string thumbImageUrl)
 	{
         shareUrl = url;
         shareTitle = title;
@@ -48,7 +48,7 @@ public class Share : MonoBehaviour{
         RectTransform rectTransform = shareUI.GetComponent<RectTransform>();
         // Parenting keeps the panel in the caller's canvas; the scale is reset because reparenting
         // can alter it.
-        rectTransform.transform.parent = obj.transform;
+        rectTransform.transform.parent = parent.transform;
         rectTransform.anchoredPosition3D = new Vector3(0f, 0f, 90f);
         rectTransform.localScale = new Vector3(1f, 1f, 1f);
         // Child names must match the Share prefab or Find returns null and this throws.
@@ -60,9 +60,9 @@ public class Share : MonoBehaviour{
 	/// <summary>
 	/// 展示展示图片的UI
 	/// </summary>
-	public void ShowShareImageUI(GameObject obj,string url)
+	public void ShowShareImageUI(GameObject parent,string url)
 	{
-        Debug.Log("ShowShareImageUI 1"+obj.name);
+        Debug.Log("ShowShareImageUI 1"+parent.name);
         Debug.Log("ShowShareImageUI 2" + url);
         shareUrl = url;
         // Image shares send empty text fields so the native call keeps the same argument count.
@@ -80,7 +80,7 @@ public class Share : MonoBehaviour{
         GameObject shareUIPrefab = Resources.Load<GameObject>("Prefabs/Share/Share");
         shareUI = GameObject.Instantiate(shareUIPrefab);
         RectTransform rectTransform = shareUI.GetComponent<RectTransform>();
-        rectTransform.transform.parent = obj.transform;
+        rectTransform.transform.parent = parent.transform;
         rectTransform.anchoredPosition3D = new Vector3(0f, 0f, 90f);
         rectTransform.localScale = new Vector3(1f, 1f, 1f);
         rectTransform.transform.Find("wxpy").GetComponent<Button>().onClick.AddListener(wxpyBtnClick);
