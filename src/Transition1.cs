@@ -26,7 +26,7 @@ public class Transition1: TransitionBehaviour {
 	}
     /// <summary>
     /// Called by iTweenUtil with the name given to MoveTo, so these strings must match the ones
-    /// passed at 27 and 45.
+    /// passed in ShowTransition and HideTransition.
     /// </summary>
     private void iTweenOncomplete(string strParams) {
         if (strParams == "ShowImgTransition") {

@@ -6,8 +6,8 @@ namespace CCWrite
 {
     /// <summary>
     /// Draws the finger's path into renderTexture, which is the main texture of this object's
-    /// MeshRenderer (a quad: its local square -0.5..0.5 is the whole canvas). Nothing is rendered in
-    /// the stand-in: the strokes are kept as lists of canvas points (pixels of renderTexture, origin
+    /// MeshRenderer (a quad: its local square -0.5..0.5 is the whole canvas). Nothing is rendered:
+    /// the strokes are kept as lists of canvas points (pixels of renderTexture, origin
     /// bottom left); a point off the canvas draws nothing.
     /// </summary>
     [RequireComponent(typeof(MeshRenderer))]
