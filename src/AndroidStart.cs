@@ -81,7 +81,7 @@ public class AndroidStart : AndroidMonoBehaviour
         if (loadStyle == 1 && GameObject.Find("GameManager") == null)
         {
             GameObject gameManager =
-                Instantiate(Resources.Load<GameObject>("Prefabs/GameManager")) as GameObject;
+                Instantiate(Resources.Load<GameObject>("Prefabs/GameManager"));
             // Instantiate adds "(Clone)" to the name. Renaming it lets the Find check above match
             // on later entries, so no second copy is made.
             gameManager.name = "GameManager";
@@ -206,7 +206,7 @@ public class AndroidStart : AndroidMonoBehaviour
             canvasPopup = GameObject.Find("CanvasPopup");
             canvasPopup.GetComponent<Canvas>().scaleFactor = ApplicationUtil.GetScaleFactor();
             gameObj.SetActive(false);
-            GameObject prefabs = Instantiate(Resources.Load<GameObject>("Prefabs/Protocol/ProtocolNewWebView"), canvasPopup.transform) as GameObject;
+            GameObject prefabs = Instantiate(Resources.Load<GameObject>("Prefabs/Protocol/ProtocolNewWebView"), canvasPopup.transform);
 
             Debug.Log("fuck isLoadOtherContent loadStyle == 2");
             RectTransform rect = prefabs.GetComponent<RectTransform>();

@@ -95,7 +95,7 @@ public class GameBackBehaviour : MonoBehaviour {
                 // panel must always be closed through one of them.
                 Time.timeScale = 0;
                 Messenger.Broadcast(MsgConst.PauseVideo);
-                GameObject panelBack = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Level/PanelBack")) as GameObject;
+                GameObject panelBack = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Level/PanelBack"));
                 panelBack.gameObject.transform.parent = GameManager.Instance.transform;
                 RectTransform panelBackTr = panelBack.GetComponent<RectTransform>();
                 // Zero offsets stretch the panel to fill its parent after reparenting.

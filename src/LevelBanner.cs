@@ -348,7 +348,7 @@ public class LevelBanner : MonoBehaviour
         // Transform.Find returns null if the child is missing, and the next line would then throw.
         var card = statusLesson.transform.Find("lessonCard" + chineseIndex);
         card.GetComponent<Image>().sprite = spriteLessonCard;
-        var cardText = (Text)card.transform.Find("Text").GetComponent<Text>();
+        var cardText = card.transform.Find("Text").GetComponent<Text>();
         Color normalColor = new Color(1f / 255 * 198, 1f / 255 * 91, 1f / 255 * 7, 1);
         cardText.color = normalColor;
     }
@@ -357,7 +357,7 @@ public class LevelBanner : MonoBehaviour
     {
         var card = statusLesson.transform.Find("lessonCard" + chineseIndex);
         card.GetComponent<Image>().sprite = spriteLessonCard;
-        var cardText = (Text)card.transform.Find("Text").GetComponent<Text>();
+        var cardText = card.transform.Find("Text").GetComponent<Text>();
         // (254, 251, 0) gives the same yellow used to mark the current card in
         // UpdateBannerForLesson.
         Color normalColor = new Color(1f / 255 * 254, 1f / 255 * 251, 0, 1);
@@ -368,7 +368,7 @@ public class LevelBanner : MonoBehaviour
     {
         var card = statusLesson.transform.Find("lessonCard" + chineseIndex);
         card.GetComponent<Image>().sprite = spriteLessonCard;
-        var cardText = (Text)card.transform.Find("Text").GetComponent<Text>();
+        var cardText = card.transform.Find("Text").GetComponent<Text>();
         Color normalColor = new Color(1f / 255 * 254, 1f / 255 * 251, 0, 1);
         cardText.color = normalColor;
     }
@@ -378,7 +378,7 @@ public class LevelBanner : MonoBehaviour
     {
         var card = statusLesson.transform.Find("lessonCard" + chineseIndex);
         card.GetComponent<Image>().sprite = spriteInactiveCard;
-        var cardText = (Text)card.transform.Find("Text").GetComponent<Text>();
+        var cardText = card.transform.Find("Text").GetComponent<Text>();
         cardText.color = new Color(1f / 255 * 129, 1f / 255 * 129, 1f / 255 * 129, 1);
     }
 
@@ -386,7 +386,7 @@ public class LevelBanner : MonoBehaviour
     {
         var card = statusLesson.transform.Find("lessonCard" + chineseIndex);
         card.GetComponent<Image>().sprite = spriteActiveCard;
-        var cardText = (Text)card.transform.Find("Text").GetComponent<Text>();
+        var cardText = card.transform.Find("Text").GetComponent<Text>();
         cardText.color = Color.black;
     }
 
@@ -413,35 +413,35 @@ public class LevelBanner : MonoBehaviour
         Color normalColor = new Color(1f / 255 * 198, 1f / 255 * 91, 1f / 255 * 7, 1);
 
         Debug.Log("idnex=" + chineseIndex);
-        Text textLessonCart1 = (Text)lessonCard1.transform.Find("Text").GetComponent<Text>();
+        Text textLessonCart1 = lessonCard1.transform.Find("Text").GetComponent<Text>();
         textLessonCart1.text = chineseList[0].word;
         if (chineseIndex == 1)
         {
             textLessonCart1.color = yellow;
         }
 
-        Text textLessonCart2 = (Text)lessonCard2.transform.Find("Text").GetComponent<Text>();
+        Text textLessonCart2 = lessonCard2.transform.Find("Text").GetComponent<Text>();
         textLessonCart2.text = chineseList[1].word;
         if (chineseIndex == 2)
         {
             textLessonCart2.color = yellow;
         }
 
-        Text textLessonCart3 = (Text)lessonCard3.transform.Find("Text").GetComponent<Text>();
+        Text textLessonCart3 = lessonCard3.transform.Find("Text").GetComponent<Text>();
         textLessonCart3.text = chineseList[2].word;
         if (chineseIndex == 3)
         {
             textLessonCart3.color = yellow;
         }
 
-        Text textLessonCart4 = (Text)lessonCard4.transform.Find("Text").GetComponent<Text>();
+        Text textLessonCart4 = lessonCard4.transform.Find("Text").GetComponent<Text>();
         textLessonCart4.text = chineseList[3].word;
         if (chineseIndex == 4)
         {
             textLessonCart4.color = yellow;
         }
 
-        Text textLessonCart5 = (Text)lessonCard5.transform.Find("Text").GetComponent<Text>();
+        Text textLessonCart5 = lessonCard5.transform.Find("Text").GetComponent<Text>();
         textLessonCart5.text = chineseList[4].word;
         if (chineseIndex == 5)
         {

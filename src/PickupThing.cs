@@ -44,7 +44,7 @@ public class PickupThing : MonoBehaviour
         IsTriggerEnabledForShow = false;
         ShowActionTarget = Vector3.one;
         m_ActionTarget = ShowActionTarget;
-        m_BoxCollider = GetComponent<BoxCollider>() as BoxCollider;
+        m_BoxCollider = GetComponent<BoxCollider>();
         m_PickupClip = Resources.Load<AudioClip>("Audios/Write/Pickup");
     }
 

@@ -33,7 +33,7 @@ public class PlayerController : MonoBehaviour
     private void Start()
     {
         m_DBAnimation = GetComponent<UnityArmatureComponent>();
-        m_BoxCollider = GetComponent<BoxCollider>() as BoxCollider;
+        m_BoxCollider = GetComponent<BoxCollider>();
         m_DownClip = Resources.Load<AudioClip>("Audios/Write/Down");
 
         m_FirstPos = Vector3.zero;
