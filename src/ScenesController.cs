@@ -61,8 +61,7 @@ public class ScenesController
         string name = SceneManager.GetActiveScene().name;
         string matchStr = @"\D";
         // All non-digit characters are removed. A name with no digits makes int.Parse throw.
-        string ret = Regex.Replace(name, matchStr, "");
-        int levelId = int.Parse(ret);
-        return levelId;
+        string digits = Regex.Replace(name, matchStr, "");
+        return int.Parse(digits);
     }
 }

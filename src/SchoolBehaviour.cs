@@ -346,9 +346,7 @@ public class SchoolBehaviour : AndroidMonoBehaviour
 	/// </summary>
 	private float GetDeg(float x, float y)
 	{
-		float deg = x;
-		float up = y;
-		return (Mathf.Atan(deg / up)) * (180 / Mathf.PI);
+		return (Mathf.Atan(x / y)) * (180 / Mathf.PI);
 	}
 
 	/// <summary>
