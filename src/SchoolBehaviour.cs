@@ -264,15 +264,15 @@ public class SchoolBehaviour : AndroidMonoBehaviour
 	/// </summary>
 	private void RotateEarth(bool moveRight)
 	{
-		int isMoveRight = 1;
+		int direction = 1;
 		if (moveRight)
 		{
-			isMoveRight = -1;
+			direction = -1;
 			this.levelIndex--;
 		}
 		else
 		{
-			isMoveRight = 1;
+			direction = 1;
 			this.levelIndex++;
 		}
 		if (levelIndex > 3)
@@ -283,7 +283,7 @@ public class SchoolBehaviour : AndroidMonoBehaviour
 		{
 			levelIndex = 3;
 		}
-		earthRotationZ += isMoveRight * 90;
+		earthRotationZ += direction * 90;
 		if (earthRotationZ >= 360 || earthRotationZ <= -360)
 		{
 			earthRotationZ = 0f;
