@@ -43,15 +43,15 @@ namespace ClickCard {
             armature_name = GlobalManager._instance.GetArmature();
             armature_path = "Animations/ClickCard/" + GlobalManager._instance.GetArmatureData();
             Debug.Log("********armature_path=" + armature_path);
-            var armatureData = UnityFactory.factory.LoadTextureAtlasData(texture_path, null, 0);
+            var atlasData = UnityFactory.factory.LoadTextureAtlasData(texture_path, null, 0);
             // Every "texture" in the path becomes "skeleton", so
             // "Animations/ClickCard/hero_texture" loads "Animations/ClickCard/hero_skeleton"; the
             // match is case-sensitive.
-            string atlasPath = texture_path.Replace("texture", "skeleton");
-            var dragonData = UnityFactory.factory.LoadDragonBonesData(atlasPath, null, 0.01f);
+            string skeletonPath = texture_path.Replace("texture", "skeleton");
+            var dragonData = UnityFactory.factory.LoadDragonBonesData(skeletonPath, null, 0.01f);
             // Both data sets must load first, and anim must be assigned, since the armature is
             // built on its GameObject.
-            UnityFactory.factory.BuildArmatureComponent(armature_name, dragonData.name, null, armatureData.name, anim.gameObject);
+            UnityFactory.factory.BuildArmatureComponent(armature_name, dragonData.name, null, atlasData.name, anim.gameObject);
             anim.sortingOrder = sortLayer;
             // Animation names are numbers, so 1 plays "1"; -1 keeps the data's own play count.
             anim.animation.Play(animation_name.ToString(), -1);
