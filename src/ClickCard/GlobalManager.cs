@@ -134,19 +134,19 @@ namespace ClickCard
         {
             // With no matching id the result is a one-element array holding null, not an empty
             // one. A match resizes it to the entry's level_info count, e.g. 4 words give length 4.
-            string[] array = new string[1];
+            string[] clipNames = new string[1];
             for (int i = 0; i < root.scene_info.Count; i++)
             {
                 if (root.scene_info[i].id == id)
                 {
-                    Array.Resize(ref array, root.scene_info[i].level_info.Count);
+                    Array.Resize(ref clipNames, root.scene_info[i].level_info.Count);
                     for (int j = 0; j < root.scene_info[i].level_info.Count; j++)
                     {
-                        array[j] = root.scene_info[i].level_info[j].clip;
+                        clipNames[j] = root.scene_info[i].level_info[j].clip;
                     }
                 }
             }
-            return array;
+            return clipNames;
         }
         #endregion
     }

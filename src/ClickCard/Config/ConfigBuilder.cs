@@ -40,10 +40,10 @@ namespace ClickCard.Config
 
             // Pretty-printed in the same Root shape that GlobalManager reads with
             // JsonUtility.FromJson.
-            string builder = JsonUtility.ToJson(root, true);
+            string json = JsonUtility.ToJson(root, true);
             Debug.Log("生成出来的json，如下:");
-            Debug.Log(builder);
-            previewText = builder;
+            Debug.Log(json);
+            previewText = json;
         }
 
         private InfoBase CreateBase(int id, string armature_name, string armature_path, string texture_path, List<InfoChild> data)
