@@ -393,10 +393,10 @@ public class GameCard : MonoBehaviour
             {
                 Debug.Log("text->" + text);
 
-                string[] klti = text.Split('|');
-                totalNumber = int.Parse(klti[0]);
-                ciStr = klti[1];
-                numStr = klti[2];
+                string[] parts = text.Split('|');
+                totalNumber = int.Parse(parts[0]);
+                ciStr = parts[1];
+                numStr = parts[2];
             }
         }
 
@@ -436,53 +436,53 @@ public class GameCard : MonoBehaviour
         // slot+1.
         for (int i = 1; i <= totalNumber; i++)
         {
-            ArrayList array = new ArrayList();
+            ArrayList cardValues = new ArrayList();
             for (int j = 1; j <= 5; j++)
             {
-                array.Add(j);
+                cardValues.Add(j);
             }
-            array = DisruptedWithArray(array);
-            List<int> arr2 = new List<int>();
-            for (int k = 0; k < array.Count; k++)
+            cardValues = DisruptedWithArray(cardValues);
+            List<int> cardOrder = new List<int>();
+            for (int k = 0; k < cardValues.Count; k++)
             {
-                arr2.Add(int.Parse(array[k].ToString()));
+                cardOrder.Add(int.Parse(cardValues[k].ToString()));
             }
-            kpRandNums.Add(arr2);
+            kpRandNums.Add(cardOrder);
         }
 
         // Each numStr entry is "groupSize-hideFlag". A group can use at most five prompts, because
         // the inner loop runs only five times.
-        string[] ciArr = numStr.Split(',');
+        string[] groups = numStr.Split(',');
 
-        List<int> intLists = new List<int>();
-        for (int i = 0; i < ciArr.Length; i++)
+        List<int> hideFlags = new List<int>();
+        for (int i = 0; i < groups.Length; i++)
         {
-            string[] ccc = ciArr[i].Split('-');
-            numStrs.Add(ccc[0]);
-            intLists.Add(int.Parse(ccc[1]));
+            string[] group = groups[i].Split('-');
+            numStrs.Add(group[0]);
+            hideFlags.Add(int.Parse(group[1]));
         }
 
-        ArrayList array2 = new ArrayList();
+        ArrayList answerOrder = new ArrayList();
         for (int j = 0; j < 5; j++)
         {
-            array2.Add(j);
+            answerOrder.Add(j);
         }
-        array2 = DisruptedWithArray(array2);
+        answerOrder = DisruptedWithArray(answerOrder);
 
-        // aaa runs on across groups, so answers cycle through one shuffle of 0..4. Example:
+        // answerIndex runs on across groups, so answers cycle through one shuffle of 0..4. Example:
         // shuffle [2,0,4,1,3] with groups "3-0,4-1" gives kpNums 2,0,4,1,3,2,0 and isHides
         // 0,0,0,1,1,1,1.
-        int aaa = 0;
+        int answerIndex = 0;
         for (int i = 0; i < numStrs.Count; i++)
         {
-            int intList = intLists[i];
-            for (int j = 0; j < array2.Count; j++)
+            int hideFlag = hideFlags[i];
+            for (int j = 0; j < answerOrder.Count; j++)
             {
                 if (j < int.Parse(numStrs[i]))
                 {
-                    kpNums.Add(int.Parse(array2[(aaa) % 5].ToString()));
-                    aaa++;
-                    isHides.Add(intList);
+                    kpNums.Add(int.Parse(answerOrder[(answerIndex) % 5].ToString()));
+                    answerIndex++;
+                    isHides.Add(hideFlag);
                 }
             }
 
