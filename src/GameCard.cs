@@ -60,27 +60,27 @@ public class GameCard : MonoBehaviour
         }
         if (isSkip)
         {
-            // k walks every prompt index in order. l ends as the index of the group that holds
-            // prompt kpCount.
-            int k = 0;
-            int l = 0;
+            // promptIndex walks every prompt index in order. currentGroup ends as the index of the
+            // group that holds prompt kpCount.
+            int promptIndex = 0;
+            int currentGroup = 0;
             for (int j = 0; j < numStrs.Count; j++)
             {
                 for (int i = 0; i < int.Parse(numStrs[j]); i++)
                 {
-                    if (kpCount == k)
+                    if (kpCount == promptIndex)
                     {
-                        l = j;
+                        currentGroup = j;
                     }
-                    k++;
+                    promptIndex++;
                 }
             }
-            // Adds up the sizes of groups 0..l, which gives the index just past the end of the
-            // current group.
+            // Adds up the sizes of groups 0..currentGroup, which gives the index just past the end
+            // of the current group.
             int count = 0;
             for (int i = 0; i < numStrs.Count; i++)
             {
-                if (i <= l)
+                if (i <= currentGroup)
                 {
                     count += int.Parse(numStrs[i]);
                 }
@@ -512,13 +512,13 @@ public class GameCard : MonoBehaviour
                 kpCount++;
                 ChineseSceneHelper.KpCount++;
 
-                int temp = 0;
+                int groupEnd = 0;
                 for (int i = 0; i < numStrs.Count; i++)
                 {
-                    temp += int.Parse(numStrs[i]);
+                    groupEnd += int.Parse(numStrs[i]);
 
                     //音符、单词完成隐藏
-                    if (kpCount == temp)
+                    if (kpCount == groupEnd)
                     {
                         ChineseSceneHelper.HideSpell();
                         ChineseSceneHelper.HideWord();
