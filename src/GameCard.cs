@@ -145,7 +145,7 @@ public class GameCard : MonoBehaviour
     /// <returns></returns>
     IEnumerator CreateTips()
     {
-        string Dragon1 = "Tips_";
+        string dragonName = "Tips_";
         string dragonPath = ChineseSceneHelper.GetGameCommonPath() + "tips/skeleton.json";
         string texturePath = ChineseSceneHelper.GetGameCommonPath() + "tips/texture.json";
         string texture2DPath = ChineseSceneHelper.GetGameCommonPath() + "tips/texture.png";
@@ -154,40 +154,40 @@ public class GameCard : MonoBehaviour
         //skeleton.json
         string dragonJson = string.Empty;
 
-        using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
+        using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
         {
-            yield return requesDragonJson.SendWebRequest();
-            if (requesDragonJson.isDone)
+            yield return request.SendWebRequest();
+            if (request.isDone)
             {
-                dragonJson = requesDragonJson.downloadHandler.text;
+                dragonJson = request.downloadHandler.text;
             }
         }
 
         //texture.json
         string textureAtlasJSON = string.Empty;
 
-        using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
+        using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
         {
-            yield return requesDragonJson.SendWebRequest();
-            if (requesDragonJson.isDone)
+            yield return request.SendWebRequest();
+            if (request.isDone)
             {
-                textureAtlasJSON = requesDragonJson.downloadHandler.text;
+                textureAtlasJSON = request.downloadHandler.text;
             }
         }
 
         //texture.png
         Texture2D texture2D = null;
 
-        using (var requesDragonJson = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
+        using (var request = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
         {
-            yield return requesDragonJson.SendWebRequest();
-            if (requesDragonJson.isNetworkError || requesDragonJson.isHttpError)
+            yield return request.SendWebRequest();
+            if (request.isNetworkError || request.isHttpError)
             {
-                Debug.LogError("Error Downloading Texture2D" + requesDragonJson.error);
+                Debug.LogError("Error Downloading Texture2D" + request.error);
             }
             else
             {
-                texture2D = DownloadHandlerTexture.GetContent(requesDragonJson);
+                texture2D = DownloadHandlerTexture.GetContent(request);
             }
         }
 
@@ -200,19 +200,19 @@ public class GameCard : MonoBehaviour
             LanbetroFactory.lanbetroFactory.AddTextAsset(texturePath, textureAtlasAsset);
             LanbetroFactory.lanbetroFactory.AddTexture2D(texture2DPath, texture2D);
 
-            LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, Dragon1, 0.01f);
-            LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, Dragon1, 1f - 1.0f);
+            LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, dragonName, 0.01f);
+            LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, dragonName, 1f - 1.0f);
 
-            var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("drt", Dragon1);
+            var tips = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("drt", dragonName);
             // 5000 draws the tip above every card, whose orders are 4001 to 4005.
-            da1.sortingOrder = 5000;
-            da1.gameObject.name = "Tips";
-            da1.transform.parent = prefab1.transform;
-            da1.animation.Play("2", -1);
+            tips.sortingOrder = 5000;
+            tips.gameObject.name = "Tips";
+            tips.transform.parent = prefab1.transform;
+            tips.animation.Play("2", -1);
             // The slot is looked up in round 0's layout (kpRandNums[0]), not the current round's.
             // The offsets 0.68 and -0.6 put the marker at the lower right of that card.
-            da1.gameObject.transform.localPosition = new Vector3(KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].x + 0.68f, KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].y - 0.6f, 0);
-            tipsObj = da1.gameObject;
+            tips.gameObject.transform.localPosition = new Vector3(KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].x + 0.68f, KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].y - 0.6f, 0);
+            tipsObj = tips.gameObject;
             yield return null;
         }
 
@@ -699,40 +699,40 @@ public class GameCard : MonoBehaviour
             //skeleton.json
             string dragonJson = string.Empty;
 
-            using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
+            using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
             {
-                yield return requesDragonJson.SendWebRequest();
-                if (requesDragonJson.isDone)
+                yield return request.SendWebRequest();
+                if (request.isDone)
                 {
-                    dragonJson = requesDragonJson.downloadHandler.text;
+                    dragonJson = request.downloadHandler.text;
                 }
             }
 
             //texture.json
             string textureAtlasJSON = string.Empty;
 
-            using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
+            using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
             {
-                yield return requesDragonJson.SendWebRequest();
-                if (requesDragonJson.isDone)
+                yield return request.SendWebRequest();
+                if (request.isDone)
                 {
-                    textureAtlasJSON = requesDragonJson.downloadHandler.text;
+                    textureAtlasJSON = request.downloadHandler.text;
                 }
             }
 
             //texture.png
             Texture2D texture2D = null;
 
-            using (var requesDragonJson = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
+            using (var request = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
             {
-                yield return requesDragonJson.SendWebRequest();
-                if (requesDragonJson.isNetworkError || requesDragonJson.isHttpError)
+                yield return request.SendWebRequest();
+                if (request.isNetworkError || request.isHttpError)
                 {
-                    Debug.LogError("Error Downloading Texture2D" + requesDragonJson.error);
+                    Debug.LogError("Error Downloading Texture2D" + request.error);
                 }
                 else
                 {
-                    texture2D = DownloadHandlerTexture.GetContent(requesDragonJson);
+                    texture2D = DownloadHandlerTexture.GetContent(request);
                 }
             }
 
