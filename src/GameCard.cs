@@ -27,7 +27,7 @@ public class GameCard : MonoBehaviour
     private int totalNumber;
     private string ciStr;
     private string numStr;
-    private GameObject prefab1;
+    private GameObject cardRoot;
     private GameObject tipsObj;
     private int wrongConnt;
 
@@ -52,7 +52,7 @@ public class GameCard : MonoBehaviour
     {
         isStart = false;
         wrongConnt = 0;
-        iTweenUtil.MoveTo(prefab1, gameObject, new Vector3(prefab1.transform.position.x, prefab1.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
+        iTweenUtil.MoveTo(cardRoot, gameObject, new Vector3(cardRoot.transform.position.x, cardRoot.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
         StartCoroutine(KpDowned());
         if (tipsObj)
         {
@@ -207,7 +207,7 @@ public class GameCard : MonoBehaviour
             // 5000 draws the tip above every card, whose orders are 4001 to 4005.
             tips.sortingOrder = 5000;
             tips.gameObject.name = "Tips";
-            tips.transform.parent = prefab1.transform;
+            tips.transform.parent = cardRoot.transform;
             tips.animation.Play("2", -1);
             // The slot is looked up in round 0's layout (kpRandNums[0]), not the current round's.
             // The offsets 0.68 and -0.6 put the marker at the lower right of that card.
@@ -235,7 +235,7 @@ public class GameCard : MonoBehaviour
             kpDbs[i].animation.Play(((kpRandNums[kpCount][i] - 1) * 5 + 1).ToString(), 1);
         }
 
-        iTweenUtil.MoveTo(prefab1, gameObject, new Vector3(prefab1.transform.position.x, prefab1.transform.position.y + 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
+        iTweenUtil.MoveTo(cardRoot, gameObject, new Vector3(cardRoot.transform.position.x, cardRoot.transform.position.y + 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
 
         StartCoroutine(IsKpChange(true));
 
@@ -402,12 +402,12 @@ public class GameCard : MonoBehaviour
 
         // All cards and the tip are parented to this root. It starts at y = -5, off screen, and is
         // moved in steps of ±2.5.
-        prefab1 = new GameObject();
-        prefab1.transform.position = new Vector3(0, -5, 0);
-        prefab1.name = "kp";
-        audioPlayer = prefab1.AddComponent<AudioSource>();
-        TipsPlayer = prefab1.AddComponent<AudioSource>();
-        soundPlayer = prefab1.AddComponent<AudioSource>();
+        cardRoot = new GameObject();
+        cardRoot.transform.position = new Vector3(0, -5, 0);
+        cardRoot.name = "kp";
+        audioPlayer = cardRoot.AddComponent<AudioSource>();
+        TipsPlayer = cardRoot.AddComponent<AudioSource>();
+        soundPlayer = cardRoot.AddComponent<AudioSource>();
 
         haveCardCache = false;
         isKp = true;
@@ -533,7 +533,7 @@ public class GameCard : MonoBehaviour
                 }
                 isKp = false;
 
-                iTweenUtil.MoveTo(prefab1, gameObject, new Vector3(prefab1.transform.position.x, prefab1.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
+                iTweenUtil.MoveTo(cardRoot, gameObject, new Vector3(cardRoot.transform.position.x, cardRoot.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
                 ActionChooseTrue?.Invoke(kpCount);
             }
 
@@ -678,7 +678,7 @@ public class GameCard : MonoBehaviour
             // Sort orders 4001 to 4005 keep higher-numbered cards drawn above lower ones.
             da1.sortingOrder = 4000 + cardIndex;
             da1.gameObject.name = "KpCard" + cardIndex;
-            da1.transform.parent = prefab1.transform;
+            da1.transform.parent = cardRoot.transform;
             da1.animation.Play("1", -1);
             da1.gameObject.transform.localPosition = KpPoints[cardIndex - 1];
             da1.AddEventListener(EventObject.COMPLETE, KpDbAnimationEventHandler);
@@ -751,7 +751,7 @@ public class GameCard : MonoBehaviour
                 var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", Dragon1);
                 da1.sortingOrder = 4000 + cardIndex;
                 da1.gameObject.name = "KpCard" + cardIndex;
-                da1.transform.parent = prefab1.transform;
+                da1.transform.parent = cardRoot.transform;
                 da1.animation.Play("1", -1);
                 da1.gameObject.transform.localPosition = KpPoints[cardIndex - 1];
                 da1.AddEventListener(EventObject.COMPLETE, KpDbAnimationEventHandler);
