@@ -670,11 +670,11 @@ public class GameCard : MonoBehaviour
     /// <returns></returns>
     IEnumerator CreateCard(int cardIndex)
     {
-        string Dragon1 = "KpCard_" + ChineseSceneHelper.LevelId;
+        string dragonName = "KpCard_" + ChineseSceneHelper.LevelId;
 
         if (haveCardCache == true)
         {
-            var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", Dragon1);
+            var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", dragonName);
             // Sort orders 4001 to 4005 keep higher-numbered cards drawn above lower ones.
             da1.sortingOrder = 4000 + cardIndex;
             da1.gameObject.name = "KpCard" + cardIndex;
@@ -745,10 +745,10 @@ public class GameCard : MonoBehaviour
                 LanbetroFactory.lanbetroFactory.AddTextAsset(texturePath, textureAtlasAsset);
                 LanbetroFactory.lanbetroFactory.AddTexture2D(texture2DPath, texture2D);
 
-                LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, Dragon1, 0.01f);
-                LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, Dragon1, 1f - 1.0f);
+                LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, dragonName, 0.01f);
+                LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, dragonName, 1f - 1.0f);
 
-                var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", Dragon1);
+                var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", dragonName);
                 da1.sortingOrder = 4000 + cardIndex;
                 da1.gameObject.name = "KpCard" + cardIndex;
                 da1.transform.parent = cardRoot.transform;
