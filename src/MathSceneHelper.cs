@@ -350,9 +350,9 @@ public class MathSceneHelper
         isShowingLevelTool = true;
         if (levelToolScript == null)
         {
-            GameObject obj = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTool"));
-            obj.name = "LevelTool";
-            levelToolScript = obj.GetComponent<LevelTool>();
+            GameObject toolObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTool"));
+            toolObject.name = "LevelTool";
+            levelToolScript = toolObject.GetComponent<LevelTool>();
             levelToolScript.Show(levelName);
             levelToolScript.ActionBack = () => ActionBack();
             levelToolScript.ActionReset = () => ActionReset();
@@ -385,10 +385,10 @@ public class MathSceneHelper
             return;
         }
 
-        int curLevel = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
-        if (curLevel > 0)
+        int sceneIndex = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
+        if (sceneIndex > 0)
         {
-            LoadScene("scene_" + (curLevel - 1));
+            LoadScene("scene_" + (sceneIndex - 1));
         }
     }
 
@@ -416,10 +416,10 @@ public class MathSceneHelper
 
         // Example: scene_3 loads scene_4. The toolbar disables Next at scene 4, which is the total
         // scene count.
-        int curLevel = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
-        if (curLevel > 0)
+        int sceneIndex = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
+        if (sceneIndex > 0)
         {
-            LoadScene("scene_" + (curLevel + 1));
+            LoadScene("scene_" + (sceneIndex + 1));
         }
     }
 
@@ -475,8 +475,8 @@ public class MathSceneHelper
                 return;
             }
 
-            int curLevel = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
-            levelToolScript.SetStatus(LevelTool.LevelToolStatus.Game, curLevel);
+            int sceneIndex = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
+            levelToolScript.SetStatus(LevelTool.LevelToolStatus.Game, sceneIndex);
         }
     }
 
