@@ -44,9 +44,9 @@ public class GoldCollectAnimation : MonoBehaviour
 
         // A separate AudioSource object replaces whatever was assigned in the inspector; as a child
         // it goes with the collector when that is destroyed.
-        GameObject obj = new GameObject("player", new Type[] { typeof(AudioSource) });
-        obj.transform.SetParent(transform);
-        player = obj.GetComponent<AudioSource>();
+        GameObject playerObject = new GameObject("player", new Type[] { typeof(AudioSource) });
+        playerObject.transform.SetParent(transform);
+        player = playerObject.GetComponent<AudioSource>();
 
         // clips is set up with 2 entries here but indexed up to 11 elsewhere, so the inspector
         // array must hold at least 12 clips.

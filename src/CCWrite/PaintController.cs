@@ -300,9 +300,9 @@ namespace CCWrite
                 proChecker.EndDraw();
                 areaCache[step].enabled = false;
 
-                var temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                temp.z = 0;
-                end_pos = temp;
+                var releasePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                releasePos.z = 0;
+                end_pos = releasePos;
 
                 Debug.Log("trunNext: " + trunNext.ToString());
                 Debug.Log("inside: " + inside.ToString());
