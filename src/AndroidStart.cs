@@ -206,16 +206,16 @@ public class AndroidStart : AndroidMonoBehaviour
             canvasPopup = GameObject.Find("CanvasPopup");
             canvasPopup.GetComponent<Canvas>().scaleFactor = ApplicationUtil.GetScaleFactor();
             gameObj.SetActive(false);
-            GameObject prefabs = Instantiate(Resources.Load<GameObject>("Prefabs/Protocol/ProtocolNewWebView"), canvasPopup.transform);
+            GameObject webViewObject = Instantiate(Resources.Load<GameObject>("Prefabs/Protocol/ProtocolNewWebView"), canvasPopup.transform);
 
             Debug.Log("fuck isLoadOtherContent loadStyle == 2");
-            RectTransform rect = prefabs.GetComponent<RectTransform>();
+            RectTransform rect = webViewObject.GetComponent<RectTransform>();
             // Zero offsets make the web view's rect match its anchors.
             rect.offsetMin = new Vector2(0, 0);
             rect.offsetMax = new Vector2(0, 0);
-            prefabs.transform.localPosition = new Vector3(0, 0, 0);
-            prefabs.transform.localScale = Vector3.one;
-            ProtocolNewWebView protocolNewWebView = prefabs.GetComponent<ProtocolNewWebView>();
+            webViewObject.transform.localPosition = new Vector3(0, 0, 0);
+            webViewObject.transform.localScale = Vector3.one;
+            ProtocolNewWebView protocolNewWebView = webViewObject.GetComponent<ProtocolNewWebView>();
             string url =  "https://portal.example/site/activity?channel_id=" + AppConst.channel_id_Android;
             // user_id is added only for a positive id. For example, channel 13 and user 42 end
             // with "channel_id=13&user_id=42".

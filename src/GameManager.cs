@@ -36,10 +36,10 @@ public class GameManager : MonoBehaviour
             // until that object exists, and again after DestoryInstance.
             if(_instance == null)
             {
-                GameObject GameManager = GameObject.Find("GameManager");
-                if(GameManager != null )
+                GameObject gameManagerObject = GameObject.Find("GameManager");
+                if(gameManagerObject != null )
                 {
-                    _instance = GameManager.GetComponent<GameManager>();
+                    _instance = gameManagerObject.GetComponent<GameManager>();
                 }
             }
             return _instance;
@@ -305,8 +305,8 @@ public class GameManager : MonoBehaviour
             rectTransform.offsetMin = new Vector2(0, 0);
             rectTransform.offsetMax = new Vector2(0, 0);
             rectTransform.localScale = new Vector3(1, 1, 1);
-            NetworkAlertBehaviour newwork = goNetworkAlert.GetComponent<NetworkAlertBehaviour>();
-            newwork.ShowAlert(msg, alertSettingKey, actionConfirm, audio, textAlign, confirmTitle, title);
+            NetworkAlertBehaviour networkAlert = goNetworkAlert.GetComponent<NetworkAlertBehaviour>();
+            networkAlert.ShowAlert(msg, alertSettingKey, actionConfirm, audio, textAlign, confirmTitle, title);
         }
 
     }
@@ -331,9 +331,9 @@ public class GameManager : MonoBehaviour
     {
         // Expects "installed&type", for example "1&3" marks app type 3 as installed; any first
         // value other than 1 means not installed, and a missing or non-numeric part throws.
-        string[] objs = isInstallation.Split(new string[] { "&" }, StringSplitOptions.None);
-        int installationNum = int.Parse(objs[0]);
-        AppRecommendType appType = (AppRecommendType)(int.Parse(objs[1]));
+        string[] parts = isInstallation.Split(new string[] { "&" }, StringSplitOptions.None);
+        int installationNum = int.Parse(parts[0]);
+        AppRecommendType appType = (AppRecommendType)(int.Parse(parts[1]));
         if (installationNum == 1)
         {
             AppListService.getInstance().SetAppInstall(appType, true);
