@@ -398,13 +398,13 @@ public class ChineseSceneHelper
     /// </summary>
     /// <param name="gold_count">金币数</param>
     /// <param name="anim">动画</param>
-    /// <param name="sender">回调</param>
-    public static void ShowGoldCollector(int gold_count, int anim, Action sender, bool lastScene = false)
+    /// <param name="callback">回调</param>
+    public static void ShowGoldCollector(int gold_count, int anim, Action callback, bool lastScene = false)
     {
-        ShowGoldCollector(gold_count, anim, sender, lastScene, true);
+        ShowGoldCollector(gold_count, anim, callback, lastScene, true);
     }
 
-    public static void ShowGoldCollector(int gold_count, int anim, Action sender, bool lastScene, bool showCanvas)
+    public static void ShowGoldCollector(int gold_count, int anim, Action callback, bool lastScene, bool showCanvas)
     {
         LevelSceneHelper.ForbidPauseScene = true;
         string sceneName = SceneManager.GetActiveScene().name;
@@ -428,9 +428,9 @@ public class ChineseSceneHelper
         // animation.
         if (lastScene)
         {
-            if (sender != null)
+            if (callback != null)
             {
-                sender();
+                callback();
             }
             return;
         }
@@ -466,7 +466,7 @@ public class ChineseSceneHelper
                 script.gold.animation.Play("8", -1); //等待动画开始
                 script.PlayFaceAnimationContinue(anim, delegate
                 {
-                    sender();
+                    callback();
                     GameObject.Destroy(_go);
                 });
             }, script.gold.animation.GetState("7")._duration, true);

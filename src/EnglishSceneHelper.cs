@@ -185,29 +185,29 @@ public class EnglishSceneHelper
 	public static int Star;
     public static int Gold;
 
-    public static void ShowGoldCollector(int gold_count, int anim, Action sender)
+    public static void ShowGoldCollector(int gold_count, int anim, Action callback)
     {
-        ShowGoldCollector(gold_count, anim, sender, false);
+        ShowGoldCollector(gold_count, anim, callback, false);
     }
 
     /// <summary>
     /// Passes showCanvas as true, so the "bg" background is always shown on this path.
     /// </summary>
-    public static void ShowGoldCollector(int gold_count, int anim, Action sender, bool lastScene = false)
+    public static void ShowGoldCollector(int gold_count, int anim, Action callback, bool lastScene = false)
     {
-        ShowGoldCollector(gold_count, anim, sender, lastScene,true);
+        ShowGoldCollector(gold_count, anim, callback, lastScene,true);
     }
 
     /// <summary>
     /// With lastScene set, the callback runs at once and no coin animation plays. Otherwise the
     /// existing GoldCollecter object is reused or the prefab is instantiated.
     /// </summary>
-    public static void ShowGoldCollector(int gold_count, int anim, Action sender, bool lastScene, bool showCanvas)
+    public static void ShowGoldCollector(int gold_count, int anim, Action callback, bool lastScene, bool showCanvas)
     {
         string sceneName = SceneManager.GetActiveScene().name;
         if (lastScene)
         {
-            sender?.Invoke();
+            callback?.Invoke();
             return;
         }
 
@@ -245,7 +245,7 @@ public class EnglishSceneHelper
                     script.gold.animation.Play("8", -1);
                     script.PlayFaceAnimationContinue(anim, delegate ()
                     {
-                        sender();
+                        callback();
                         UnityEngine.MonoBehaviour.Destroy(go);
                     });
                 }, script.gold.animation.GetState("7")._duration, true);

@@ -147,7 +147,7 @@ public class GoldCollectAnimation : MonoBehaviour
 
     //-----------------------------------------------------------------------------------------
 
-    public void ShowGoldCollector(int gold_count, int anim, Action sender)
+    public void ShowGoldCollector(int gold_count, int anim, Action callback)
     {
         // Always 0, so only the else branch runs.
         int isExecuteG = 0;
@@ -176,7 +176,7 @@ public class GoldCollectAnimation : MonoBehaviour
                 {
                     _go.GetComponent<GoldCollectAnimation>().PlayFaceAnimationContinue(anim, () =>
                     {
-                        sender();
+                        callback();
                         GameObject.Destroy(gameObject);
                     });
                 }, gold.animation.GetState("13")._duration);
@@ -202,7 +202,7 @@ public class GoldCollectAnimation : MonoBehaviour
                 {
                     _go.GetComponent<GoldCollectAnimation>().PlayFaceAnimationContinue(anim, () =>
                     {
-                        sender();
+                        callback();
                         GameObject.Destroy(gameObject);
                     });
                 }, gold.animation.GetState("14")._duration);
@@ -211,22 +211,22 @@ public class GoldCollectAnimation : MonoBehaviour
     }
 
     //------------------------------------动画等待---------------------------------------
-    public void PlayFaceAnimationWait(int anim, Action sender = null)
+    public void PlayFaceAnimationWait(int anim, Action callback = null)
     {
     }
 
     //-----------------------------------动画延续-----------------------------------------
-    public void PlayFaceAnimationContinue(int anim, Action sender = null)
+    public void PlayFaceAnimationContinue(int anim, Action callback = null)
     {
-        // Waits the length of gold state "8"; sender must not be null even though it defaults to
+        // Waits the length of gold state "8"; callback must not be null even though it defaults to
         // null.
         AsyncThread.AsyncEvent.reference.Create(() =>
         {
-            sender();
+            callback();
         }, gold.animation.GetState("8")._duration);
     }
 
-    public void ShowGoldIsCollect(Action sender)
+    public void ShowGoldIsCollect(Action callback)
     {
         GameObject _go = GameObject.Find("GoldCollecter");
         if (_go == null)
@@ -245,7 +245,7 @@ public class GoldCollectAnimation : MonoBehaviour
 
             AsyncThread.AsyncEvent._instance.Create(() =>
             {
-                sender();
+                callback();
             }, gold.animation.GetState("14")._duration);
         }, gold.animation.GetState("55")._duration);
     }

@@ -247,16 +247,16 @@ public class MathSceneHelper
     {
     }
 
-    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action sender, bool lastScene=false)
+    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action callback, bool lastScene=false)
     {
-        ShowGoldCollector(gold_count, anim, sender, lastScene, true);
+        ShowGoldCollector(gold_count, anim, callback, lastScene, true);
     }
 
     /// <summary>
     /// Records the coin count for the active scene first, so it is counted even when the animation
     /// is skipped. With lastScene true the callback runs at once and nothing is shown.
     /// </summary>
-    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action sender, bool lastScene, bool showCanvas)
+    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action callback, bool lastScene, bool showCanvas)
     {
         string sceneName = SceneManager.GetActiveScene().name;
         if (dicGold.ContainsKey(sceneName))
@@ -275,7 +275,7 @@ public class MathSceneHelper
 
         if (lastScene)
         {
-            sender?.Invoke();
+            callback?.Invoke();
             return;
         }
 
@@ -309,7 +309,7 @@ public class MathSceneHelper
             AsyncThread.AsyncEvent._instance.Create (() => {
                 script.gold.animation.Play ("8", -1);
                 script.PlayFaceAnimationContinue (anim, () => {
-                    sender();
+                    callback();
                     GameObject.Destroy (_go);
                 });
             }, script.gold.animation.GetState ("7")._duration, true);

@@ -187,26 +187,26 @@ public class SpellSceneHelper
         LoadVideo(videoNameList, true);
     }
 
-    public static void ShowGoldCollector(int gold_count, int anim, System.Action sender)
+    public static void ShowGoldCollector(int gold_count, int anim, System.Action callback)
     {
-        ShowGoldCollector(gold_count, anim, sender, false);
+        ShowGoldCollector(gold_count, anim, callback, false);
     }
 
     /// <summary>
     /// Defaults showCanvas to true.
     /// </summary>
-    public static void ShowGoldCollector(int gold_count, int anim, System.Action sender, bool lastScene = false)
+    public static void ShowGoldCollector(int gold_count, int anim, System.Action callback, bool lastScene = false)
     {
-        ShowGoldCollector(gold_count, anim, sender, lastScene, true);
+        ShowGoldCollector(gold_count, anim, callback, lastScene, true);
     }
 
-    public static void ShowGoldCollector(int gold_count, int anim, System.Action sender, bool lastScene, bool showCanvas)
+    public static void ShowGoldCollector(int gold_count, int anim, System.Action callback, bool lastScene, bool showCanvas)
     {
         string name = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
         // On the last scene the callback runs at once and no coin animation is shown.
         if (lastScene)
         {
-            sender?.Invoke();
+            callback?.Invoke();
             return;
         }
 
@@ -235,14 +235,14 @@ public class SpellSceneHelper
             script.player.clip = script.clips[4];
             script.player.Play();
 
-            // Waits for state "7" to finish before playing "8", then runs sender and destroys the
-            // collector; sender is invoked without a null check here.
+            // Waits for state "7" to finish before playing "8", then runs callback and destroys the
+            // collector; callback is invoked without a null check here.
             AsyncThread.AsyncEvent._instance.Create(() =>
             {
                 script.gold.animation.Play("8", -1);
                 script.PlayFaceAnimationContinue(anim, () =>
                 {
-                    sender();
+                    callback();
                     GameObject.Destroy(_go);
                 });
             }, script.gold.animation.GetState("7")._duration, true);
