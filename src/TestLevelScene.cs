@@ -26,8 +26,8 @@ public class TestLevelScene : MonoBehaviour
 
         // Each coroutine runs synchronously up to its first yield, so both armatures are built
         // during Start.
-        StartCoroutine(LoadAnimator1());
-        StartCoroutine(LoadAnimator2());
+        StartCoroutine(LoadEnglishArmature());
+        StartCoroutine(LoadSpellArmature());
     }
 
     // Update is called once per frame
@@ -35,7 +35,7 @@ public class TestLevelScene : MonoBehaviour
     {
 
     }
-    IEnumerator LoadAnimator1()
+    IEnumerator LoadEnglishArmature()
     {
         Debug.Log("load armatureEnglish start");
 
@@ -63,7 +63,7 @@ public class TestLevelScene : MonoBehaviour
         Debug.Log("load armatureEnglish finish");
     }
 
-    IEnumerator LoadAnimator2()
+    IEnumerator LoadSpellArmature()
     {
         Debug.Log("load armatureSpell start");
         UnityFactory.factory.LoadDragonBonesData("Animations/school_spell/skeleton");

@@ -507,22 +507,22 @@ namespace CCWrite
         {
             // Maps a step onto states "2" to "5". For example, step 0 gives 2, step 4 (4 % 5 > 3)
             // gives 4, and step 5 gives 7, which is over 5 and so becomes 5 % 5 + 2 = 2.
-            int post = step + 2;
-            Debug.Log("before: " + post);
+            int state = step + 2;
+            Debug.Log("before: " + state);
 
             //let change state 限定与数据库长度
             if (step % 5 > 3)
             {
-                post = 4;
+                state = 4;
             }
-            if (post > 5)
+            if (state > 5)
             {
-                post = step % 5 + 2;
+                state = step % 5 + 2;
             }
 
-            Debug.Log("after: % " + step % 5 + " r " + post);
+            Debug.Log("after: % " + step % 5 + " r " + state);
 
-            animator.ChangeState(post.ToString());
+            animator.ChangeState(state.ToString());
 
             if (step < DB.Count - 1)
             {
