@@ -27,7 +27,7 @@ public class GameCard : MonoBehaviour
     private int totalNumber;
     private string ciStr;
     private string numStr;
-    private GameObject prefab1;
+    private GameObject cardRoot;
     private GameObject tipsObj;
     private int wrongConnt;
 
@@ -52,7 +52,7 @@ public class GameCard : MonoBehaviour
     {
         isStart = false;
         wrongConnt = 0;
-        iTweenUtil.MoveTo(prefab1, gameObject, new Vector3(prefab1.transform.position.x, prefab1.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
+        iTweenUtil.MoveTo(cardRoot, gameObject, new Vector3(cardRoot.transform.position.x, cardRoot.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
         StartCoroutine(KpDowned());
         if (tipsObj)
         {
@@ -60,27 +60,27 @@ public class GameCard : MonoBehaviour
         }
         if (isSkip)
         {
-            // k walks every prompt index in order. l ends as the index of the group that holds
-            // prompt kpCount.
-            int k = 0;
-            int l = 0;
+            // promptIndex walks every prompt index in order. currentGroup ends as the index of the
+            // group that holds prompt kpCount.
+            int promptIndex = 0;
+            int currentGroup = 0;
             for (int j = 0; j < numStrs.Count; j++)
             {
                 for (int i = 0; i < int.Parse(numStrs[j]); i++)
                 {
-                    if (kpCount == k)
+                    if (kpCount == promptIndex)
                     {
-                        l = j;
+                        currentGroup = j;
                     }
-                    k++;
+                    promptIndex++;
                 }
             }
-            // Adds up the sizes of groups 0..l, which gives the index just past the end of the
-            // current group.
+            // Adds up the sizes of groups 0..currentGroup, which gives the index just past the end
+            // of the current group.
             int count = 0;
             for (int i = 0; i < numStrs.Count; i++)
             {
-                if (i <= l)
+                if (i <= currentGroup)
                 {
                     count += int.Parse(numStrs[i]);
                 }
@@ -145,7 +145,7 @@ public class GameCard : MonoBehaviour
     /// <returns></returns>
     IEnumerator CreateTips()
     {
-        string Dragon1 = "Tips_";
+        string dragonName = "Tips_";
         string dragonPath = ChineseSceneHelper.GetGameCommonPath() + "tips/skeleton.json";
         string texturePath = ChineseSceneHelper.GetGameCommonPath() + "tips/texture.json";
         string texture2DPath = ChineseSceneHelper.GetGameCommonPath() + "tips/texture.png";
@@ -154,40 +154,40 @@ public class GameCard : MonoBehaviour
         //skeleton.json
         string dragonJson = string.Empty;
 
-        using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
+        using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
         {
-            yield return requesDragonJson.SendWebRequest();
-            if (requesDragonJson.isDone)
+            yield return request.SendWebRequest();
+            if (request.isDone)
             {
-                dragonJson = requesDragonJson.downloadHandler.text;
+                dragonJson = request.downloadHandler.text;
             }
         }
 
         //texture.json
         string textureAtlasJSON = string.Empty;
 
-        using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
+        using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
         {
-            yield return requesDragonJson.SendWebRequest();
-            if (requesDragonJson.isDone)
+            yield return request.SendWebRequest();
+            if (request.isDone)
             {
-                textureAtlasJSON = requesDragonJson.downloadHandler.text;
+                textureAtlasJSON = request.downloadHandler.text;
             }
         }
 
         //texture.png
         Texture2D texture2D = null;
 
-        using (var requesDragonJson = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
+        using (var request = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
         {
-            yield return requesDragonJson.SendWebRequest();
-            if (requesDragonJson.isNetworkError || requesDragonJson.isHttpError)
+            yield return request.SendWebRequest();
+            if (request.isNetworkError || request.isHttpError)
             {
-                Debug.LogError("Error Downloading Texture2D" + requesDragonJson.error);
+                Debug.LogError("Error Downloading Texture2D" + request.error);
             }
             else
             {
-                texture2D = DownloadHandlerTexture.GetContent(requesDragonJson);
+                texture2D = DownloadHandlerTexture.GetContent(request);
             }
         }
 
@@ -200,19 +200,19 @@ public class GameCard : MonoBehaviour
             LanbetroFactory.lanbetroFactory.AddTextAsset(texturePath, textureAtlasAsset);
             LanbetroFactory.lanbetroFactory.AddTexture2D(texture2DPath, texture2D);
 
-            LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, Dragon1, 0.01f);
-            LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, Dragon1, 1f - 1.0f);
+            LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, dragonName, 0.01f);
+            LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, dragonName, 1f - 1.0f);
 
-            var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("drt", Dragon1);
+            var tips = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("drt", dragonName);
             // 5000 draws the tip above every card, whose orders are 4001 to 4005.
-            da1.sortingOrder = 5000;
-            da1.gameObject.name = "Tips";
-            da1.transform.parent = prefab1.transform;
-            da1.animation.Play("2", -1);
+            tips.sortingOrder = 5000;
+            tips.gameObject.name = "Tips";
+            tips.transform.parent = cardRoot.transform;
+            tips.animation.Play("2", -1);
             // The slot is looked up in round 0's layout (kpRandNums[0]), not the current round's.
             // The offsets 0.68 and -0.6 put the marker at the lower right of that card.
-            da1.gameObject.transform.localPosition = new Vector3(KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].x + 0.68f, KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].y - 0.6f, 0);
-            tipsObj = da1.gameObject;
+            tips.gameObject.transform.localPosition = new Vector3(KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].x + 0.68f, KpPoints[kpRandNums[0].IndexOf(kpNums[kpCount] + 1)].y - 0.6f, 0);
+            tipsObj = tips.gameObject;
             yield return null;
         }
 
@@ -235,7 +235,7 @@ public class GameCard : MonoBehaviour
             kpDbs[i].animation.Play(((kpRandNums[kpCount][i] - 1) * 5 + 1).ToString(), 1);
         }
 
-        iTweenUtil.MoveTo(prefab1, gameObject, new Vector3(prefab1.transform.position.x, prefab1.transform.position.y + 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
+        iTweenUtil.MoveTo(cardRoot, gameObject, new Vector3(cardRoot.transform.position.x, cardRoot.transform.position.y + 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
 
         StartCoroutine(IsKpChange(true));
 
@@ -393,21 +393,21 @@ public class GameCard : MonoBehaviour
             {
                 Debug.Log("text->" + text);
 
-                string[] klti = text.Split('|');
-                totalNumber = int.Parse(klti[0]);
-                ciStr = klti[1];
-                numStr = klti[2];
+                string[] parts = text.Split('|');
+                totalNumber = int.Parse(parts[0]);
+                ciStr = parts[1];
+                numStr = parts[2];
             }
         }
 
         // All cards and the tip are parented to this root. It starts at y = -5, off screen, and is
         // moved in steps of ±2.5.
-        prefab1 = new GameObject();
-        prefab1.transform.position = new Vector3(0, -5, 0);
-        prefab1.name = "kp";
-        audioPlayer = prefab1.AddComponent<AudioSource>();
-        TipsPlayer = prefab1.AddComponent<AudioSource>();
-        soundPlayer = prefab1.AddComponent<AudioSource>();
+        cardRoot = new GameObject();
+        cardRoot.transform.position = new Vector3(0, -5, 0);
+        cardRoot.name = "kp";
+        audioPlayer = cardRoot.AddComponent<AudioSource>();
+        TipsPlayer = cardRoot.AddComponent<AudioSource>();
+        soundPlayer = cardRoot.AddComponent<AudioSource>();
 
         haveCardCache = false;
         isKp = true;
@@ -436,53 +436,53 @@ public class GameCard : MonoBehaviour
         // slot+1.
         for (int i = 1; i <= totalNumber; i++)
         {
-            ArrayList array = new ArrayList();
+            ArrayList cardValues = new ArrayList();
             for (int j = 1; j <= 5; j++)
             {
-                array.Add(j);
+                cardValues.Add(j);
             }
-            array = DisruptedWithArray(array);
-            List<int> arr2 = new List<int>();
-            for (int k = 0; k < array.Count; k++)
+            cardValues = DisruptedWithArray(cardValues);
+            List<int> cardOrder = new List<int>();
+            for (int k = 0; k < cardValues.Count; k++)
             {
-                arr2.Add(int.Parse(array[k].ToString()));
+                cardOrder.Add(int.Parse(cardValues[k].ToString()));
             }
-            kpRandNums.Add(arr2);
+            kpRandNums.Add(cardOrder);
         }
 
         // Each numStr entry is "groupSize-hideFlag". A group can use at most five prompts, because
         // the inner loop runs only five times.
-        string[] ciArr = numStr.Split(',');
+        string[] groups = numStr.Split(',');
 
-        List<int> intLists = new List<int>();
-        for (int i = 0; i < ciArr.Length; i++)
+        List<int> hideFlags = new List<int>();
+        for (int i = 0; i < groups.Length; i++)
         {
-            string[] ccc = ciArr[i].Split('-');
-            numStrs.Add(ccc[0]);
-            intLists.Add(int.Parse(ccc[1]));
+            string[] group = groups[i].Split('-');
+            numStrs.Add(group[0]);
+            hideFlags.Add(int.Parse(group[1]));
         }
 
-        ArrayList array2 = new ArrayList();
+        ArrayList answerOrder = new ArrayList();
         for (int j = 0; j < 5; j++)
         {
-            array2.Add(j);
+            answerOrder.Add(j);
         }
-        array2 = DisruptedWithArray(array2);
+        answerOrder = DisruptedWithArray(answerOrder);
 
-        // aaa runs on across groups, so answers cycle through one shuffle of 0..4. Example:
+        // answerIndex runs on across groups, so answers cycle through one shuffle of 0..4. Example:
         // shuffle [2,0,4,1,3] with groups "3-0,4-1" gives kpNums 2,0,4,1,3,2,0 and isHides
         // 0,0,0,1,1,1,1.
-        int aaa = 0;
+        int answerIndex = 0;
         for (int i = 0; i < numStrs.Count; i++)
         {
-            int intList = intLists[i];
-            for (int j = 0; j < array2.Count; j++)
+            int hideFlag = hideFlags[i];
+            for (int j = 0; j < answerOrder.Count; j++)
             {
                 if (j < int.Parse(numStrs[i]))
                 {
-                    kpNums.Add(int.Parse(array2[(aaa) % 5].ToString()));
-                    aaa++;
-                    isHides.Add(intList);
+                    kpNums.Add(int.Parse(answerOrder[(answerIndex) % 5].ToString()));
+                    answerIndex++;
+                    isHides.Add(hideFlag);
                 }
             }
 
@@ -512,13 +512,13 @@ public class GameCard : MonoBehaviour
                 kpCount++;
                 ChineseSceneHelper.KpCount++;
 
-                int temp = 0;
+                int groupEnd = 0;
                 for (int i = 0; i < numStrs.Count; i++)
                 {
-                    temp += int.Parse(numStrs[i]);
+                    groupEnd += int.Parse(numStrs[i]);
 
                     //音符、单词完成隐藏
-                    if (kpCount == temp)
+                    if (kpCount == groupEnd)
                     {
                         ChineseSceneHelper.HideSpell();
                         ChineseSceneHelper.HideWord();
@@ -533,7 +533,7 @@ public class GameCard : MonoBehaviour
                 }
                 isKp = false;
 
-                iTweenUtil.MoveTo(prefab1, gameObject, new Vector3(prefab1.transform.position.x, prefab1.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
+                iTweenUtil.MoveTo(cardRoot, gameObject, new Vector3(cardRoot.transform.position.x, cardRoot.transform.position.y - 2.5f, 0), 0.35f, 0, "", iTween.EaseType.linear, iTween.LoopType.none);
                 ActionChooseTrue?.Invoke(kpCount);
             }
 
@@ -670,15 +670,15 @@ public class GameCard : MonoBehaviour
     /// <returns></returns>
     IEnumerator CreateCard(int cardIndex)
     {
-        string Dragon1 = "KpCard_" + ChineseSceneHelper.LevelId;
+        string dragonName = "KpCard_" + ChineseSceneHelper.LevelId;
 
         if (haveCardCache == true)
         {
-            var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", Dragon1);
+            var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", dragonName);
             // Sort orders 4001 to 4005 keep higher-numbered cards drawn above lower ones.
             da1.sortingOrder = 4000 + cardIndex;
             da1.gameObject.name = "KpCard" + cardIndex;
-            da1.transform.parent = prefab1.transform;
+            da1.transform.parent = cardRoot.transform;
             da1.animation.Play("1", -1);
             da1.gameObject.transform.localPosition = KpPoints[cardIndex - 1];
             da1.AddEventListener(EventObject.COMPLETE, KpDbAnimationEventHandler);
@@ -699,40 +699,40 @@ public class GameCard : MonoBehaviour
             //skeleton.json
             string dragonJson = string.Empty;
 
-            using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
+            using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(dragonPath)))
             {
-                yield return requesDragonJson.SendWebRequest();
-                if (requesDragonJson.isDone)
+                yield return request.SendWebRequest();
+                if (request.isDone)
                 {
-                    dragonJson = requesDragonJson.downloadHandler.text;
+                    dragonJson = request.downloadHandler.text;
                 }
             }
 
             //texture.json
             string textureAtlasJSON = string.Empty;
 
-            using (var requesDragonJson = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
+            using (var request = UnityWebRequest.Get(PathHelper.AddFileProtocol(texturePath)))
             {
-                yield return requesDragonJson.SendWebRequest();
-                if (requesDragonJson.isDone)
+                yield return request.SendWebRequest();
+                if (request.isDone)
                 {
-                    textureAtlasJSON = requesDragonJson.downloadHandler.text;
+                    textureAtlasJSON = request.downloadHandler.text;
                 }
             }
 
             //texture.png
             Texture2D texture2D = null;
 
-            using (var requesDragonJson = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
+            using (var request = UnityWebRequestTexture.GetTexture(PathHelper.AddFileProtocol(texture2DPath)))
             {
-                yield return requesDragonJson.SendWebRequest();
-                if (requesDragonJson.isNetworkError || requesDragonJson.isHttpError)
+                yield return request.SendWebRequest();
+                if (request.isNetworkError || request.isHttpError)
                 {
-                    Debug.LogError("Error Downloading Texture2D" + requesDragonJson.error);
+                    Debug.LogError("Error Downloading Texture2D" + request.error);
                 }
                 else
                 {
-                    texture2D = DownloadHandlerTexture.GetContent(requesDragonJson);
+                    texture2D = DownloadHandlerTexture.GetContent(request);
                 }
             }
 
@@ -745,13 +745,13 @@ public class GameCard : MonoBehaviour
                 LanbetroFactory.lanbetroFactory.AddTextAsset(texturePath, textureAtlasAsset);
                 LanbetroFactory.lanbetroFactory.AddTexture2D(texture2DPath, texture2D);
 
-                LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, Dragon1, 0.01f);
-                LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, Dragon1, 1f - 1.0f);
+                LanbetroFactory.lanbetroFactory.LoadDragonBonesData(dragonPath, dragonName, 0.01f);
+                LanbetroFactory.lanbetroFactory.LoadTextureAtlasData(texturePath, dragonName, 1f - 1.0f);
 
-                var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", Dragon1);
+                var da1 = LanbetroFactory.lanbetroFactory.BuildArmatureComponent("kapai", dragonName);
                 da1.sortingOrder = 4000 + cardIndex;
                 da1.gameObject.name = "KpCard" + cardIndex;
-                da1.transform.parent = prefab1.transform;
+                da1.transform.parent = cardRoot.transform;
                 da1.animation.Play("1", -1);
                 da1.gameObject.transform.localPosition = KpPoints[cardIndex - 1];
                 da1.AddEventListener(EventObject.COMPLETE, KpDbAnimationEventHandler);

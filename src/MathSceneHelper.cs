@@ -247,16 +247,16 @@ public class MathSceneHelper
     {
     }
 
-    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action sender, bool lastScene=false)
+    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action callback, bool lastScene=false)
     {
-        ShowGoldCollector(gold_count, anim, sender, lastScene, true);
+        ShowGoldCollector(gold_count, anim, callback, lastScene, true);
     }
 
     /// <summary>
     /// Records the coin count for the active scene first, so it is counted even when the animation
     /// is skipped. With lastScene true the callback runs at once and nothing is shown.
     /// </summary>
-    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action sender, bool lastScene, bool showCanvas)
+    public static void ShowGoldCollector( int  gold_count, int  anim, System.Action callback, bool lastScene, bool showCanvas)
     {
         string sceneName = SceneManager.GetActiveScene().name;
         if (dicGold.ContainsKey(sceneName))
@@ -275,7 +275,7 @@ public class MathSceneHelper
 
         if (lastScene)
         {
-            sender?.Invoke();
+            callback?.Invoke();
             return;
         }
 
@@ -309,7 +309,7 @@ public class MathSceneHelper
             AsyncThread.AsyncEvent._instance.Create (() => {
                 script.gold.animation.Play ("8", -1);
                 script.PlayFaceAnimationContinue (anim, () => {
-                    sender();
+                    callback();
                     GameObject.Destroy (_go);
                 });
             }, script.gold.animation.GetState ("7")._duration, true);
@@ -350,9 +350,9 @@ public class MathSceneHelper
         isShowingLevelTool = true;
         if (levelToolScript == null)
         {
-            GameObject obj = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTool"));
-            obj.name = "LevelTool";
-            levelToolScript = obj.GetComponent<LevelTool>();
+            GameObject toolObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTool"));
+            toolObject.name = "LevelTool";
+            levelToolScript = toolObject.GetComponent<LevelTool>();
             levelToolScript.Show(levelName);
             levelToolScript.ActionBack = () => ActionBack();
             levelToolScript.ActionReset = () => ActionReset();
@@ -385,10 +385,10 @@ public class MathSceneHelper
             return;
         }
 
-        int curLevel = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
-        if (curLevel > 0)
+        int sceneIndex = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
+        if (sceneIndex > 0)
         {
-            LoadScene("scene_" + (curLevel - 1));
+            LoadScene("scene_" + (sceneIndex - 1));
         }
     }
 
@@ -416,10 +416,10 @@ public class MathSceneHelper
 
         // Example: scene_3 loads scene_4. The toolbar disables Next at scene 4, which is the total
         // scene count.
-        int curLevel = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
-        if (curLevel > 0)
+        int sceneIndex = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
+        if (sceneIndex > 0)
         {
-            LoadScene("scene_" + (curLevel + 1));
+            LoadScene("scene_" + (sceneIndex + 1));
         }
     }
 
@@ -475,8 +475,8 @@ public class MathSceneHelper
                 return;
             }
 
-            int curLevel = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
-            levelToolScript.SetStatus(LevelTool.LevelToolStatus.Game, curLevel);
+            int sceneIndex = DataConverter.ToInt(sceneName.ToLower().Replace("scene_", ""));
+            levelToolScript.SetStatus(LevelTool.LevelToolStatus.Game, sceneIndex);
         }
     }
 
